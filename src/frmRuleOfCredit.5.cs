@@ -1,0 +1,975 @@
+namespace WorkOrder
+{
+    using Shared;
+    using System;
+    using System.Data;
+    using System.Linq;
+    using System.Windows.Forms;
+    using WMsg;
+
+    public partial class frmRuleOfCredit : Form
+    {
+        /// <summary>
+        /// Resets every input and the rule state to a blank rule. iRuleID is set to 0, and the ASC
+        /// and LCS tables are emptied.
+        /// </summary>
+        private void Clear()
+        {
+            try
+            {
+                this.txtRuleName.Text = string.Empty;
+                this.txtRuleName.Tag = null;
+                this.txtWF_Stage.Text = string.Empty;
+                this.txtWFT_ID.Text = string.Empty;
+                this.txtWFT_ID.Tag = null;
+                this.txtASC.Text = string.Empty;
+                this.txtLCS.Text = string.Empty;
+                this.txtIntSC.Text = string.Empty;
+                this.txtUserRevNo.Text = string.Empty;
+                this.iRuleID = 0;
+                this.stxtRuleCriteriaText = string.Empty;
+                this.chkApplyOnRouting.Checked = false;
+                this.oDtASC.Clear();
+                this.oDtLCS.Clear();
+                this.cmbDocAttached.SelectedIndex = -1;
+                this.txtWfMode.Text = string.Empty;
+                this.txtGenealogy.Text = string.Empty;
+                this.nuUpDownPercentage.Value = decimal.Zero;
+                this.nuUpDownCustomerPercentage.Value = decimal.Zero;
+                this.cmbAttachedTo.SelectedIndex = -1;
+                this.cmbAttachmentType.SelectedIndex = -1;
+                // Blanks the attribute values but keeps the rows. The attribute list stays in
+                // place, and CreateDefaultRuleText then produces empty text for it.
+                if (((this.oDsTempData != null) && (this.oDsTempData.Tables.Count > 0)) && (this.oDsTempData.Tables[0].Rows.Count > 0))
+                {
+                    for (int i = 0; i < this.oDsTempData.Tables[0].Rows.Count; i++)
+                    {
+                        this.oDsTempData.Tables[0].Rows[i]["ATTRIBUTE_VALUE"] = string.Empty;
+                    }
+                }
+            }
+            catch (Exception exception)
+            {
+                // Errors are shown and logged rather than rethrown. A failing log call is ignored
+                // so it cannot hide the first error.
+                MessageBox.Show(MsgManager.GetMessage("M_14") + exception.Message, this.oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                try
+                {
+                    this.oTools.ErrorLog(exception.ToString(), exception.Message, "Clear", this.Name, "WorkOrder");
+                }
+                catch
+                {
+                }
+            }
+            finally
+            {
+            }
+        }
+
+        /// <summary>
+        /// Turns the stored rule attributes in oDsTempData into rule text. It writes a caption when
+        /// iIsDefault is 1 and a filter expression when it is 0. On any exception it shows a
+        /// message and logs it, and sDefaultRule keeps whatever was built up to that point.
+        /// </summary>
+        private void CreateDefaultRuleText(ref string sDefaultRule)
+        {
+            string str = string.Empty;
+            // The ref output is reset first, so a rule is never built on top of a value the caller
+            // passed in. Each attribute adds its term with a leading joiner only when earlier text
+            // exists.
+            sDefaultRule = string.Empty;
+            string str2 = string.Empty;
+            string str3 = string.Empty;
+            string str4 = string.Empty;
+            string str5 = string.Empty;
+            string str6 = string.Empty;
+            string str7 = string.Empty;
+            string str8 = string.Empty;
+            string str9 = string.Empty;
+            string str10 = string.Empty;
+            string str11 = string.Empty;
+            string str13 = string.Empty;
+            int num = 0;
+            int num2 = -1;
+            int num3 = -1;
+            int num4 = -1;
+            try
+            {
+                // Each attribute is read only when exactly one row carries its field name. A
+                // missing or duplicated attribute stays empty and is skipped below.
+                if (((this.oDsTempData != null) && (this.oDsTempData.Tables.Count > 0)) && (this.oDsTempData.Tables[0].Rows.Count > 0))
+                {
+                    DataRow[] rowArray = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='ASSOCIATION_TYPE'");
+                    if (rowArray.Length == 1)
+                    {
+                        str10 = rowArray[0]["ATTRIBUTE_VALUE"].ToString();
+                    }
+                    rowArray = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='LINK_TYPE'");
+                    if (rowArray.Length == 1)
+                    {
+                        str11 = rowArray[0]["ATTRIBUTE_VALUE"].ToString();
+                    }
+                    rowArray = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='APP_STAT_CODE'");
+                    if (rowArray.Length == 1)
+                    {
+                        str9 = rowArray[0]["ATTRIBUTE_VALUE"].ToString();
+                    }
+                    rowArray = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='DOC_GENO_KEY'");
+                    if (rowArray.Length == 1)
+                    {
+                        str8 = rowArray[0]["ATTRIBUTE_VALUE"].ToString();
+                    }
+                    rowArray = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='INTR_STAT_CODE'");
+                    if (rowArray.Length == 1)
+                    {
+                        str7 = rowArray[0]["ATTRIBUTE_VALUE"].ToString();
+                    }
+                    rowArray = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='LCS_CODE'");
+                    if (rowArray.Length == 1)
+                    {
+                        str6 = rowArray[0]["ATTRIBUTE_VALUE"].ToString();
+                    }
+                    rowArray = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='USER_REV_NO_VALUE'");
+                    if (rowArray.Length == 1)
+                    {
+                        str5 = rowArray[0]["ATTRIBUTE_VALUE"].ToString();
+                    }
+                    rowArray = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='WF_TEAM_ID'");
+                    if (rowArray.Length == 1)
+                    {
+                        str2 = rowArray[0]["ATTRIBUTE_VALUE"].ToString();
+                    }
+                    rowArray = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='STAGE_NAME'");
+                    if (rowArray.Length == 1)
+                    {
+                        str3 = rowArray[0]["ATTRIBUTE_VALUE"].ToString();
+                    }
+                    rowArray = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='WF_STAGE_MODE'");
+                    if (rowArray.Length == 1)
+                    {
+                        str4 = rowArray[0]["ATTRIBUTE_VALUE"].ToString();
+                    }
+                    rowArray = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='DOCUMENT_ATTACHED'");
+                    if (rowArray.Length == 1)
+                    {
+                        str = rowArray[0]["ATTRIBUTE_VALUE"].ToString();
+                    }
+                    rowArray = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='EXTENDED_STATUS'");
+                    if (rowArray.Length == 1)
+                    {
+                        str13 = rowArray[0]["ATTRIBUTE_VALUE"].ToString();
+                    }
+                    // Caption branch (iIsDefault 1): builds readable text from caption resources
+                    // and the ATTRIBUTE_VALUE display text. Any iIsDefault other than 0 or 1
+                    // leaves sDefaultRule empty.
+                    if (this.iIsDefault == 1)
+                    {
+                        if (str2.Length > 0)
+                        {
+                            if (sDefaultRule == string.Empty)
+                            {
+                                sDefaultRule = sDefaultRule + "" + MsgManager.GetCaptions("M_532") + " = '" + str2 + "'";
+                            }
+                            else
+                            {
+                                sDefaultRule = sDefaultRule + "AND" + MsgManager.GetCaptions("M_532") + "= '" + str2 + "'";
+                            }
+                        }
+                        if (str3.Length > 0)
+                        {
+                            if (sDefaultRule == string.Empty)
+                            {
+                                sDefaultRule = sDefaultRule + "(" + MsgManager.GetCaptions("M_545") + " = '" + str3 + "' AND " + MsgManager.GetCaptions("M_8343") + " = '" + str4 + "') ";
+                            }
+                            else
+                            {
+                                sDefaultRule = sDefaultRule + " AND (" + MsgManager.GetCaptions("M_545") + " = '" + str3 + "' AND " + MsgManager.GetCaptions("M_8343") + " = '" + str4 + "') ";
+                            }
+                        }
+                        if (str6.Length > 0)
+                        {
+                            // A comma-separated list becomes an OR group, with the M_16611 text
+                            // between items. For example, "A, B" gives "(<M_101> =
+                            // 'A'<M_16611><M_101> = 'B')". Items are trimmed, so spaces after
+                            // commas do not reach the text.
+                            string[] strArray = (from sValue in str6.Split(new char[] { ',' }) select sValue.Trim()).ToArray<string>();
+                            string str14 = string.Empty;
+                            string str15 = string.Empty;
+                            for (int i = 0; i < strArray.Length; i++)
+                            {
+                                str15 = MsgManager.GetCaptions("M_101") + " = '" + strArray[i] + "'";
+                                if (str14.Length > 0)
+                                {
+                                    str14 = str14 + MsgManager.GetMessage("M_16611") + str15;
+                                }
+                                else
+                                {
+                                    str14 = str14 + str15;
+                                }
+                            }
+                            if (str14.Length > 0)
+                            {
+                                if (sDefaultRule == string.Empty)
+                                {
+                                    sDefaultRule = sDefaultRule + " (" + str14 + ")";
+                                }
+                                else
+                                {
+                                    sDefaultRule = sDefaultRule + MsgManager.GetMessage("M_16494") + " (" + str14 + ")";
+                                }
+                            }
+                        }
+                        if (str8.Length > 0)
+                        {
+                            string[] strArray2 = (from sValue in str8.Split(new char[] { ',' }) select sValue.Trim()).ToArray<string>();
+                            string str16 = string.Empty;
+                            string str17 = string.Empty;
+                            for (int j = 0; j < strArray2.Length; j++)
+                            {
+                                str17 = MsgManager.GetCaptions("M_25") + " = '" + strArray2[j] + "'";
+                                if (str16.Length > 0)
+                                {
+                                    str16 = str16 + MsgManager.GetMessage("M_16611") + str17;
+                                }
+                                else
+                                {
+                                    str16 = str16 + str17;
+                                }
+                            }
+                            if (str16.Length > 0)
+                            {
+                                if (sDefaultRule == string.Empty)
+                                {
+                                    sDefaultRule = sDefaultRule + " (" + str16 + ")";
+                                }
+                                else
+                                {
+                                    sDefaultRule = sDefaultRule + MsgManager.GetMessage("M_16494") + " (" + str16 + ")";
+                                }
+                            }
+                        }
+                        if (str9.Length > 0)
+                        {
+                            string[] strArray3 = (from sValue in str9.Split(new char[] { ',' }) select sValue.Trim()).ToArray<string>();
+                            string str18 = string.Empty;
+                            string str19 = string.Empty;
+                            for (int k = 0; k < strArray3.Length; k++)
+                            {
+                                str19 = MsgManager.GetCaptions("M_33") + " = '" + strArray3[k] + "'";
+                                if (str18.Length > 0)
+                                {
+                                    // Unlike the other lists, this join puts spaces around the
+                                    // M_16611 text.
+                                    str18 = str18 + " " + MsgManager.GetMessage("M_16611") + " " + str19;
+                                }
+                                else
+                                {
+                                    str18 = str18 + str19;
+                                }
+                            }
+                            if (str18.Length > 0)
+                            {
+                                if (sDefaultRule == string.Empty)
+                                {
+                                    sDefaultRule = sDefaultRule + "(" + str18 + ")";
+                                }
+                                else
+                                {
+                                    sDefaultRule = sDefaultRule + MsgManager.GetMessage("M_16494") + " (" + str18 + ")";
+                                }
+                            }
+                        }
+                        if (str7.Length > 0)
+                        {
+                            string[] strArray4 = (from sValue in str7.Split(new char[] { ',' }) select sValue.Trim()).ToArray<string>();
+                            // Only the first listed internal status is shown. Split always returns
+                            // at least one element, so the else branch below that falls back to
+                            // txtIntSC is never reached.
+                            if (strArray4.Length > 0)
+                            {
+                                if (sDefaultRule == string.Empty)
+                                {
+                                    sDefaultRule = MsgManager.GetCaptions("M_8327") + " = '" + strArray4[0] + "'";
+                                }
+                                else
+                                {
+                                    sDefaultRule = sDefaultRule + MsgManager.GetMessage("M_16494") + MsgManager.GetCaptions("M_8327") + " = '" + strArray4[0] + "'";
+                                }
+                            }
+                            else if (sDefaultRule == string.Empty)
+                            {
+                                sDefaultRule = sDefaultRule + "" + MsgManager.GetCaptions("M_8327") + " =  '" + this.txtIntSC.Text + "'";
+                            }
+                            else
+                            {
+                                sDefaultRule = sDefaultRule + MsgManager.GetMessage("M_16494") + MsgManager.GetCaptions("M_8327") + " =  '" + this.txtIntSC.Text + "'";
+                            }
+                        }
+                        if (str5.Length > 0)
+                        {
+                            if (sDefaultRule == string.Empty)
+                            {
+                                sDefaultRule = sDefaultRule + "" + MsgManager.GetCaptions("M_179") + " = '" + str5 + "'";
+                            }
+                            else
+                            {
+                                sDefaultRule = sDefaultRule + MsgManager.GetMessage("M_16494") + MsgManager.GetCaptions("M_179") + " = '" + str5 + "'";
+                            }
+                        }
+                        if (str10.Length > 0)
+                        {
+                            if (sDefaultRule == string.Empty)
+                            {
+                                sDefaultRule = sDefaultRule + " " + MsgManager.GetCaptions("M_8552") + " = '" + str10 + "'";
+                            }
+                            else
+                            {
+                                sDefaultRule = sDefaultRule + " " + MsgManager.GetMessage("M_16494") + " " + MsgManager.GetCaptions("M_8552") + " = '" + str10 + "'";
+                            }
+                        }
+                        if (str11.Length > 0)
+                        {
+                            if (sDefaultRule == string.Empty)
+                            {
+                                sDefaultRule = sDefaultRule + " " + MsgManager.GetCaptions("M_8553") + " = '" + str11 + "'";
+                            }
+                            else
+                            {
+                                sDefaultRule = sDefaultRule + " " + MsgManager.GetMessage("M_16494") + " " + MsgManager.GetCaptions("M_8553") + " = '" + str11 + "'";
+                            }
+                        }
+                        if (str13.Length > 0)
+                        {
+                            if (sDefaultRule == string.Empty)
+                            {
+                                sDefaultRule = sDefaultRule + " " + MsgManager.GetCaptions("M2_8380") + " = '" + str13 + "'";
+                            }
+                            else
+                            {
+                                sDefaultRule = sDefaultRule + " " + MsgManager.GetMessage("M_16494") + " " + MsgManager.GetCaptions("M2_8380") + " = '" + str13 + "'";
+                            }
+                        }
+                        if (str.Length > 0)
+                        {
+                            if (sDefaultRule == string.Empty)
+                            {
+                                // The document-attached value is written without quotes, unlike
+                                // the other captions.
+                                sDefaultRule = sDefaultRule + " " + MsgManager.GetMessage("M_16508") + " = " + str + "";
+                            }
+                            else
+                            {
+                                sDefaultRule = sDefaultRule + " " + MsgManager.GetMessage("M_16494") + " " + MsgManager.GetMessage("M_16508") + " = " + str + "";
+                            }
+                        }
+                    }
+                    else if (this.iIsDefault == 0)
+                    {
+                        if (str2.Length > 0)
+                        {
+                            DataRow[] rowArray2 = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='WF_TEAM_ID'");
+                            if (rowArray2.Length == 1)
+                            {
+                                if (sDefaultRule == string.Empty)
+                                {
+                                    sDefaultRule = sDefaultRule + "" + "WF_TEAM_ID = " + rowArray2[0]["VALUE_INTERNAL"] + "";
+                                }
+                                else
+                                {
+                                    sDefaultRule = sDefaultRule + " AND " + "WF_TEAM_ID = " + rowArray2[0]["VALUE_INTERNAL"] + "";
+                                }
+                            }
+                        }
+                        if (str3.Length > 0)
+                        {
+                            DataRow[] rowArray3 = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='STAGE_NAME'");
+                            if (rowArray3.Length == 1)
+                            {
+                                string str20 = string.Empty;
+                                DataRow[] rowArray4 = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='WF_STAGE_MODE'");
+                                // The stage term is added only when WF_STAGE_MODE and
+                                // APPLY_ONLY_WHILE_ROUTING each have exactly one row. If either is
+                                // missing, the stage filter is left out entirely.
+                                if (rowArray4.Length == 1)
+                                {
+                                    DataRow[] rowArray5 = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='APPLY_ONLY_WHILE_ROUTING'");
+                                    if (rowArray5.Length == 1)
+                                    {
+                                        // The stage-mode term depends on both
+                                        // APPLY_ONLY_WHILE_ROUTING and WF_STAGE_MODE. With routing
+                                        // 0 and mode 0, either mode matches. With routing 0 and
+                                        // mode 1, mode 1 matches but STAGE_STATUS 4 is excluded.
+                                        // In every other case only the exact mode matches, and -1
+                                        // is used when the mode is neither "0" nor "1".
+                                        if ((rowArray5[0]["ATTRIBUTE_VALUE"].ToString() == "0") && (rowArray4[0]["ATTRIBUTE_VALUE"].ToString() == "0"))
+                                        {
+                                            str20 = "(WF_STAGE_MODE = 0 OR WF_STAGE_MODE = 1)";
+                                        }
+                                        else if ((rowArray5[0]["ATTRIBUTE_VALUE"].ToString() == "0") && (rowArray4[0]["ATTRIBUTE_VALUE"].ToString() == "1"))
+                                        {
+                                            str20 = "(WF_STAGE_MODE = 1 and STAGE_STATUS <> 4 )";
+                                        }
+                                        else
+                                        {
+                                            int num5 = -1;
+                                            if (rowArray4[0]["ATTRIBUTE_VALUE"].ToString() == "0")
+                                            {
+                                                num5 = 0;
+                                            }
+                                            else if (rowArray4[0]["ATTRIBUTE_VALUE"].ToString() == "1")
+                                            {
+                                                num5 = 1;
+                                            }
+                                            str20 = "WF_STAGE_MODE = " + num5;
+                                        }
+                                        if (sDefaultRule == string.Empty)
+                                        {
+                                            sDefaultRule = sDefaultRule + "" + "STAGE_NAME = '" + this.oTools.CompileSQL(str3) + "' AND " + str20 + " ";
+                                        }
+                                        else
+                                        {
+                                            sDefaultRule = sDefaultRule + " AND " + "STAGE_NAME = '" + this.oTools.CompileSQL(str3) + "' AND " + str20 + " ";
+                                        }
+                                    }
+                                }
+                            }
+                        }
+                        if (str6.Length > 0)
+                        {
+                            string str21 = string.Empty;
+                            string str22 = string.Empty;
+                            DataRow[] rowArray6 = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='LCS_CODE'");
+                            if (rowArray6.Length == 1)
+                            {
+                                // Builds the OR list from VALUE_INTERNAL, not from the displayed
+                                // ATTRIBUTE_VALUE, so the codes stored there are what get
+                                // filtered.
+                                string[] strArray5 = (from sValue in rowArray6[0]["VALUE_INTERNAL"].ToString().Split(new char[] { ',' })
+                                                      select sValue.Trim()).ToArray<string>();
+                                if (strArray5.Length > 0)
+                                {
+                                    for (int m = 0; m < strArray5.Length; m++)
+                                    {
+                                        str22 = "" + "LCS_CODE" + " = '" + this.oTools.CompileSQL(strArray5[m].ToString()) + "'";
+                                        if (str21.Length > 0)
+                                        {
+                                            str21 = str21 + " OR " + str22;
+                                        }
+                                        else
+                                        {
+                                            str21 = str22;
+                                        }
+                                    }
+                                }
+                            }
+                            if (str21.Length > 0)
+                            {
+                                if (sDefaultRule == string.Empty)
+                                {
+                                    sDefaultRule = sDefaultRule + "(" + str21 + ")";
+                                }
+                                else
+                                {
+                                    sDefaultRule = sDefaultRule + " AND (" + str21 + ")";
+                                }
+                            }
+                        }
+                        // This section is controlled by the sDocGenokey field, not by the
+                        // DOC_GENO_KEY attribute read above. The keys themselves come from the
+                        // attribute row's VALUE_INTERNAL.
+                        if (this.sDocGenokey.Length > 0)
+                        {
+                            string str23 = string.Empty;
+                            string str24 = string.Empty;
+                            DataRow[] rowArray7 = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='DOC_GENO_KEY'");
+                            if (rowArray7.Length == 1)
+                            {
+                                string[] strArray6 = (from sValue in rowArray7[0]["VALUE_INTERNAL"].ToString().Split(new char[] { ',' })
+                                                      select sValue.Trim()).ToArray<string>();
+                                if (strArray6.Length > 0)
+                                {
+                                    for (int n = 0; n < strArray6.Length; n++)
+                                    {
+                                        // Keys are placed unquoted and without CompileSQL, so
+                                        // VALUE_INTERNAL must hold numbers only.
+                                        str24 = "" + "DOC_GENO_KEY" + " = " + strArray6[n].ToString() + "";
+                                        if (str23.Length > 0)
+                                        {
+                                            str23 = str23 + " OR " + str24;
+                                        }
+                                        else
+                                        {
+                                            str23 = str23 + str24;
+                                        }
+                                    }
+                                }
+                            }
+                            if (str23.Length > 0)
+                            {
+                                if (sDefaultRule == string.Empty)
+                                {
+                                    sDefaultRule = sDefaultRule + " (" + str23 + ")";
+                                }
+                                else
+                                {
+                                    sDefaultRule = sDefaultRule + " AND (" + str23 + ")";
+                                }
+                            }
+                        }
+                        if (str9.Length > 0)
+                        {
+                            string str25 = string.Empty;
+                            string str26 = string.Empty;
+                            DataRow[] rowArray8 = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='APP_STAT_CODE'");
+                            if (rowArray8.Length == 1)
+                            {
+                                string[] strArray7 = (from sValue in rowArray8[0]["VALUE_INTERNAL"].ToString().Split(new char[] { ',' })
+                                                      select sValue.Trim()).ToArray<string>();
+                                if (strArray7.Length > 0)
+                                {
+                                    for (int num8 = 0; num8 < strArray7.Length; num8++)
+                                    {
+                                        str26 = ("" + "APP_STAT_CODE") + " = '" + this.oTools.CompileSQL(strArray7[num8].ToString()) + "'";
+                                        if (str25.Length > 0)
+                                        {
+                                            str25 = str25 + " OR " + str26;
+                                        }
+                                        else
+                                        {
+                                            str25 = str26;
+                                        }
+                                    }
+                                }
+                            }
+                            if (str25.Length > 0)
+                            {
+                                if (sDefaultRule == string.Empty)
+                                {
+                                    sDefaultRule = sDefaultRule + "(" + str25 + ")";
+                                }
+                                else
+                                {
+                                    sDefaultRule = sDefaultRule + " AND (" + str25 + ")";
+                                }
+                            }
+                        }
+                        if (str7.Length > 0)
+                        {
+                            string str27 = string.Empty;
+                            string str28 = string.Empty;
+                            DataRow[] rowArray9 = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='INTR_STAT_CODE'");
+                            if (rowArray9.Length == 1)
+                            {
+                                string[] strArray8 = (from sValue in rowArray9[0]["VALUE_INTERNAL"].ToString().Split(new char[] { ',' })
+                                                      select sValue.Trim()).ToArray<string>();
+                                if (strArray8.Length > 0)
+                                {
+                                    for (int num9 = 0; num9 < strArray8.Length; num9++)
+                                    {
+                                        if (sDefaultRule == string.Empty)
+                                        {
+                                            sDefaultRule = ("" + "INTR_STAT_CODE") + " = '" + this.oTools.CompileSQL(strArray8[0].ToString()) + "'";
+                                        }
+                                        else
+                                        {
+                                            sDefaultRule = ((sDefaultRule + " AND " + "INTR_STAT_CODE") + " = '" + this.oTools.CompileSQL(strArray8[0].ToString()) + "'");
+                                        }
+                                    }
+                                }
+                            }
+                            else if (sDefaultRule == string.Empty)
+                            {
+                                sDefaultRule = sDefaultRule + "" + "INTR_STAT_CODE = '" + this.oTools.CompileSQL(str7) + "'";
+                            }
+                            else
+                            {
+                                sDefaultRule = sDefaultRule + " AND " + "INTR_STAT_CODE = '" + this.oTools.CompileSQL(str7) + "'";
+                            }
+                        }
+                        if (str5.Length > 0)
+                        {
+                            if (sDefaultRule == string.Empty)
+                            {
+                                sDefaultRule = sDefaultRule + "" + "USER_REV_NO_VALUE = '" + this.oTools.CompileSQL(str5) + "'";
+                            }
+                            else
+                            {
+                                sDefaultRule = sDefaultRule + " AND " + "USER_REV_NO_VALUE = '" + this.oTools.CompileSQL(str5) + "'";
+                            }
+                        }
+                        if (str10.Length > 0)
+                        {
+                            DataRow[] rowArray10 = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='ASSOCIATION_TYPE'");
+                            if (rowArray10.Length == 1)
+                            {
+                                string str29 = string.Empty;
+                                str29 = rowArray10[0]["ATTRIBUTE_VALUE"].ToString();
+                                // Association captions map to stored numbers. A caption not listed
+                                // leaves num3 at -1, and that -1 is written into the expression.
+                                switch (str29)
+                                {
+                                    case "Specter":
+                                        num3 = 4;
+                                        break;
+
+                                    case "Related Files":
+                                        num3 = 6;
+                                        break;
+
+                                    case "Comments":
+                                        num3 = 1;
+                                        break;
+
+                                    case "Client Comments":
+                                        num3 = 11;
+                                        break;
+
+                                    case "Markups":
+                                        num3 = 0;
+                                        break;
+
+                                    case "Squad Check Comments":
+                                        num3 = 10;
+                                        break;
+
+                                    case "Referenced document":
+                                        num3 = 12;
+                                        break;
+                                }
+                                if (sDefaultRule == string.Empty)
+                                {
+                                    sDefaultRule = sDefaultRule + "" + "ASSOCIATION_TYPE = " + num3 + "";
+                                }
+                                else
+                                {
+                                    sDefaultRule = sDefaultRule + " AND " + "ASSOCIATION_TYPE = " + num3 + "";
+                                }
+                            }
+                        }
+                        if (str13.Length > 0)
+                        {
+                            DataRow[] rowArray11 = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='EXTENDED_STATUS'");
+                            if (rowArray11.Length == 1)
+                            {
+                                string str30 = string.Empty;
+                                str30 = rowArray11[0]["ATTRIBUTE_VALUE"].ToString();
+                                // Extended status captions map to stored numbers. A caption not
+                                // listed leaves num4 at -1, and that -1 is written into the
+                                // expression.
+                                switch (str30)
+                                {
+                                    case "Created":
+                                        num4 = 2;
+                                        break;
+
+                                    case "Invite Sent":
+                                        num4 = 3;
+                                        break;
+
+                                    case "Published":
+                                        num4 = 4;
+                                        break;
+
+                                    case "Republished":
+                                        num4 = 6;
+                                        break;
+
+                                    case "Recommented":
+                                        num4 = 9;
+                                        break;
+
+                                    case "Part PO Issued":
+                                        num4 = 10;
+                                        break;
+
+                                    case "PO Issued":
+                                        num4 = 11;
+                                        break;
+                                }
+                                if (sDefaultRule == string.Empty)
+                                {
+                                    sDefaultRule = sDefaultRule + "" + "EXTENDED_STATUS = " + num4 + "";
+                                }
+                                else
+                                {
+                                    sDefaultRule = sDefaultRule + " AND " + "EXTENDED_STATUS = " + num4 + "";
+                                }
+                            }
+                        }
+                        if (str11.Length > 0)
+                        {
+                            DataRow[] rowArray12 = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='LINK_TYPE'");
+                            if (rowArray12.Length == 1)
+                            {
+                                string str31 = string.Empty;
+                                str31 = rowArray12[0]["ATTRIBUTE_VALUE"].ToString();
+                                // Link type captions map to codes: Link = 0, Refer = 1, Link/Refer
+                                // = 2.
+                                switch (str31)
+                                {
+                                    case "Link":
+                                        num2 = 0;
+                                        break;
+
+                                    case "Refer":
+                                        num2 = 1;
+                                        break;
+
+                                    case "Link/Refer":
+                                        num2 = 2;
+                                        break;
+                                }
+                            }
+                            // "Link/Refer" (2) is written as an OR of the two single codes, 0 and
+                            // 1, not as LINK_TYPE = 2. Any other value, including the starting -1
+                            // when the caption matches no case, is written out as-is.
+                            if (num2 != 2)
+                            {
+                                if (sDefaultRule == string.Empty)
+                                {
+                                    sDefaultRule = sDefaultRule + "" + "LINK_TYPE = " + num2 + "";
+                                }
+                                else
+                                {
+                                    sDefaultRule = sDefaultRule + " AND " + "LINK_TYPE = " + num2 + "";
+                                }
+                            }
+                            else
+                            {
+                                if (num2 == 2)
+                                {
+                                    if (sDefaultRule == string.Empty)
+                                    {
+                                        sDefaultRule = sDefaultRule + "" + "(LINK_TYPE = 0 OR  LINK_TYPE = 1)";
+                                    }
+                                    else
+                                    {
+                                        sDefaultRule = sDefaultRule + " AND " + "(LINK_TYPE = 0 OR  LINK_TYPE = 1)";
+                                    }
+                                }
+                            }
+                        }
+                        if (str.Length > 0)
+                        {
+                            num = 0;
+                            string str32 = string.Empty;
+                            // Extra condition appended only for the "with Physical file" choices
+                            // (4, 5 and 6). It keeps rows whose UPLOAD_STATUS is 2 and that either
+                            // have no template (TEMPLATE_ID null or below 1) or have a template
+                            // and a VERSION_NO above 0. It starts with " AND ", so it is added
+                            // after the DOCUMENT_ATTACHED term and never opens the rule.
+                            str32 = string.Format(" AND UPLOAD_STATUS =2  AND \r\n                                        (\r\n                                        ISNULL(TEMPLATE_ID,0)<1  OR (ISNULL(TEMPLATE_ID,0) >0 and VERSION_NO>0)\r\n                                        )", Array.Empty<object>());
+                            DataRow[] rowArray13 = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='DOCUMENT_ATTACHED'");
+                            if (rowArray13.Length == 1)
+                            {
+                                string str33 = string.Empty;
+                                str33 = rowArray13[0]["ATTRIBUTE_VALUE"].ToString();
+                                // Maps the displayed caption to its stored code. Matching is exact
+                                // and case-sensitive, so a caption edited elsewhere must be
+                                // changed here too, or the term drops out.
+                                switch (str33)
+                                {
+                                    case "Link document":
+                                        num = 1;
+                                        break;
+
+                                    case "Refer document":
+                                        num = 2;
+                                        break;
+
+                                    case "Link/Refer document":
+                                        num = 3;
+                                        break;
+
+                                    case "Link document with Physical file":
+                                        num = 4;
+                                        break;
+
+                                    case "Refer document with Physical file":
+                                        num = 5;
+                                        break;
+
+                                    case "Link/Refer document with Physical file":
+                                        num = 6;
+                                        break;
+                                }
+                            }
+                            // DOCUMENT_ATTACHED codes 1 and 2 are used directly. Code 3 widens to
+                            // 1 or 2. Codes 4, 5 and 6 are 1, 2 and "1 or 2" with the
+                            // physical-file condition added. A caption that matches no case leaves
+                            // num at 0, and nothing is added.
+                            if ((num == 1) || (num == 2))
+                            {
+                                if (sDefaultRule == string.Empty)
+                                {
+                                    sDefaultRule = sDefaultRule + "" + "DOCUMENT_ATTACHED = " + num.ToString() + "";
+                                }
+                                else
+                                {
+                                    sDefaultRule = sDefaultRule + " AND " + "DOCUMENT_ATTACHED = " + num.ToString() + "";
+                                }
+                            }
+                            else if (num == 3)
+                            {
+                                if (sDefaultRule == string.Empty)
+                                {
+                                    sDefaultRule = sDefaultRule + "" + "(DOCUMENT_ATTACHED = 1 OR DOCUMENT_ATTACHED = 2) ";
+                                }
+                                else
+                                {
+                                    sDefaultRule = sDefaultRule + " AND " + "(DOCUMENT_ATTACHED = 1 OR DOCUMENT_ATTACHED = 2) ";
+                                }
+                            }
+                            else if (num == 4)
+                            {
+                                if (sDefaultRule == string.Empty)
+                                {
+                                    sDefaultRule = sDefaultRule + "" + "DOCUMENT_ATTACHED = 1 ";
+                                }
+                                else
+                                {
+                                    sDefaultRule = sDefaultRule + " AND " + "DOCUMENT_ATTACHED = 1";
+                                }
+                                sDefaultRule = sDefaultRule + str32;
+                            }
+                            else if (num == 5)
+                            {
+                                if (sDefaultRule == string.Empty)
+                                {
+                                    sDefaultRule = sDefaultRule + "" + "DOCUMENT_ATTACHED = 2 ";
+                                }
+                                else
+                                {
+                                    sDefaultRule = sDefaultRule + " AND " + "DOCUMENT_ATTACHED = 2";
+                                }
+                                sDefaultRule = sDefaultRule + str32;
+                            }
+                            else if (num == 6)
+                            {
+                                if (sDefaultRule == string.Empty)
+                                {
+                                    sDefaultRule = sDefaultRule + "" + "(DOCUMENT_ATTACHED = 1 OR DOCUMENT_ATTACHED = 2) ";
+                                }
+                                else
+                                {
+                                    sDefaultRule = sDefaultRule + " AND " + "(DOCUMENT_ATTACHED = 1 OR DOCUMENT_ATTACHED = 2) ";
+                                }
+                                sDefaultRule = sDefaultRule + str32;
+                            }
+                        }
+                    }
+                }
+            }
+            catch (Exception exception)
+            {
+                MessageBox.Show(MsgManager.GetMessage("M_14") + exception.Message, this.oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                try
+                {
+                    this.oTools.ErrorLog(exception.ToString(), exception.Message, "CreateDefaultRuleText", this.Name, "WorkOrder");
+                }
+                catch
+                {
+                }
+            }
+        }
+
+        /// <summary>
+        /// Returns "Property = 'value'" for a non-empty property and value, and an empty string
+        /// otherwise. ValueString is used whole, as a single element, and is not split on commas.
+        /// The value is not passed through CompileSQL. A null argument throws, is reported, and
+        /// gives an empty result.
+        /// </summary>
+        private string GetMultiPropertyValue(string Property, string ValueString)
+        {
+            string str = string.Empty;
+            string[] strArray = new string[1];
+            try
+            {
+                if ((Property.Trim().Length > 0) && (ValueString.Trim().Length > 0))
+                {
+                    strArray[0] = ValueString;
+                    if ((strArray != null) && (strArray.Length > 0))
+                    {
+                        for (int i = 0; i < strArray.Length; i++)
+                        {
+                            if (strArray[i].Length > 0)
+                            {
+                                str = (str.Length == 0) ? Property + " = '" + strArray[i] + "'" : str + " OR " + Property + " = '" + strArray[i] + "'";
+                            }
+                        }
+                    }
+                }
+            }
+            catch (Exception exception)
+            {
+                str = string.Empty;
+                MessageBox.Show(MsgManager.GetMessage("M_14") + exception.Message, this.oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                try
+                {
+                    this.oTools.ErrorLog(exception.ToString(), exception.Message, "GetMultiPropertyValue", this.Name, "WorkOrder");
+                }
+                catch
+                {
+                }
+            }
+            finally
+            {
+                // Clearing the local array has no effect on the returned string.
+                strArray = null;
+            }
+            return str;
+        }
+
+        private void txtUserRevNo_KeyDown(object sender, KeyEventArgs e)
+        {
+            try
+            {
+            }
+            catch
+            {
+                throw;
+            }
+        }
+
+        private void formresize()
+        {
+        }
+
+        /// <summary>
+        /// Shows the full rule-set text as a tooltip, so long names cut off in the combo box can
+        /// still be read.
+        /// </summary>
+        private void cboRuleSet_MouseHover(object sender, EventArgs e)
+        {
+            try
+            {
+                this.toolTip1.SetToolTip(this.cboRuleSet, this.cboRuleSet.Text.ToString());
+            }
+            catch (Exception exception)
+            {
+                MessageBox.Show(exception.Message, this.oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                try
+                {
+                    this.oTools.ErrorLog(exception.ToString(), exception.Message, "", this.Name, "RuleOfCredit");
+                }
+                catch
+                {
+                }
+            }
+        }
+
+        /// <summary>
+        /// Any exception from SelectDocGenealogy is swallowed here, with no message shown.
+        /// </summary>
+        private void btnSelectGenealogy_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                this.SelectDocGenealogy();
+            }
+            catch
+            {
+            }
+        }
+    }
+}
