@@ -1,12 +1,12 @@
 #!/usr/bin/env bash
 # Starts MariaDB for the program (or the tests) when it is not running, on 127.0.0.1, with its own data
 # folder inside the checkout. The port is the one in the App.config given (default: src/App.config).
-# A new data folder gets database dbo with db/schema.sql and db/seed.sql. --fresh starts from a new folder.
+# DB_PORT overrides the port. A new data folder gets database dbo with db/schema.sql and db/seed.sql. --fresh starts from a new folder.
 set -euo pipefail
 root=$(cd "$(dirname "$0")/.." && pwd)
 config=${1:-$root/src/App.config}
 fresh=${2:-}
-port=$(grep -o 'Port=[0-9]*' "$config" | head -1 | cut -d= -f2)
+port=${DB_PORT:-$(grep -o 'Port=[0-9]*' "$config" | head -1 | cut -d= -f2)}
 data=$root/.db/$port
 sock=$data/mysqld.sock
 client() { mariadb --socket="$sock" -uroot "$@"; }

@@ -1,7 +1,12 @@
 #!/usr/bin/env bash
-# Builds everything and runs all tests against a fresh test database (port in tests/WorkOrder.Tests/App.config).
+# Builds everything and runs all tests against a fresh test database (port in tests/WorkOrder.Tests/App.config;
+# DB_PORT overrides it, so that two checkouts can test at once).
 set -euo pipefail
 root=$(cd "$(dirname "$0")/.." && pwd)
-"$root/scripts/db.sh" "$root/tests/WorkOrder.Tests/App.config" --fresh
 cd "$root"
-xvfb-run -a dotnet test tests/WorkOrder.Tests/WorkOrder.Tests.csproj "$@"
+"$root/scripts/db.sh" tests/WorkOrder.Tests/App.config --fresh
+dotnet build tests/WorkOrder.Tests/WorkOrder.Tests.csproj -nologo -v q
+if [ -n "${DB_PORT:-}" ]; then
+	sed -i "s/Port=[0-9]*/Port=$DB_PORT/" tests/WorkOrder.Tests/bin/Debug/net48/WorkOrder.Tests.dll.config
+fi
+xvfb-run -a dotnet test tests/WorkOrder.Tests/WorkOrder.Tests.csproj --no-build "$@"
