@@ -11,7 +11,7 @@ using Nucleus_GateWay;
 using Shared;
 using WBizLogics;
 using DevExpress.Utils;
-using Shared.NucleusEnumerators;
+using static Shared.NucleusEnumerators;
 using ProjectProperties = Shared.NucleusEnumerators.Project.ProjectProperties;
 using System.IO;
 

@@ -283,7 +283,7 @@ namespace WorkOrder
                 List<Shared.NucleusEnumerators.Project.ProjectProperties> oProjProperty = new List<Shared.NucleusEnumerators.Project.ProjectProperties>();
                 cProject oPrj = new cProject(ref oTools);
                 oProjProperty.Add(Shared.NucleusEnumerators.Project.ProjectProperties.RULE_SET);
-                if (oPrj.GetProjectDetails(iSourceProjectId, oTools.LoginName, ref oDsImportedData, oProjProperty, ref sMessage) != (int)Shared.NucleusEnumerators.ReturnCode_Nucleus.Success)
+                if ((int)oPrj.GetProjectDetails(iSourceProjectId, oTools.LoginName, ref oDsImportedData, oProjProperty, ref sMessage) != (int)Shared.NucleusEnumerators.ReturnCode_Nucleus.Success)
                 {
                     throw(new Exception(sMessage));
                 }
@@ -451,7 +451,7 @@ namespace WorkOrder
                     oDrMainInput["DESTINATION_ORDER_ID"] = iDestProjectId;
                     oDsPasteProject.Tables["INPUT_MAIN"].Rows.Add(oDrMainInput);
                     oDsPasteProject.AcceptChanges();
-                    if (oPrj.CopyPasteProject(iSourceProjectId, ref oDsPasteProject, oPropList, ref sMessage) != (int)Shared.NucleusEnumerators.ReturnCode_Nucleus.Success)
+                    if ((int)oPrj.CopyPasteProject(iSourceProjectId, ref oDsPasteProject, oPropList, ref sMessage) != (int)Shared.NucleusEnumerators.ReturnCode_Nucleus.Success)
                     {
                         MessageBox.Show(sMessage, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     }
@@ -592,7 +592,7 @@ namespace WorkOrder
                 cProject oPrj = new cProject(ref oTools);
                 oPropertyList.Add(Shared.NucleusEnumerators.Project.ProjectProperties.LCS_SERIES);
                 oPropertyList.Add(Shared.NucleusEnumerators.Project.ProjectProperties.DOC_ATT_TYPE);
-                if (oPrj.GetProjectDetails(iDestProjectId, oTools.LoginName, ref oDsLastAS, oPropertyList, ref sProjectProperties) != (int)Shared.NucleusEnumerators.ReturnCode_Nucleus.Success)
+                if ((int)oPrj.GetProjectDetails(iDestProjectId, oTools.LoginName, ref oDsLastAS, oPropertyList, ref sProjectProperties) != (int)Shared.NucleusEnumerators.ReturnCode_Nucleus.Success)
                 {
                     throw (new Exception(sProjectProperties));
                 }

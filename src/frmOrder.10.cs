@@ -509,7 +509,7 @@ namespace WorkOrder
 
                 // int.Parse throws on a null or non-numeric IS_DESIGN_DRIVEN. That lands in the
                 // catch, shows the error, and leaves iStatus unchanged.
-                if (dsOutput != null && dsOutput.Tables.Count > 0 && dsOutput.Tables[0].Rows.Count > 0 && int.Parse(dsOutput.Tables[0].Rows[0]["IS_DESIGN_DRIVEN"].ToString()) == (int)CEnum.IS_DESIGN_DRIVEN.YES)
+                if (dsOutput != null && dsOutput.Tables.Count > 0 && dsOutput.Tables[0].Rows.Count > 0 && int.Parse(dsOutput.Tables[0].Rows[0]["IS_DESIGN_DRIVEN"].ToString()) == (int)WBizLogics.CEnum.IS_DESIGN_DRIVEN.YES)
                 {
                     dsOutput.Dispose();
                     iStatus = 1;
@@ -658,7 +658,7 @@ namespace WorkOrder
                 iCatId = (int)NucleusEnumerators.CacheId.CAT_ID_BY_ORDER_ID;
                 // A parent key of 0 is passed to the cache lookup for this category.
                 iParentGenoKey = 0;
-                eReturnCode = oCommon.GetCacheDetails(ref dsOutput, iCatId, iParentGenoKey, sErr, ref sErrDescription);
+                eReturnCode = oCommon.GetCacheDetails(out dsOutput, iCatId, iParentGenoKey, sErr, out sErrDescription);
                 if (eReturnCode == NucleusEnumerators.ReturnCode_Nucleus.Pass)
                 {
                     if (dsOutput != null && dsOutput.Tables.Count > 0 && dsOutput.Tables[0].Rows.Count > 0)

@@ -5,8 +5,8 @@ using System.Data;
 using System.Windows.Forms;
 
 using Shared;
-using Shared.NucleusEnumerators;
-using Shared.NucleusEnumerators.Project;
+using static Shared.NucleusEnumerators;
+using static Shared.NucleusEnumerators.Project;
 using DevExpress.Data;
 using DevExpress.XtraGrid;
 using Nucleus_GateWay;

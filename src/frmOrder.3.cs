@@ -5,8 +5,8 @@ using Shared;
 using Nucleus_GateWay;
 using Utilities;
 using DevExpress.XtraTreeList;
-using Shared.NucleusEnumerators;
-using Shared.NucleusEnumerators.Project;
+using static Shared.NucleusEnumerators;
+using static Shared.NucleusEnumerators.Project;
 
 namespace WorkOrder
 {

@@ -8,7 +8,7 @@ using DevExpress.XtraWizard;
 using PELNEVEL.Nucleus.DataDictionary;
 
 using Shared;
-using Shared.NucleusEnumerators;
+using static Shared.NucleusEnumerators;
 using Nucleus_GateWay;
 
 namespace WorkOrder

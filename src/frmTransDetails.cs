@@ -87,7 +87,7 @@ namespace WorkOrder
 		/// These helper references are not initialised where declared, so each is null until
 		/// assigned.
 		/// </summary>
-		Tools oTools;
+		Shared.Tools oTools;
 		CSecurity oCSecurity;
 		OrderTools oOrder;
 		/// <summary>
