@@ -1,0 +1,137 @@
+using System;
+using System.Data;
+using System.Drawing;
+using System.Windows.Forms;
+using WBizLogic;
+
+namespace Masters
+{
+	/// <summary>
+	/// Which mail template (MAIL_TEMPLATE_MSTR) each mail operation (MAIL_OPERATION_MSTR) of a
+	/// transmittal type sends. It starts from the pending choice (oDtMailTemplate) or else the saved
+	/// configuration; on OK oDtMailTemplate holds one row per operation with a template:
+	/// TRANS_TYPE_CODE, MAIL_OPERATION_ID, MAIL_TMPL_ID and the saved link it replaces
+	/// (ORDER_TRANS_TYPE_MAIL_TMPL_ID).
+	/// </summary>
+	public class frmMailTemplateConfiguration : Form
+	{
+		public DataTable oDtMailTemplate;
+
+		private Shared.Tools oTools;
+		private string sTransType;
+		private DataTable oDtConfig;
+		private DataTable oDtOperations;
+		private DataGridView dgvOperations = new DataGridView();
+
+		public frmMailTemplateConfiguration(ref Shared.Tools roTools, int iTransTypeId, int iCategory, string sCategory, string sTransmittalType, DataTable dtConfig)
+		{
+			oTools = roTools;
+			sTransType = sTransmittalType;
+			oDtConfig = dtConfig;
+			Text = "Mail Templates - " + sTransmittalType + " (" + sCategory + ")";
+			ClientSize = new Size(520, 300);
+			StartPosition = FormStartPosition.CenterParent;
+			MinimizeBox = false;
+			MaximizeBox = false;
+			dgvOperations.Dock = DockStyle.Fill;
+			dgvOperations.AllowUserToAddRows = false;
+			dgvOperations.AllowUserToDeleteRows = false;
+			dgvOperations.AutoGenerateColumns = false;
+			dgvOperations.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
+			Panel pnlButtons = new Panel { Dock = DockStyle.Bottom, Height = 36 };
+			Button btnOK = new Button { Text = "OK", Anchor = AnchorStyles.Right | AnchorStyles.Bottom };
+			Button btnCancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Anchor = AnchorStyles.Right | AnchorStyles.Bottom };
+			btnOK.SetBounds(ClientSize.Width - 170, 6, 75, 24);
+			btnCancel.SetBounds(ClientSize.Width - 88, 6, 75, 24);
+			btnOK.Click += btnOK_Click;
+			pnlButtons.Controls.Add(btnOK);
+			pnlButtons.Controls.Add(btnCancel);
+			Controls.Add(dgvOperations);
+			Controls.Add(pnlButtons);
+			CancelButton = btnCancel;
+			Load += frmMailTemplateConfiguration_Load;
+		}
+
+		private void frmMailTemplateConfiguration_Load(object sender, EventArgs e)
+		{
+			try
+			{
+				oDtOperations = LibData.Query(oTools, "SELECT OPERATION_ID, OPERATION_NAME FROM MAIL_OPERATION_MSTR ORDER BY OPERATION_ID");
+				oDtOperations.Columns.Add("MAIL_TMPL_ID", typeof(int)).DefaultValue = 0;
+				DataTable oDtTemplates = LibData.Query(oTools, "SELECT MAIL_TMPL_ID, DESCRIPTION FROM MAIL_TEMPLATE_MSTR ORDER BY DESCRIPTION");
+				oDtTemplates.Rows.InsertAt(oDtTemplates.NewRow(), 0);
+				oDtTemplates.Rows[0]["MAIL_TMPL_ID"] = 0;
+				oDtTemplates.Rows[0]["DESCRIPTION"] = "(none)";
+				DataTable oDtStart = oDtMailTemplate != null && oDtMailTemplate.Rows.Count > 0 ? oDtMailTemplate : oDtConfig;
+				foreach (DataRow oRow in oDtOperations.Rows)
+				{
+					DataRow oChosen = Find(oDtStart, oRow["OPERATION_ID"]);
+					oRow["MAIL_TMPL_ID"] = oChosen != null ? LibData.ToInt(oChosen["MAIL_TMPL_ID"]) : 0;
+				}
+				dgvOperations.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Operation", DataPropertyName = "OPERATION_NAME", ReadOnly = true });
+				dgvOperations.Columns.Add(new DataGridViewComboBoxColumn { HeaderText = "Mail Template", DataPropertyName = "MAIL_TMPL_ID", DataSource = IntKeys(oDtTemplates, "MAIL_TMPL_ID"), ValueMember = "MAIL_TMPL_ID", DisplayMember = "DESCRIPTION", ValueType = typeof(int) });
+				dgvOperations.DataSource = oDtOperations;
+			}
+			catch (Exception ex)
+			{
+				oTools.ErrorLog(ex.ToString(), ex.Message, "frmMailTemplateConfiguration_Load", Name, "Masters");
+				MessageBox.Show(ex.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+			}
+		}
+
+		/// <summary>A copy whose key column is Int32, as the combo column's values are.</summary>
+		private static DataTable IntKeys(DataTable oDt, string sKey)
+		{
+			DataTable oDtCopy = oDt.Clone();
+			oDtCopy.Columns[sKey].DataType = typeof(int);
+			foreach (DataRow oRow in oDt.Rows)
+				oDtCopy.ImportRow(oRow);
+			return oDtCopy;
+		}
+
+		/// <summary>The row of a configuration table for one operation (MAIL_OPERATION_ID or OPERATION_ID).</summary>
+		private static DataRow Find(DataTable oDt, object oOperationId)
+		{
+			if (oDt == null || !oDt.Columns.Contains("MAIL_TMPL_ID"))
+				return null;
+			string sColumn = oDt.Columns.Contains("MAIL_OPERATION_ID") ? "MAIL_OPERATION_ID" : "OPERATION_ID";
+			if (!oDt.Columns.Contains(sColumn))
+				return null;
+			foreach (DataRow oRow in oDt.Rows)
+			{
+				if (oRow.RowState != DataRowState.Deleted && oRow[sColumn].ToString() == oOperationId.ToString())
+					return oRow;
+			}
+			return null;
+		}
+
+		private void btnOK_Click(object sender, EventArgs e)
+		{
+			try
+			{
+				dgvOperations.EndEdit();
+				DataTable oDtResult = new DataTable("MAIL_TEMPLATE");
+				oDtResult.Columns.Add("TRANS_TYPE_CODE");
+				oDtResult.Columns.Add("MAIL_OPERATION_ID", typeof(int));
+				oDtResult.Columns.Add("MAIL_TMPL_ID", typeof(int));
+				oDtResult.Columns.Add("ORDER_TRANS_TYPE_MAIL_TMPL_ID");
+				foreach (DataRow oRow in oDtOperations.Rows)
+				{
+					int iTemplateId = LibData.ToInt(oRow["MAIL_TMPL_ID"]);
+					if (iTemplateId <= 0)
+						continue;
+					DataRow oSaved = Find(oDtConfig, oRow["OPERATION_ID"]);
+					oDtResult.Rows.Add(sTransType, oRow["OPERATION_ID"], iTemplateId,
+						oSaved != null && oDtConfig.Columns.Contains("ORDER_TRANS_TYPE_MAIL_TMPL_ID") ? oSaved["ORDER_TRANS_TYPE_MAIL_TMPL_ID"] : DBNull.Value);
+				}
+				oDtMailTemplate = oDtResult;
+				DialogResult = DialogResult.OK;
+			}
+			catch (Exception ex)
+			{
+				oTools.ErrorLog(ex.ToString(), ex.Message, "btnOK_Click", Name, "Masters");
+				MessageBox.Show(ex.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+			}
+		}
+	}
+}
