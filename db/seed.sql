@@ -14,8 +14,15 @@ INSERT INTO ORIGIN (ORIGIN_ID, ORIGIN_STR, ORIGIN_CODE) VALUES (1, 'HQ', 'HQ');
 -- Order (project) types, document-number templates, transmittal types, project levels.
 INSERT INTO ORDER_TYPE_MSTR (ORDER_TYPE_ID, ORDER_TYPE_DESC) VALUES
 	(1, 'Engineering'), (2, 'Procurement'), (3, 'Construction');
-INSERT INTO DOC_NUM_TEMPLATE_MSTR (DOC_NUM_TEMPLATE_ID, TEMPLATE_NAME) VALUES
-	(1, 'Document number'), (2, 'Transmittal number');
+-- Numbering templates (CATEGORY is the object type: 0 document, 5 project) and their blocks
+-- (BLOCK_TYPE 0 text, 1 serial of FIELD_SIZE digits, 2 date in the format BLOCK_VALUE, 3 a field's value).
+INSERT INTO DOC_NUM_TEMPLATE_MSTR (DOC_NUM_TEMPLATE_ID, TEMPLATE_NAME, CATEGORY) VALUES
+	(1, 'Document number', 0), (2, 'Transmittal number', 0), (3, 'Project number', 5);
+INSERT INTO NUM_TEMPLATE_BLOCKS (NUM_TEMPLATE_ID, BLOCK_ID, SL_NO, BLOCK_NAME, BLOCK_TYPE, BLOCK_VALUE, FIELD_SIZE, START_SERIAL_NO, LAST_SERIAL_NO) VALUES
+	(1, 1, 1, 'Prefix', 0, 'DOC-', 0, NULL, NULL), (1, 2, 2, 'Serial', 1, NULL, 5, 1, NULL),
+	(2, 1, 1, 'Prefix', 0, 'TR-', 0, NULL, NULL), (2, 2, 2, 'Serial', 1, NULL, 4, 1, NULL),
+	(3, 1, 1, 'Prefix', 0, 'PRJ-', 0, NULL, NULL), (3, 2, 2, 'Year', 2, 'yyyy', 0, NULL, NULL),
+	(3, 3, 3, 'Dash', 0, '-', 0, NULL, NULL), (3, 4, 4, 'Serial', 1, NULL, 4, 1, NULL);
 INSERT INTO TRANSMITTAL_TYPE_MSTR (TRANS_TYPE_CODE, TRANS_DESC) VALUES
 	('TR', 'Transmittal'), ('RFI', 'Request for information');
 
@@ -131,25 +138,27 @@ INSERT INTO PART_MASTER (PART_ID, PART_NO, PART_DESC, GROUP_ID, IS_DESIGN_DRIVEN
 	(1, 'P-100', 'Centrifugal pump', 1, 1), (2, 'V-200', 'Gate valve', 2, 0);
 INSERT INTO VENDOR_HDR_MST (VENDOR_CODE, VENDOR_NAME) VALUES ('V001', 'Acme Pumps'), ('V002', 'Globex Valves');
 
--- Counters read by GetNextID.
-INSERT INTO SYS_COUNTERS (BLK_RESERVE_ID) VALUES (0);
+-- Other masters: customers, disciplines, other units, areas, boards, units of measure, BOM categories,
+-- document types, mail operations and templates, file servers.
+INSERT INTO CUSTOMER_MSTR (CUSTOMER_CODE, CUSTOMER_NAME) VALUES ('ACME', 'Acme Corporation'), ('GLOBEX', 'Globex Inc.');
+INSERT INTO DISCIPLINE_MSTR (DISPLN_CODE, DISPLN_DESC) VALUES ('CIV', 'Civil'), ('MEC', 'Mechanical'), ('ELE', 'Electrical');
+INSERT INTO OTHER_UNIT_MSTR (OTHER_UNIT_CODE, OTHER_UNIT_NAME) VALUES ('NORTH', 'North office'), ('SOUTH', 'South office');
+INSERT INTO AREA_MSTR (AREA_CODE, AREA_DESCRIPTION) VALUES ('A1', 'Main building'), ('A2', 'Utilities');
+INSERT INTO BOARD_MSTR (BOARD_CODE, DESCRIPTION, CHAIRMAN, CONVENOR) VALUES ('BRD1', 'Design review board', 'ADMIN', 'JSMITH');
+INSERT INTO BOARD_DEFAULT_USERS (BOARD_CODE, LOGIN_NAME, USER_TYPE) VALUES ('BRD1', 'ADMIN', 0), ('BRD1', 'JSMITH', 1);
+INSERT INTO UOM_MSTR (UOM_CODE, UOM_DESC) VALUES ('NOS', 'Numbers'), ('M', 'Metre'), ('KG', 'Kilogram');
+UPDATE PART_MASTER SET UOM_CODE = 'NOS';
+INSERT INTO BOM_CATEGORY_MSTR (BOM_CATEGORY_ID, BOM_CATEGORY_DESC, GENO_KEY) VALUES (1, 'Mechanical', NULL);
+INSERT INTO DOC_TYPE_MSTR (DOC_TYPE, DOC_TYPE_DESC) VALUES (1, 'Drawing'), (2, 'Specification'), (3, 'Report');
+INSERT INTO MAIL_OPERATION_MSTR (OPERATION_ID, OPERATION_NAME) VALUES (1, 'Release'), (2, 'Acknowledge'), (3, 'Reminder');
+INSERT INTO MAIL_TEMPLATE_MSTR (MAIL_TMPL_ID, DESCRIPTION) VALUES (1, 'Standard release'), (2, 'Receipt acknowledged'), (3, 'Reply overdue');
+INSERT INTO FILE_SERVERS (SERVER_ID, SERVER_NAME, IS_REPLICATION_READY) VALUES (1, 'Head office', 1), (2, 'Site office', 0);
 
--- Rows the other libraries read (see the end of schema.sql).
 -- Rights of the ordinary user's groups: Engineers may save, change, modify and update projects (object
 -- type 5); Document Controllers may read and write every document level (object type 0). Nobody but
 -- ADMIN (who skips the checks) has LIMITED_ACCESS or Allow.
 INSERT INTO SECURITY_RIGHTS (OBJECT_TYPE, OBJECT_ID, LOGIN_NAME, GROUP_CODE, ACCESS_TYPE) VALUES
 	(5, -1, NULL, 2, 4), (5, -1, NULL, 2, 5), (5, -1, NULL, 2, 6), (5, -1, NULL, 2, 7), (0, -1, NULL, 3, 3);
--- Numbering templates: documents (category 0), transmittals, projects (category 5).
-UPDATE DOC_NUM_TEMPLATE_MSTR SET CATEGORY = 0;
-INSERT INTO DOC_NUM_TEMPLATE_MSTR (DOC_NUM_TEMPLATE_ID, TEMPLATE_NAME, CATEGORY) VALUES (3, 'Project number', 5);
-INSERT INTO NUM_TEMPLATE_BLOCKS (NUM_TEMPLATE_ID, BLOCK_ID, SL_NO, BLOCK_NAME, BLOCK_TYPE, BLOCK_VALUE, FIELD_SIZE, START_SERIAL_NO, LAST_SERIAL_NO) VALUES
-	(1, 1, 1, 'Prefix', 0, 'DOC-', 0, NULL, NULL), (1, 2, 2, 'Serial', 1, NULL, 5, 1, NULL),
-	(2, 1, 1, 'Prefix', 0, 'TR-', 0, NULL, NULL), (2, 2, 2, 'Serial', 1, NULL, 4, 1, NULL),
-	(3, 1, 1, 'Prefix', 0, 'PRJ-', 0, NULL, NULL), (3, 2, 2, 'Year', 2, 'yyyy', 0, NULL, NULL),
-	(3, 3, 3, 'Dash', 0, '-', 0, NULL, NULL), (3, 4, 4, 'Serial', 1, NULL, 4, 1, NULL);
-INSERT INTO MAIL_OPERATION_MSTR (OPERATION_ID, OPERATION_NAME) VALUES (1, 'Release'), (2, 'Acknowledge'), (3, 'Reminder');
-INSERT INTO MAIL_TEMPLATE_MSTR (MAIL_TMPL_ID, DESCRIPTION) VALUES (1, 'Standard release'), (2, 'Receipt acknowledged'), (3, 'Reply overdue');
-INSERT INTO DOC_TYPE_MSTR (DOC_TYPE, DOC_TYPE_DESC) VALUES (1, 'Drawing'), (2, 'Specification'), (3, 'Report');
-INSERT INTO FILE_SERVERS (SERVER_ID, SERVER_NAME, IS_REPLICATION_READY) VALUES (1, 'Head office', 1), (2, 'Site office', 0);
-UPDATE PART_MASTER SET UOM_CODE = 'NOS';
+
+-- Counters read by GetNextID.
+INSERT INTO SYS_COUNTERS (BLK_RESERVE_ID) VALUES (0);
