@@ -395,10 +395,10 @@ namespace WorkOrder
                     int.TryParse(oDSCustomProject.Tables[0].Rows[0]["OBJ_TYPE_ID"].ToString(), out iObjTypeId);
 
                     string[] sSql = new string[1];
-                    // The leading "*," is a prefix in the GetData request format and is kept as
-                    // is. The query returns every LOV entry for the order object type (OBJ_TYPE
+                    // The leading "LOV_DETAILS," names the result table in the GetData request
+                    // format. The query returns every LOV entry for the order object type (OBJ_TYPE
                     // 5), with FOLDER_ID filled only where the entry is linked to iFolderID.
-                    sSql[0] = string.Format(@"*,SELECT CLM.LOV_ID,CCM.CLASS_ID,CLM.CHAR_ID,  CFV.FOLDER_ID,CLM.LOV_VALUE, CLM.LOV_DESCRIPTION,CLM.LOV_DISPLAY
+                    sSql[0] = string.Format(@"LOV_DETAILS,SELECT CLM.LOV_ID,CCM.CLASS_ID,CLM.CHAR_ID,  CFV.FOLDER_ID,CLM.LOV_VALUE, CLM.LOV_DESCRIPTION,CLM.LOV_DISPLAY
                                 FROM CUSTOM_LOV_MSTR CLM 
                                 INNER JOIN CUSTOM_CHAR_MSTR CM  ON CM.CHAR_ID=CLM.CHAR_ID  
                                 INNER JOIN CUSTOM_CLASS_CHAR_MSTR CCM ON CCM.CLASS_ID=CLM.CLASS_ID AND  CCM.CHAR_ID=CLM.CHAR_ID  
