@@ -10,48 +10,73 @@ namespace WorkOrder.Tests
 	public class LibsTests
 	{
 		[Fact]
-		public void SecurityAllowsARightHeldThroughAGroupAndRefusesOneNotHeld()
+		public void SecurityAllowsRightsHeldByTheLoginOrItsGroupAndRefusesOthers()
 		{
 			Tools oTools = Program.CreateTools();
+			Exec(oTools, "DELETE FROM SECURITY_RIGHTS WHERE LOGIN_NAME = 'LIBS_TEST' OR GROUP_CODE = 9042",
+				"DELETE FROM USERS_IN_GROUP WHERE GROUP_CODE = 9042", "DELETE FROM USER_GROUP_MSTR WHERE GROUP_CODE = 9042",
+				"INSERT INTO USER_GROUP_MSTR (GROUP_CODE, GROUP_DESC) VALUES (9042, 'Libs test group')",
+				"INSERT INTO USERS_IN_GROUP (GROUP_CODE, LOGIN_NAME) VALUES (9042, 'LIBS_TEST')",
+				"INSERT INTO SECURITY_RIGHTS (OBJECT_TYPE, OBJECT_ID, ACCESS_TYPE, LOGIN_NAME, GROUP_CODE) VALUES (5, -1, 6, NULL, 9042)",
+				"INSERT INTO SECURITY_RIGHTS (OBJECT_TYPE, OBJECT_ID, ACCESS_TYPE, LOGIN_NAME, GROUP_CODE) VALUES (0, 12, 3, 'LIBS_TEST', NULL)");
 			WSecurity.CSecurity oSecurity = new WSecurity.CSecurity(ref oTools);
 			string sMsg = string.Empty;
 
-			Assert.True(oSecurity.SM_CheckSecurity(NucleusEnumerators.Nucleus_Objects.PROJECT, 1, "JSMITH", WSecurity.CSecurity.SecurityAccess.Save, ref sMsg));
+			Assert.True(oSecurity.SM_CheckSecurity(NucleusEnumerators.Nucleus_Objects.PROJECT, 77, "LIBS_TEST", WSecurity.CSecurity.SecurityAccess.Save, ref sMsg));
+			Assert.True(oSecurity.SM_CheckGenealogySecurity(NucleusEnumerators.Nucleus_Objects.Document, 12, "LIBS_TEST", WSecurity.CSecurity.SecurityAccess.ReadAndWrite, ref sMsg));
 			Assert.Equal(string.Empty, sMsg);
 
-			Assert.False(oSecurity.SM_CheckSecurity(NucleusEnumerators.Nucleus_Objects.PROJECT, 1, "JSMITH", WSecurity.CSecurity.SecurityAccess.LIMITED_ACCESS, ref sMsg));
-			Assert.Contains("LIMITED_ACCESS", sMsg);
+			Assert.False(oSecurity.SM_CheckSecurity(NucleusEnumerators.Nucleus_Objects.PROJECT, 77, "LIBS_TEST", WSecurity.CSecurity.SecurityAccess.Update, ref sMsg));
+			Assert.Contains("Update", sMsg);
 			sMsg = string.Empty;
-			Assert.False(oSecurity.SM_CheckGenealogySecurity(NucleusEnumerators.Nucleus_Objects.Document, 2, "JSMITH", WSecurity.CSecurity.SecurityAccess.Save, ref sMsg));
+			Assert.False(oSecurity.SM_CheckGenealogySecurity(NucleusEnumerators.Nucleus_Objects.Document, 13, "LIBS_TEST", WSecurity.CSecurity.SecurityAccess.ReadAndWrite, ref sMsg));
 			Assert.NotEqual(string.Empty, sMsg);
+			Assert.False(oSecurity.SM_CheckSecurity(NucleusEnumerators.Nucleus_Objects.PROJECT, 77, "SOMEONE_ELSE", WSecurity.CSecurity.SecurityAccess.Save, ref sMsg));
 		}
 
 		[Fact]
 		public void NumberIsMadeFromTheTemplatesBlocksAndTheSerialCountsOn()
 		{
 			Tools oTools = Program.CreateTools();
+			Exec(oTools, "DELETE FROM NUM_TEMPLATE_BLOCKS WHERE NUM_TEMPLATE_ID = 9001", "DELETE FROM DOC_NUM_TEMPLATE_MSTR WHERE DOC_NUM_TEMPLATE_ID = 9001",
+				"INSERT INTO DOC_NUM_TEMPLATE_MSTR (DOC_NUM_TEMPLATE_ID, TEMPLATE_NAME, CATEGORY) VALUES (9001, 'Libs test number', 5)",
+				"INSERT INTO NUM_TEMPLATE_BLOCKS (NUM_TEMPLATE_ID, BLOCK_ID, SL_NO, BLOCK_NAME, BLOCK_TYPE, BLOCK_VALUE, FIELD_SIZE, START_SERIAL_NO, LAST_SERIAL_NO) VALUES " +
+				"(9001, 1, 1, 'Prefix', 0, 'T-', 0, 1, NULL), (9001, 2, 3, 'Serial', 1, NULL, 3, 7, NULL), (9001, 3, 2, 'Year', 2, 'yyyy', 0, 1, NULL)");
 			NumberGenerator.NumberGen oNumGen = new NumberGenerator.NumberGen(ref oTools);
-			string sNumber = string.Empty, sNext = string.Empty, sMsg = string.Empty;
+			string sNumber = string.Empty, sMsg = string.Empty;
 			DataSet oDsFlag = null;
-			int iTemplateId = 3;
+			int iTemplateId = 9001;
 
 			Assert.Equal(1, oNumGen.Generate((int)NucleusEnumerators.Nucleus_Objects.PROJECT_MASTER, "MODULE", Type.Missing, ref sNumber, ref sMsg, new DataSet(), ref oDsFlag, ref iTemplateId, false));
-			Assert.Matches("^PRJ-" + DateTime.Now.Year + "-[0-9]{4}$", sNumber);
-			long lSerial = long.Parse(sNumber.Substring(sNumber.Length - 4));
-			Assert.Equal(lSerial, Convert.ToInt64(oDsFlag.Tables["UPDATE_FLAG"].Rows[0]["SERIAL_NO"]));
+			Assert.Equal("T-" + DateTime.Now.Year + "007", sNumber);
+			Assert.Equal(7L, Convert.ToInt64(oDsFlag.Tables["UPDATE_FLAG"].Rows[0]["SERIAL_NO"]));
+			Assert.Equal(1, oNumGen.Generate(5, "MODULE", Type.Missing, ref sNumber, ref sMsg, new DataSet(), ref oDsFlag, ref iTemplateId, false));
+			Assert.Equal("T-" + DateTime.Now.Year + "008", sNumber);
 
-			Assert.Equal(1, oNumGen.Generate(5, "MODULE", Type.Missing, ref sNext, ref sMsg, new DataSet(), ref oDsFlag, ref iTemplateId, false));
-			Assert.Equal((lSerial + 1).ToString("0000"), sNext.Substring(sNext.Length - 4));
-
-			// A start number for the serial block at or below the numbers already given is refused.
+			// A start number at or below the serials already given, or wider than the block, is refused.
 			DataSet oDsBlocks = null, oDsInvalid = null;
 			Assert.Equal(1, oNumGen.GetListofAutoGenBlocks(iTemplateId, 1, "TR", ref oDsBlocks, ref sMsg));
 			Assert.Single(oDsBlocks.Tables[0].Rows);
-			oDsBlocks.Tables[0].Rows[0]["START_SERIAL_NO"] = lSerial;
-			Assert.Equal((int)NucleusEnumerators.MethodReturnCodes.Failure, oNumGen.ValidateStartNumberForAutoGenBlocks(ref oDsBlocks, ref oDsInvalid, ref sMsg));
-			Assert.Single(oDsInvalid.Tables[0].Rows);
-			oDsBlocks.Tables[0].Rows[0]["START_SERIAL_NO"] = lSerial + 100;
+			foreach (int iStart in new[] { 8, 1000 })
+			{
+				oDsBlocks.Tables[0].Rows[0]["START_SERIAL_NO"] = iStart;
+				Assert.Equal((int)NucleusEnumerators.MethodReturnCodes.Failure, oNumGen.ValidateStartNumberForAutoGenBlocks(ref oDsBlocks, ref oDsInvalid, ref sMsg));
+				Assert.Single(oDsInvalid.Tables[0].Rows);
+			}
+			oDsBlocks.Tables[0].Rows[0]["START_SERIAL_NO"] = 9;
 			Assert.Equal((int)NucleusEnumerators.MethodReturnCodes.Success, oNumGen.ValidateStartNumberForAutoGenBlocks(ref oDsBlocks, ref oDsInvalid, ref sMsg));
+		}
+
+		private static void Exec(Tools oTools, params string[] asSql)
+		{
+			foreach (string sSql in asSql)
+			{
+				using (System.Data.Common.DbCommand oCmd = oTools.Native.CreateCommand())
+				{
+					oCmd.CommandText = sSql;
+					oCmd.ExecuteNonQuery();
+				}
+			}
 		}
 
 		[Fact]
