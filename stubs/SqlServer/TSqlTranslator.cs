@@ -50,6 +50,19 @@ namespace SqlServer
 		public static string Translate(string sSql)
 		{
 			if (string.IsNullOrWhiteSpace(sSql)) return sSql;
+			try
+			{
+				return TranslateText(sSql);
+			}
+			catch (Exception)
+			{
+				// Text this reading cannot follow goes to the server as it is, which reports what is wrong.
+				return sSql;
+			}
+		}
+
+		static string TranslateText(string sSql)
+		{
 			List<Node> oTokens = Tokenize(sSql);
 			int iPos = 0;
 			List<Node> oNodes = Tree(oTokens, ref iPos);
@@ -246,8 +259,8 @@ namespace SqlServer
 			return IsWordIn(t, "INSERT", "UPDATE", "DELETE", "SELECT", "IF", "BEGIN");
 		}
 
-		/// <summary>Where a statement without ';' ends: at the next INSERT, UPDATE, DELETE or IF, at a SELECT that is
-		/// neither a UNION member nor an INSERT's source, or at an ELSE / END that no CASE opened.</summary>
+		/// <summary>Where a statement without ';' ends: at the next INSERT, UPDATE (not "KEY UPDATE", "FOR UPDATE"), DELETE
+		/// or IF, at a SELECT that is neither a UNION member nor an INSERT's source, or at an ELSE / END that no CASE opened.</summary>
 		static int SimpleEnd(List<Node> n, int i, int iEnd)
 		{
 			bool bInsertSource = IsWord(n[i], "INSERT");
@@ -261,7 +274,7 @@ namespace SqlServer
 				if (IsWord(t, "CASE")) iCase++;
 				else if (IsWord(t, "END")) { if (iCase == 0) break; iCase--; }
 				else if (IsWord(t, "ELSE")) { if (iCase == 0) break; }
-				else if (IsWordIn(t, "INSERT", "UPDATE", "DELETE", "IF")) break;
+				else if (IsWordIn(t, "INSERT", "UPDATE", "DELETE", "IF") && !IsWordIn(n[j - 1], "KEY", "FOR")) break;
 				else if (IsWord(t, "VALUES")) bInsertSource = false;
 				else if (IsWord(t, "SELECT"))
 				{
