@@ -139,7 +139,7 @@ INSERT INTO PART_MASTER (PART_ID, PART_NO, PART_DESC, GROUP_ID, IS_DESIGN_DRIVEN
 INSERT INTO VENDOR_HDR_MST (VENDOR_CODE, VENDOR_NAME) VALUES ('V001', 'Acme Pumps'), ('V002', 'Globex Valves');
 
 -- Other masters: customers, disciplines, other units, areas, boards, units of measure, BOM categories,
--- document types, mail operations and templates, file servers.
+-- calendars, document templates and types, mail operations and templates, file servers.
 INSERT INTO CUSTOMER_MSTR (CUSTOMER_CODE, CUSTOMER_NAME) VALUES ('ACME', 'Acme Corporation'), ('GLOBEX', 'Globex Inc.');
 INSERT INTO DISCIPLINE_MSTR (DISPLN_CODE, DISPLN_DESC) VALUES ('CIV', 'Civil'), ('MEC', 'Mechanical'), ('ELE', 'Electrical');
 INSERT INTO OTHER_UNIT_MSTR (OTHER_UNIT_CODE, OTHER_UNIT_NAME) VALUES ('NORTH', 'North office'), ('SOUTH', 'South office');
@@ -149,6 +149,8 @@ INSERT INTO BOARD_DEFAULT_USERS (BOARD_CODE, LOGIN_NAME, USER_TYPE) VALUES ('BRD
 INSERT INTO UOM_MSTR (UOM_CODE, UOM_DESC) VALUES ('NOS', 'Numbers'), ('M', 'Metre'), ('KG', 'Kilogram');
 UPDATE PART_MASTER SET UOM_CODE = 'NOS';
 INSERT INTO BOM_CATEGORY_MSTR (BOM_CATEGORY_ID, BOM_CATEGORY_DESC, GENO_KEY) VALUES (1, 'Mechanical', NULL);
+INSERT INTO CALENDAR_MSTR (CALENDAR_ID, CALENDAR_NAME) VALUES (1, 'Standard five-day week'), (2, 'Site six-day week');
+INSERT INTO DOC_TEMPLATE_MSTR (TEMPLATE_ID, TEMPLATE_NAME) VALUES (1, 'Drawing template'), (2, 'Report template');
 INSERT INTO DOC_TYPE_MSTR (DOC_TYPE, DOC_TYPE_DESC) VALUES (1, 'Drawing'), (2, 'Specification'), (3, 'Report');
 INSERT INTO MAIL_OPERATION_MSTR (OPERATION_ID, OPERATION_NAME) VALUES (1, 'Release'), (2, 'Acknowledge'), (3, 'Reminder');
 INSERT INTO MAIL_TEMPLATE_MSTR (MAIL_TMPL_ID, DESCRIPTION) VALUES (1, 'Standard release'), (2, 'Receipt acknowledged'), (3, 'Reply overdue');
