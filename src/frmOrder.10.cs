@@ -735,6 +735,7 @@ namespace WorkOrder
             string[] aOutput = new string[1];
             StringBuilder oStrSql = new StringBuilder();
             int iResult = -1;
+            int iReturn = -1;
             sErr = string.Empty;
             int[] reqProcessIds = new int[1];
             try
@@ -771,8 +772,6 @@ namespace WorkOrder
                     dsErrorMessages = new DataSet();
                     dsErrorMessages.Merge(ds.Tables[1]);
                     sHelpMessage = WMsg.MsgManager.GetMessage("M_16556");
-                    // iReturn is not declared in this method, so this assignment sets a form-level
-                    // value that the early returns below pass back.
                     iReturn = oCommon.CreateErrorTable(ref dsErrorMessages, ref sErr);
                     if (iReturn == (int)(NucleusEnumerators.ReturnCode_Nucleus.Fail) && sErr.Length > 0)
                     {
