@@ -9,7 +9,7 @@ namespace Document
 	/// <summary>
 	/// The file types that may be linked to documents as cross-references, and how: allowed, the
 	/// cross-reference required, processed automatically. Called from a project it edits that
-	/// project's copy (ORDER_DOC_LINK_TYPES), else the defaults (DOC_LINK_TYPES).
+	/// project's copy (ORDER_DOC_LINK_TYPES, starting from the defaults), else the defaults (DOC_LINK_TYPES).
 	/// </summary>
 	public class frmLinkFileTypes : Form
 	{
@@ -38,7 +38,7 @@ namespace Document
 			dgvTypes.Columns.Add(new DataGridViewCheckBoxColumn { HeaderText = "Allow Linking", DataPropertyName = asFlags[0] });
 			dgvTypes.Columns.Add(new DataGridViewCheckBoxColumn { HeaderText = "Cross-reference Mandatory", DataPropertyName = asFlags[1] });
 			dgvTypes.Columns.Add(new DataGridViewCheckBoxColumn { HeaderText = "Process Automatically", DataPropertyName = asFlags[2] });
-			Panel pnlButtons = new Panel { Dock = DockStyle.Bottom, Height = 36 };
+			Panel pnlButtons = new Panel { Dock = DockStyle.Bottom, Height = 36, Width = ClientSize.Width };
 			Button btnOK = new Button { Text = "OK", Anchor = AnchorStyles.Right | AnchorStyles.Bottom };
 			Button btnCancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Anchor = AnchorStyles.Right | AnchorStyles.Bottom };
 			btnOK.SetBounds(ClientSize.Width - 170, 6, 75, 24);
@@ -57,7 +57,8 @@ namespace Document
 			try
 			{
 				DataTable oDt = CalledFromProject
-					? LibData.Query(oTools, "SELECT T.LINK_TYPE_ID, T.LINK_TYPE_DESC, O.ALLOW_LINKING, O.IS_XREF_MANDATORY, O.PROCESS_XREF_AUTOMATICALLY FROM DOC_LINK_TYPES T " +
+					? LibData.Query(oTools, "SELECT T.LINK_TYPE_ID, T.LINK_TYPE_DESC, COALESCE(O.ALLOW_LINKING, T.ALLOW_LINKING) AS ALLOW_LINKING, COALESCE(O.IS_XREF_MANDATORY, T.IS_XREF_MANDATORY) AS IS_XREF_MANDATORY, " +
+						"COALESCE(O.PROCESS_XREF_AUTOMATICALLY, T.PROCESS_XREF_AUTOMATICALLY) AS PROCESS_XREF_AUTOMATICALLY FROM DOC_LINK_TYPES T " +
 						"LEFT JOIN ORDER_DOC_LINK_TYPES O ON O.LINK_TYPE_ID = T.LINK_TYPE_ID AND O.ORDER_ID = @ORDER_ID ORDER BY T.LINK_TYPE_DESC", "@ORDER_ID", OrderId)
 					: LibData.Query(oTools, "SELECT LINK_TYPE_ID, LINK_TYPE_DESC, ALLOW_LINKING, IS_XREF_MANDATORY, PROCESS_XREF_AUTOMATICALLY FROM DOC_LINK_TYPES ORDER BY LINK_TYPE_DESC");
 				oDtTypes = new DataTable();

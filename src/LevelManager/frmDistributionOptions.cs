@@ -40,7 +40,7 @@ namespace LevelManager
 			dgvTypes.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Document Type", DataPropertyName = "DOC_TYPE_DESC", ReadOnly = true });
 			dgvTypes.Columns.Add(new DataGridViewCheckBoxColumn { HeaderText = "Distribute", DataPropertyName = "DISTRIBUTE" });
 			dgvTypes.Columns.Add(new DataGridViewCheckBoxColumn { HeaderText = "Reference Document Needed", DataPropertyName = "NEED_REF_DOC" });
-			Panel pnlButtons = new Panel { Dock = DockStyle.Bottom, Height = 36 };
+			Panel pnlButtons = new Panel { Dock = DockStyle.Bottom, Height = 36, Width = ClientSize.Width };
 			Button btnOK = new Button { Text = "OK", Anchor = AnchorStyles.Right | AnchorStyles.Bottom };
 			Button btnCancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Anchor = AnchorStyles.Right | AnchorStyles.Bottom };
 			btnOK.SetBounds(ClientSize.Width - 170, 6, 75, 24);

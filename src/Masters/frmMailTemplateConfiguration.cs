@@ -38,7 +38,7 @@ namespace Masters
 			dgvOperations.AllowUserToDeleteRows = false;
 			dgvOperations.AutoGenerateColumns = false;
 			dgvOperations.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
-			Panel pnlButtons = new Panel { Dock = DockStyle.Bottom, Height = 36 };
+			Panel pnlButtons = new Panel { Dock = DockStyle.Bottom, Height = 36, Width = ClientSize.Width };
 			Button btnOK = new Button { Text = "OK", Anchor = AnchorStyles.Right | AnchorStyles.Bottom };
 			Button btnCancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Anchor = AnchorStyles.Right | AnchorStyles.Bottom };
 			btnOK.SetBounds(ClientSize.Width - 170, 6, 75, 24);

@@ -45,7 +45,7 @@ namespace NumberGenerator
 					oCol.Visible = oCol.DataPropertyName == "BLOCK_NAME" || oCol.DataPropertyName == "FIELD_SIZE" || oCol.DataPropertyName == "LAST_SERIAL_NO" || !oCol.ReadOnly;
 				}
 			};
-			Panel pnlButtons = new Panel { Dock = DockStyle.Bottom, Height = 36 };
+			Panel pnlButtons = new Panel { Dock = DockStyle.Bottom, Height = 36, Width = ClientSize.Width };
 			Button btnOK = new Button { Text = "OK", Anchor = AnchorStyles.Right | AnchorStyles.Bottom };
 			Button btnCancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Anchor = AnchorStyles.Right | AnchorStyles.Bottom };
 			btnOK.SetBounds(ClientSize.Width - 170, 6, 75, 24);

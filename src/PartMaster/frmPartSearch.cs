@@ -47,7 +47,7 @@ namespace PartMaster
 			dgvParts.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
 			dgvParts.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
 			dgvParts.CellDoubleClick += delegate (object sender, DataGridViewCellEventArgs e) { if (e.RowIndex >= 0) Pick(); };
-			Panel pnlButtons = new Panel { Dock = DockStyle.Bottom, Height = 36 };
+			Panel pnlButtons = new Panel { Dock = DockStyle.Bottom, Height = 36, Width = ClientSize.Width };
 			Button btnOK = new Button { Text = "OK", Anchor = AnchorStyles.Right | AnchorStyles.Bottom };
 			Button btnCancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Anchor = AnchorStyles.Right | AnchorStyles.Bottom };
 			btnOK.SetBounds(ClientSize.Width - 170, 6, 75, 24);

@@ -116,7 +116,7 @@ namespace WBizLogic
 			dgvRows.CellDoubleClick += delegate (object sender, DataGridViewCellEventArgs e) { if (e.RowIndex >= 0 && !bEditAll) Accept(); };
 			Button btnOK = new Button { Text = "OK", Anchor = AnchorStyles.Right | AnchorStyles.Bottom };
 			Button btnCancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Anchor = AnchorStyles.Right | AnchorStyles.Bottom };
-			Panel pnlButtons = new Panel { Dock = DockStyle.Bottom, Height = 36 };
+			Panel pnlButtons = new Panel { Dock = DockStyle.Bottom, Height = 36, Width = ClientSize.Width };
 			btnOK.SetBounds(ClientSize.Width - 170, 6, 75, 24);
 			btnCancel.SetBounds(ClientSize.Width - 88, 6, 75, 24);
 			btnOK.Click += delegate { Accept(); };

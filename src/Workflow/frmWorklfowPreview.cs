@@ -48,6 +48,7 @@ namespace Workflow
 			pnlFlow.Padding = new Padding(10);
 			pnlButtons.Dock = DockStyle.Bottom;
 			pnlButtons.Height = 36;
+			pnlButtons.Width = ClientSize.Width;
 			Button btnClose = new Button { Text = "Close", Anchor = AnchorStyles.Right | AnchorStyles.Bottom };
 			btnClose.SetBounds(ClientSize.Width - 88, 6, 75, 24);
 			btnClose.Click += delegate { Close(); };
