@@ -274,8 +274,8 @@ namespace DevExpress.XtraEditors.Container
 			HitTestInfo oHit = HitTest(e.X, e.Y);
 			if (oHit.Type != DataGridViewHitTestType.Cell || oHit.RowIndex != iFocus || oHit.RowIndex >= RowTotal || RowCaption(oHit.RowIndex) != null) return;
 			CellClicked(oHit.RowIndex, e);
-			// With several rows selectable, the first click only focuses the row.
-			if (MultiSelect && (iDownFocus != oHit.RowIndex || iDownColumn != oHit.ColumnIndex)) return;
+			// With several rows selectable, the first click only focuses the row (a tick excepted).
+			if (MultiSelect && (iDownFocus != oHit.RowIndex || iDownColumn != oHit.ColumnIndex) && !(CellEdit(oHit.RowIndex, Columns[oHit.ColumnIndex].Tag) is RepositoryItemCheckEdit)) return;
 			if (ShowCell(oHit.RowIndex, oHit.ColumnIndex))
 				oEditor?.ClickAt(new Point(e.X - oEditor.Left, e.Y - oEditor.Top));
 		}

@@ -51,8 +51,8 @@ namespace DevExpress.XtraEditors
 
 		public override string Text
 		{
-			get { return oInner.Text; }
-			set { oInner.Text = value; }
+			get { return oInner?.Text ?? base.Text; }
+			set { if (oInner != null) oInner.Text = value; else base.Text = value; }
 		}
 
 		public void SelectAll()

@@ -78,7 +78,6 @@ namespace DevExpress.XtraEditors
 			Controls.Remove(oValueEditor);
 			oValueEditor.Dispose();
 			oValueEditor = oItem.CreateEditor();
-			oValueEditor.SetReadOnly(false);
 			Controls.Add(oValueEditor);
 			Controls.SetChildIndex(oValueEditor, 2);
 			PerformLayout();
