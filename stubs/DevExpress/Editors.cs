@@ -121,8 +121,7 @@ namespace DevExpress.XtraEditors
 		/// <summary>A click on the grid cell that opened this editor, at a point of the editor.</summary>
 		internal virtual void ClickAt(Point oPoint)
 		{
-			Control oChild = GetChildAtPoint(oPoint);
-			Button oButton = oChild as Button;
+			ButtonControl oButton = GetChildAtPoint(oPoint) as ButtonControl;
 			if (oButton != null) oButton.PerformClick();
 			else oItem.RaiseClick(this);
 		}
@@ -133,13 +132,11 @@ namespace DevExpress.XtraEditors
 			foreach (EditorButton oEditorButton in oButtonItem.Buttons.Where(b => b.Visible && b.Kind != ButtonPredefines.Combo))
 			{
 				EditorButton oPressed = oEditorButton;
-				Button oButton = new Button();
+				ButtonControl oButton = new ButtonControl(oEditorButton.Image);
 				oButton.Text = oEditorButton.ButtonText();
-				oButton.Image = oEditorButton.Image;
 				oButton.Enabled = oEditorButton.Enabled;
 				oButton.Width = oEditorButton.Width > 0 ? oEditorButton.Width : 22;
 				oButton.Dock = DockStyle.Right;
-				oButton.TabStop = false;
 				oButton.Click += (s, e) =>
 				{
 					oButtonItem.RaiseButtonClick(this, new ButtonPressedEventArgs(oPressed));
@@ -148,6 +145,40 @@ namespace DevExpress.XtraEditors
 				Controls.Add(oButton);
 			}
 			oInner.BringToFront();
+		}
+	}
+
+	/// <summary>An editor button: drawn small enough for a grid row, and never taking the focus from the text.</summary>
+	internal class ButtonControl : Control
+	{
+		readonly Image oImage;
+		bool bPressed;
+
+		internal ButtonControl(Image oImage)
+		{
+			this.oImage = oImage;
+			SetStyle(ControlStyles.Selectable | ControlStyles.StandardClick, false);
+			SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer, true);
+		}
+
+		internal void PerformClick() { OnClick(EventArgs.Empty); }
+
+		protected override void OnMouseDown(MouseEventArgs e) { bPressed = true; Invalidate(); base.OnMouseDown(e); }
+
+		protected override void OnMouseUp(MouseEventArgs e)
+		{
+			bool bClick = bPressed && ClientRectangle.Contains(e.Location);
+			bPressed = false;
+			Invalidate();
+			base.OnMouseUp(e);
+			if (bClick && Enabled) OnClick(EventArgs.Empty);
+		}
+
+		protected override void OnPaint(PaintEventArgs e)
+		{
+			ControlPaint.DrawButton(e.Graphics, ClientRectangle, bPressed ? ButtonState.Pushed : Enabled ? ButtonState.Normal : ButtonState.Inactive);
+			if (oImage != null) e.Graphics.DrawImage(oImage, (Width - oImage.Width) / 2, (Height - oImage.Height) / 2, oImage.Width, oImage.Height);
+			else TextRenderer.DrawText(e.Graphics, Text, Font, ClientRectangle, Enabled ? ForeColor : SystemColors.GrayText, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
 		}
 	}
 

@@ -15,7 +15,7 @@ namespace DevExpress.XtraEditors
 	/// Children: [0] field, [1] operation, [2] value editor (the field's repository item), [3] connector,
 	/// [4] the button that appends the condition, [5] the criteria text, which the user may also edit.
 	/// </summary>
-	public class FilterControl : Control
+	public class FilterControl : Panel
 	{
 		readonly ComboBox cboField = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
 		readonly ComboBox cboOperation = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
@@ -112,8 +112,8 @@ namespace DevExpress.XtraEditors
 			cboOperation.SetBounds(iField + 2, 0, 60, iHeight);
 			Controls[2].SetBounds(iField + 64, 0, iValue, iHeight);
 			cboJoin.SetBounds(iField + 66 + iValue, 0, 55, iHeight);
-			btnAdd.SetBounds(iField + 123 + iValue, 0, 50, iHeight);
-			txtCriteria.SetBounds(0, iHeight + 4, iWidth, Math.Max(0, ClientSize.Height - iHeight - 4));
+			btnAdd.SetBounds(iField + 123 + iValue, 0, 50, iHeight + 4);
+			txtCriteria.SetBounds(0, iHeight + 6, iWidth, Math.Max(0, ClientSize.Height - iHeight - 6));
 		}
 	}
 }

@@ -172,8 +172,8 @@ namespace WorkOrder.Tests
 
 			// A second click on the focused cell opens its editor; its delete button carries tag 1.
 			Click(oSurface, Cell(oSurface, 0, 2));
-			Button oDelete = oView.ActiveEditor.Controls.OfType<Button>().Single(b => b.Text == "X");
-			oDelete.PerformClick();
+			Control oDelete = oView.ActiveEditor.Controls.Cast<Control>().Single(b => b.Text == "X");
+			Click(oDelete, oDelete.ClientRectangle);
 			oView.PostEditor();
 			Assert.Equal(1, oTag);
 			Assert.Equal(string.Empty, oTable.Rows[2]["NAME"]);
