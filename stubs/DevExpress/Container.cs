@@ -130,11 +130,8 @@ namespace DevExpress.XtraEditors.Container
 			try
 			{
 				int iTotal = ColumnCount > 0 ? RowTotal : 0;
-				if (RowCount != iTotal)
-				{
-					Rows.Clear();
-					if (iTotal > 0) RowCount = iTotal;
-				}
+				if (iTotal == 0) Rows.Clear();
+				else if (RowCount != iTotal) RowCount = iTotal;
 				if (iFocus >= 0 && iFocus < RowCount)
 				{
 					if (iFocusColumn < 0 || iFocusColumn >= ColumnCount) iFocusColumn = 0;

@@ -222,7 +222,7 @@ namespace DevExpress.XtraGrid.Columns
 		internal ColumnView oView;
 		string sCaption, sFieldName = string.Empty;
 		int iVisibleIndex = -1, iWidth = 75;
-		RepositoryItem oDefaultEdit;
+		RepositoryItem oEdit, oDefaultEdit;
 
 		public string Name { get; set; }
 		public string Caption { get { return sCaption; } set { sCaption = value; oView?.ColumnsChanged(); } }
@@ -232,7 +232,7 @@ namespace DevExpress.XtraGrid.Columns
 		public int Width { get { return iWidth; } set { iWidth = value; oView?.ColumnsChanged(); } }
 		public int MinWidth { get; set; }
 		public int MaxWidth { get; set; }
-		public RepositoryItem ColumnEdit { get; set; }
+		public RepositoryItem ColumnEdit { get { return oEdit; } set { oEdit = value; oView?.Surface?.Invalidate(); } }
 		public FormatInfo DisplayFormat { get; } = new FormatInfo();
 		public OptionsColumn OptionsColumn { get; } = new OptionsColumn();
 		public OptionsColumnFilter OptionsFilter { get; } = new OptionsColumnFilter();
