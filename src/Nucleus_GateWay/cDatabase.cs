@@ -136,11 +136,14 @@ namespace Nucleus_GateWay
 				if (DateTime.TryParse(sValue, CultureInfo.InvariantCulture, DateTimeStyles.None, out dtValue) || DateTime.TryParse(sValue, out dtValue))
 					return dtValue;
 			}
-			else if (tType != typeof(bool))
+			else
 			{
 				decimal dValue;
+				bool bValue;
 				if (decimal.TryParse(sValue, NumberStyles.Float, CultureInfo.InvariantCulture, out dValue) || decimal.TryParse(sValue, out dValue))
 					return dValue;
+				if (bool.TryParse(sValue, out bValue))
+					return bValue ? 1 : 0;
 			}
 			return sValue;
 		}

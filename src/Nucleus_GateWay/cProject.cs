@@ -238,6 +238,9 @@ namespace Nucleus_GateWay
 			foreach (string sColumn in new[] { "ORDER_ID", "PARENT_ORD_AREA_ID" })
 				if (!oValues.ContainsKey(sColumn) && oMain.Table.Columns.Contains(sColumn) && oMain[sColumn] != DBNull.Value)
 					oValues[sColumn] = oMain[sColumn];
+			// The custom properties of an order saved for the first time name it by the id it had: none.
+			if (oStep.sTable == "ORDER_CUSTOM_PROPERTY" && cDatabase.ToInt(Value(oValues, "OBJECT_ID")) <= 0 && Value(oValues, "OBJECT_TYPE").ToString() == ((int)ObjectType.ProjectEdit).ToString())
+				oValues["OBJECT_ID"] = oValues["ORDER_ID"];
 
 			if (oStep.cOp != 'A')
 			{
