@@ -42,7 +42,8 @@ namespace DevExpress.XtraEditors.Container
 		internal abstract int RowTotal { get; }
 		internal abstract object RowKey(int iRow);
 		internal abstract string ColumnCaption(object oColumn);
-		internal abstract int ColumnWidth(object oColumn);
+		/// <summary>The column's width; 0 keeps the default.</summary>
+		internal virtual int ColumnWidth(object oColumn) { return 0; }
 		internal abstract object CellValue(int iRow, object oColumn);
 		internal abstract string CellText(int iRow, object oColumn);
 		internal abstract RepositoryItem CellEdit(int iRow, object oColumn);
@@ -89,7 +90,7 @@ namespace DevExpress.XtraEditors.Container
 				{
 					DataGridViewTextBoxColumn oGridColumn = new DataGridViewTextBoxColumn();
 					oGridColumn.HeaderText = ColumnCaption(oColumn);
-					oGridColumn.Width = Math.Max(ColumnWidth(oColumn), 5);
+					if (ColumnWidth(oColumn) > 0) oGridColumn.Width = ColumnWidth(oColumn);
 					oGridColumn.SortMode = DataGridViewColumnSortMode.NotSortable;
 					oGridColumn.Tag = oColumn;
 					Columns.Add(oGridColumn);

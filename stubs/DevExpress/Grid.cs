@@ -311,7 +311,7 @@ namespace DevExpress.XtraGrid.Columns
 			}
 		}
 
-		public int Count { get { return aoColumns.Count; } }
+		internal int Count { get { return aoColumns.Count; } }
 
 		public void AddRange(GridColumn[] aoNew)
 		{

@@ -229,7 +229,6 @@ namespace DevExpress.XtraTreeList
 		internal override int RowTotal { get { return aoShown.Count; } }
 		internal override object RowKey(int iRow) { return aoShown[iRow]; }
 		internal override string ColumnCaption(object oColumn) { TreeListColumn c = (TreeListColumn)oColumn; return string.IsNullOrEmpty(c.Caption) ? c.FieldName : c.Caption; }
-		internal override int ColumnWidth(object oColumn) { return ((TreeListColumn)oColumn).Width; }
 		internal override object CellValue(int iRow, object oColumn) { return aoShown[iRow][oColumn]; }
 		internal override string CellText(int iRow, object oColumn) { return (CellEdit(iRow, oColumn) ?? new RepositoryItemTextEdit()).DisplayText(CellValue(iRow, oColumn), null); }
 
@@ -396,13 +395,12 @@ namespace DevExpress.XtraTreeList.Columns
 	{
 		internal DevExpress.XtraTreeList.TreeList oTree;
 		string sCaption, sFieldName = string.Empty;
-		int iVisibleIndex = -1, iWidth = 75;
+		int iVisibleIndex = -1;
 
 		public string Name { get; set; }
 		public string Caption { get { return sCaption; } set { sCaption = value; oTree?.ColumnsChanged(); } }
 		public string FieldName { get { return sFieldName; } set { sFieldName = value ?? string.Empty; oTree?.ColumnsChanged(); } }
 		public int VisibleIndex { get { return iVisibleIndex; } set { iVisibleIndex = Math.Max(-1, value); oTree?.ColumnsChanged(); } }
-		public int Width { get { return iWidth; } set { iWidth = value; oTree?.ColumnsChanged(); } }
 		public DevExpress.XtraEditors.Repository.RepositoryItem ColumnEdit { get; set; }
 		public TreeListOptionsColumn OptionsColumn { get; } = new TreeListOptionsColumn();
 
