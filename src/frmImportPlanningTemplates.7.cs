@@ -60,7 +60,7 @@ namespace WorkOrder
             try
             {
                 Cursor.Current = Cursors.WaitCursor;
-                iRetValue = GetMasterDetails(out oDsAssessSet, out sErrMsg);
+                iRetValue = GetMasterDetails(ref oDsAssessSet, ref sErrMsg);
                 if (iRetValue != 1)
                     throw new Exception(sErrMsg);
 
@@ -128,11 +128,11 @@ namespace WorkOrder
                 DataRow[] drRule = oDsTempPers.Tables[0].Select("LOV_TYPE = 1");
                 if (drRule != null && drRule.Length > 0)
                 {
-                    iRetValue = GetCustomPropertiesDetails(drRule, out oDsTempLov, out sDetails);
+                    iRetValue = GetCustomPropertiesDetails(drRule, ref oDsTempLov, ref sDetails);
                 }
 
                 DataSet oDsUDFUsage = new DataSet();
-                iRetValue = GetCustomPropertiesDetails(out oDsUDFUsage, out sDetails);
+                iRetValue = GetCustomPropertiesDetails(ref oDsUDFUsage, ref sDetails);
 
                 // Columns are added in the order the dialog returned them. Built-in properties
                 // (IS_CUSTOM 0) use their plain name. Custom properties with LOV_TYPE 0 show their
