@@ -6,13 +6,13 @@ namespace BvMatrixIn
 		/// <summary>The extended status of a bid document, as rules store it.</summary>
 		public enum Status
 		{
-			Created = 1,
-			InviteSent = 2,
-			Published = 3,
-			Republished = 4,
-			Recommended = 5,
-			PartPOIssued = 6,
-			POIssued = 7
+			Created = 2,
+			InviteSent = 3,
+			Published = 4,
+			Republished = 6,
+			Recommended = 9,
+			PartPOIssued = 10,
+			POIssued = 11
 		}
 	}
 }

@@ -3,21 +3,21 @@ namespace Nucleus.Aconex.Model.WFIN
 	/// <summary>The kind of file a review shares with the document under review.</summary>
 	public enum ReviewType
 	{
-		ShareReview = 1,
-		RelatedFile = 2,
-		COMMENTS = 3,
-		CLIENTCOMMENTS = 4,
-		Markup = 5,
-		SQUADCHECK = 6,
-		ReferencedDocument = 7
+		ShareReview = 4,
+		RelatedFile = 6,
+		COMMENTS = 1,
+		CLIENTCOMMENTS = 11,
+		Markup = 0,
+		SQUADCHECK = 10,
+		ReferencedDocument = 12
 	}
 
 	/// <summary>How a document is attached to its host.</summary>
 	public enum LinkType
 	{
-		Link = 1,
-		Refer = 2,
-		LinkRefer = 3
+		Link = 0,
+		Refer = 1,
+		LinkRefer = 2
 	}
 }
 

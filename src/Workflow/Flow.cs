@@ -14,36 +14,36 @@ namespace Workflow.Flow
 			LinkAndRferwithPhysicalfile = 6
 		}
 
-		/// <summary>What an attached file is to its host document (stored codes 1-7).</summary>
+		/// <summary>What an attached file is to its host document (stored codes 0-12).</summary>
 		public enum AssociationType
 		{
-			SpectreDoc = 1,
-			RelatedFiles = 2,
-			Comments = 3,
-			ClientComments = 4,
-			Markups = 5,
-			Squadchecks = 6,
-			ReferenceDoc = 7
+			SpectreDoc = 4,
+			RelatedFiles = 6,
+			Comments = 1,
+			ClientComments = 11,
+			Markups = 0,
+			Squadchecks = 10,
+			ReferenceDoc = 12
 		}
 
 		/// <summary>A bid document's extended status.</summary>
 		public enum ExtendedStatus
 		{
-			Created = 1,
-			InviteSent = 2,
-			Published = 3,
-			PublishedAfterDocSanitation = 4,
-			Recommended = 5,
-			PartPOIssued = 6,
-			POIssued = 7
+			Created = 2,
+			InviteSent = 3,
+			Published = 4,
+			PublishedAfterDocSanitation = 6,
+			Recommended = 9,
+			PartPOIssued = 10,
+			POIssued = 11
 		}
 
-		/// <summary>How the host document refers to the attachment (stored codes 1-3).</summary>
+		/// <summary>How the host document refers to the attachment (stored codes 0-2).</summary>
 		public enum DocReferenceType
 		{
-			Link = 1,
-			Refer = 2,
-			Both = 3
+			Link = 0,
+			Refer = 1,
+			Both = 2
 		}
 	}
 }
