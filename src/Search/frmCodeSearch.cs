@@ -29,6 +29,7 @@ namespace Search
 			oDtAttributes = oDtAttribute;
 			iAttributeId = iAttribute;
 			sCodeColumn = sCode;
+			lstHiddenColumns.Add("ORDER_ID");
 		}
 
 		/// <summary>The codes to list.</summary>

@@ -52,7 +52,7 @@ namespace Search
 			//
 			this.dgvRows.AllowUserToAddRows = false;
 			this.dgvRows.AllowUserToDeleteRows = false;
-			this.dgvRows.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.AllCells;
+			this.dgvRows.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
 			this.dgvRows.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.dgvRows.MultiSelect = false;
 			this.dgvRows.Name = "dgvRows";
@@ -222,6 +222,16 @@ namespace Search
 			return oDt;
 		}
 
+		/// <summary>A column's caption, or for a bare column name (ORDER_NO) its words (Order No).</summary>
+		internal static string Heading(DataColumn oDc)
+		{
+			if (oDc.Caption != oDc.ColumnName)
+			{
+				return oDc.Caption;
+			}
+			return System.Globalization.CultureInfo.InvariantCulture.TextInfo.ToTitleCase(oDc.ColumnName.Replace('_', ' ').ToLowerInvariant());
+		}
+
 		protected override void OnLoad(EventArgs e)
 		{
 			lblHeading.Visible = lblHeading.Text.Length > 0;
@@ -259,7 +269,7 @@ namespace Search
 			{
 				if (oDt.Columns.Contains(oCol.DataPropertyName))
 				{
-					oCol.HeaderText = oDt.Columns[oCol.DataPropertyName].Caption;
+					oCol.HeaderText = Heading(oDt.Columns[oCol.DataPropertyName]);
 				}
 				oCol.Visible = !lstHiddenColumns.Contains(oCol.DataPropertyName);
 			}

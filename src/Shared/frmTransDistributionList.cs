@@ -139,7 +139,7 @@ namespace Shared
 			{
 				oGrid.AllowUserToAddRows = false;
 				oGrid.AllowUserToDeleteRows = false;
-				oGrid.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.AllCells;
+				oGrid.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
 				oGrid.Dock = System.Windows.Forms.DockStyle.Fill;
 				oGrid.RowHeadersVisible = false;
 				oGrid.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
@@ -219,15 +219,14 @@ namespace Shared
 				oDsUsers = WithColumns(oDsUsers, null, "LOGIN_NAME", "USER_NAME");
 				oDsGroups = WithColumns(oDsGroups, null, "GROUP_CODE", "GROUP_DESC");
 				oDsExternalResources = WithColumns(oDsExternalResources, oDsExternalRes, "EMAIL_ADDRESS_ID", "EMAIL_NAME", "EMAIL_ADDRESS");
+				// The blank first entry (0) stands for no list.
 				DataTable oDtLists = Search.frmGridDialog.Query(oTools, "SELECT DIST_LIST_ID, DIST_LIST_CODE, DIST_LIST_DESC FROM DISTRIBUTION_LIST_MSTR ORDER BY DIST_LIST_DESC");
+				oDtLists.Rows.InsertAt(oDtLists.NewRow(), 0);
+				oDtLists.Rows[0]["DIST_LIST_ID"] = 0;
 				cboDistList.DisplayMember = "DIST_LIST_DESC";
 				cboDistList.ValueMember = "DIST_LIST_ID";
 				cboDistList.DataSource = oDtLists;
 				cboDistList.SelectedValue = iDistListId;
-				if (cboDistList.SelectedValue == null || Convert.ToInt32(cboDistList.SelectedValue) != iDistListId)
-				{
-					cboDistList.SelectedIndex = -1;
-				}
 				dgvUsers.DataSource = oDsUsers.Tables[0];
 				dgvGroups.DataSource = oDsGroups.Tables[0];
 				dgvExternal.DataSource = new DataView(oDsExternalResources.Tables[0], "ROW_STATUS IS NULL OR ROW_STATUS <> 'D'", null, DataViewRowState.CurrentRows);
@@ -435,9 +434,15 @@ namespace Shared
 
 		private void dgv_DataBindingComplete(object sender, DataGridViewBindingCompleteEventArgs e)
 		{
-			foreach (DataGridViewColumn oCol in ((DataGridView)sender).Columns)
+			DataGridView oGrid = (DataGridView)sender;
+			DataTable oDt = oGrid.DataSource is DataView ? ((DataView)oGrid.DataSource).Table : (DataTable)oGrid.DataSource;
+			foreach (DataGridViewColumn oCol in oGrid.Columns)
 			{
 				oCol.Visible = Array.IndexOf(aHiddenColumns, oCol.DataPropertyName) < 0;
+				if (oDt.Columns.Contains(oCol.DataPropertyName))
+				{
+					oCol.HeaderText = Search.frmGridDialog.Heading(oDt.Columns[oCol.DataPropertyName]);
+				}
 			}
 		}
 

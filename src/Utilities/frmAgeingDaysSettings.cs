@@ -60,7 +60,7 @@ namespace Utilities
 			// tlpSettings
 			//
 			this.tlpSettings.ColumnCount = 2;
-			this.tlpSettings.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 130F));
+			this.tlpSettings.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 150F));
 			this.tlpSettings.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
 			this.tlpSettings.Controls.Add(this.lblHigh, 0, 0);
 			this.tlpSettings.Controls.Add(this.nudHigh, 1, 0);
@@ -74,6 +74,10 @@ namespace Utilities
 			this.tlpSettings.Name = "tlpSettings";
 			this.tlpSettings.Padding = new System.Windows.Forms.Padding(8);
 			this.tlpSettings.RowCount = 4;
+			for (int i = 0; i < 4; i++)
+			{
+				this.tlpSettings.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 30F));
+			}
 			//
 			// labels
 			//
