@@ -23,8 +23,9 @@ INSERT INTO NUM_TEMPLATE_BLOCKS (NUM_TEMPLATE_ID, BLOCK_ID, SL_NO, BLOCK_NAME, B
 	(2, 1, 1, 'Prefix', 0, 'TR-', 0, NULL, NULL), (2, 2, 2, 'Serial', 1, NULL, 4, 1, NULL),
 	(3, 1, 1, 'Prefix', 0, 'PRJ-', 0, NULL, NULL), (3, 2, 2, 'Year', 2, 'yyyy', 0, NULL, NULL),
 	(3, 3, 3, 'Dash', 0, '-', 0, NULL, NULL), (3, 4, 4, 'Serial', 1, NULL, 4, 1, NULL);
-INSERT INTO TRANSMITTAL_TYPE_MSTR (TRANS_TYPE_CODE, TRANS_DESC) VALUES
-	('TR', 'Transmittal'), ('RFI', 'Request for information');
+-- CATEGORY: 0 transmittal, 1 submittal, 2 internal.
+INSERT INTO TRANSMITTAL_TYPE_MSTR (TRANS_TYPE_CODE, TRANS_DESC, TRANS_TYPE_ID, CATEGORY) VALUES
+	('TR', 'Transmittal', 1, 0), ('RFI', 'Request for information', 2, 0), ('SUB', 'Submittal', 3, 1);
 
 -- Genealogy: document levels (OBJECT 0) and task levels (OBJECT 1); a level is a leaf when no other
 -- key names it as parent.
