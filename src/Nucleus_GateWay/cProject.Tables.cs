@@ -17,7 +17,7 @@ namespace Nucleus_GateWay
 			internal string sTable;
 			internal string sColumns;
 			internal string sDbTable;
-			/// <summary>A inserts (asKeys[0], if any, is the key it generates), U updates, R deletes, S replaces the rows of asKeys.</summary>
+			/// <summary>A inserts (asKeys[0], if any, is its identity key, written back into the input row), U updates, R deletes, S replaces the rows of asKeys.</summary>
 			internal char cOp;
 			internal string[] asKeys;
 			/// <summary>A key taken from a parent input row of the same process: TARGET=PARENT_TABLE.PARENT_KEY:MATCH=PARENT_MATCH.</summary>
@@ -47,7 +47,7 @@ namespace Nucleus_GateWay
 			"PERCENTAGE_COMPLETED_ORDER,ACT_DUR_BASED_ON,GENO_KEY,BLOCK_MANUAL_REPLICATION,CALC_PROGRESS_BASED_ON,RESTRICT_TIMELOG_FOR_PROJ_RES," +
 			"RETAIN_MANUALLY_ADDED_WF_RES,ALLOW_MULT_DOC_REV,ORDER_VIEW_ALL_RESOURCES,ALLOW_DUPLICATE_FILE_NAME,COMPLETE_TASK_ON_LINKED_DOC_WF_COMPLETE," +
 			"INHERIT_CUSTOM_PROPERTY_TO_LINK_OBJECT,AGEING_DAYS_HIGH,AGEING_DAYS_MEDIUM,AGEING_DAYS_LOW,XREF_ENABLED,IS_PACKAGE_BASED_PROGRESS," +
-			"IS_CONFIDENTIAL,DECIMAL_PRECISION,CAN_EDIT_SCHEDULE_AFTER_APPROVAL,MAIL_ID,MAIL_PASSWORD,MAIL_GENO_KEY,DELETE_MAILS,AUTO_FETCH_MAILS," +
+			"IS_CONFIDENTIAL,DECIMAL_PRECISION,CAN_EDIT_SCHEDULE_AFTER_APPROVAL,MAIL_ID,OUT_MAIL_ID,MAIL_PASSWORD,MAIL_GENO_KEY,DELETE_MAILS,AUTO_FETCH_MAILS," +
 			"FETCH_CORRES_AS_DRAFT,PARENT_ORD_AREA_ID,DESTINATION_ORDER_ID,CONDITION,VALUE";
 
 		private const string sRuleColumns = "RULE_DESCRIPTION,RULE_TEXT,RULE_TEXT_INTERNAL,COMPLETION_PERCENTAGE_RULE,COMPLETION_CUST_PERCENTAGE_RULE," +

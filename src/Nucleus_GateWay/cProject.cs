@@ -203,12 +203,9 @@ namespace Nucleus_GateWay
 			}
 			if (!oValues.ContainsKey("ORDER_NO"))
 				throw new Exception("The process names no order.");
-			int iOrderId = oDb.NextId("ORDER_MASTER", "ORDER_ID");
-			oValues["ORDER_ID"] = iOrderId;
 			oValues["CREATED_BY"] = oTools.LoginName;
 			oValues["CREATED_ON"] = DateTime.Now;
-			Insert("ORDER_MASTER", oValues);
-			oMain["ORDER_ID"] = iOrderId;
+			oMain["ORDER_ID"] = Insert("ORDER_MASTER", oValues, "ORDER_ID");
 		}
 
 		/// <summary>The set values of an input row under their database names (PROCESS_ID left out).</summary>
@@ -299,12 +296,9 @@ namespace Nucleus_GateWay
 						break;
 					}
 					if (oStep.asKeys.Length > 0)
-					{
-						int iId = oDb.NextId(oStep.sDbTable, oStep.asKeys[0]);
-						oValues[oStep.asKeys[0]] = iId;
-						WriteBack(oRow, oStep.asKeys[0], iId);
-					}
-					Insert(oStep.sDbTable, oValues);
+						WriteBack(oRow, oStep.asKeys[0], Insert(oStep.sDbTable, oValues, oStep.asKeys[0]));
+					else
+						Insert(oStep.sDbTable, oValues);
 					break;
 			}
 		}
@@ -344,10 +338,8 @@ namespace Nucleus_GateWay
 			bool bLov = cDatabase.ToDb(Value(oValues, "LOV_ID"), typeof(int)) != DBNull.Value;
 			if (oId == null || oId == DBNull.Value)
 			{
-				oId = oDb.NextId("ORDER_RULE_CUSTOM_DTLS", "CUSTOM_RULE_ID");
-				oValues["CUSTOM_RULE_ID"] = oId;
 				oValues["LOV_TYPE"] = bLov ? 1 : 0;
-				Insert("ORDER_RULE_CUSTOM_DTLS", oValues);
+				oId = Insert("ORDER_RULE_CUSTOM_DTLS", oValues, "CUSTOM_RULE_ID");
 			}
 			if (bLov)
 				Insert("ORDER_RULE_CUSTOM_LOV_DTLS", new Dictionary<string, object> { { "CUSTOM_RULE_ID", oId }, { "LOV_ID", oValues["LOV_ID"] } });
@@ -373,9 +365,14 @@ namespace Nucleus_GateWay
 			return oIds;
 		}
 
-		/// <summary>Inserts the values that are columns of the table (unset and empty non-text values take the table's default).</summary>
-		private void Insert(string sTable, Dictionary<string, object> oValues)
+		/// <summary>
+		/// Inserts the values that are columns of the table (unset and empty non-text values take the table's default).
+		/// With sKey, the table's identity column, the database gives the key: it is returned and set in the values.
+		/// </summary>
+		private int Insert(string sTable, Dictionary<string, object> oValues, string sKey = null)
 		{
+			if (sKey != null)
+				oValues.Remove(sKey);
 			List<string> oColumns = new List<string>();
 			List<object> oParams = new List<object>();
 			foreach (KeyValuePair<string, object> oPair in oValues)
@@ -389,6 +386,11 @@ namespace Nucleus_GateWay
 				oParams.Add(oValue);
 			}
 			oDb.Execute("INSERT INTO " + sTable + " (" + string.Join(", ", oColumns) + ") VALUES (" + string.Join(", ", oColumns.Select(o => "@" + o)) + ")", oParams.ToArray());
+			if (sKey == null)
+				return 0;
+			int iId = Convert.ToInt32(oDb.Scalar("SELECT @@IDENTITY"));
+			oValues[sKey] = iId;
+			return iId;
 		}
 
 		/// <summary>Sets the values that are columns of the table on the row of the keys (and of the order); empty text clears a column that may be empty.</summary>
@@ -569,11 +571,9 @@ namespace Nucleus_GateWay
 					foreach (KeyValuePair<string, object> oPair in Values(oMain, null))
 						oValues[oPair.Key] = oPair.Value;
 					oValues["END_DATE"] = oMain["END_DATE"];
-					iOrderId = oDatabase.NextId("ORDER_MASTER", "ORDER_ID");
-					oValues["ORDER_ID"] = iOrderId;
 					oValues["CREATED_BY"] = oTools.LoginName;
 					oValues["CREATED_ON"] = DateTime.Now;
-					Insert("ORDER_MASTER", oValues);
+					iOrderId = Insert("ORDER_MASTER", oValues, "ORDER_ID");
 				}
 
 				Dictionary<string, int> oOffsets = new Dictionary<string, int>();

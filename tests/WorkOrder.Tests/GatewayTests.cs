@@ -245,7 +245,7 @@ namespace WorkOrder.Tests
 			string sMsg = string.Empty;
 			DataSet oDs = Schema(oProject, (int)Project_Edit.Main);
 			DataRow oMain = Add(oDs, "INPUT_MAIN", "PROCESS_ID", 1, "ORDER_ID", 0, "ORDER_NO", "GW-" + Guid.NewGuid().ToString("N").Substring(0, 10));
-			Assert.Equal(ReturnCode_Nucleus.Success, oProject.UpdateProject(ref oDs, ref sMsg));
+			Assert.True(oProject.UpdateProject(ref oDs, ref sMsg) == ReturnCode_Nucleus.Success, sMsg);
 			return int.Parse(oMain["ORDER_ID"].ToString());
 		}
 
