@@ -24,7 +24,7 @@ namespace WorkOrder
 			Application.EnableVisualStyles();
 			Application.SetCompatibleTextRenderingDefault(false);
 			Tools oTools = CreateTools();
-			Application.Run(new Form { Text = oTools.ApplicationName });
+			Application.Run(new frmOrder(ref oTools));
 		}
 	}
 }

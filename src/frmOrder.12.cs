@@ -129,9 +129,10 @@ namespace WorkOrder
 
                 iFlagStartDate = oRow["START_DATE"] == DBNull.Value ? 0 : 1;
                 if (iFlagStartDate == 1) dtpStartDate.Value = Convert.ToDateTime(oRow["START_DATE"]);
-                iFlagEndDate = oRow["END_DATE"] == DBNull.Value ? 0 : 1;
-                if (iFlagEndDate == 1) dtpEndDate.Value = Convert.ToDateTime(oRow["END_DATE"]);
-                dtpEndDate.Checked = iFlagEndDate == 1;
+                // The end date is always sent: empty when unticked, which clears it.
+                iFlagEndDate = 1;
+                if (oRow["END_DATE"] != DBNull.Value) dtpEndDate.Value = Convert.ToDateTime(oRow["END_DATE"]);
+                dtpEndDate.Checked = oRow["END_DATE"] != DBNull.Value;
 
                 sClient = sCustomerCode = oRow["CUSTOMER"].ToString();
                 txtCustomer.Text = sCustomerCode.Length > 0 ? oRow["CUSTOMER_MSTR_NAME"].ToString() : oRow["CUSTOMER_NAME"].ToString();
@@ -545,7 +546,6 @@ namespace WorkOrder
                 return false;
             }
             dtpEndDate_Validating(dtpEndDate, oCancel);
-            dtpStartDate_Validating(dtpStartDate, oCancel);
             return !oCancel.Cancel;
         }
 
@@ -779,6 +779,7 @@ namespace WorkOrder
             }
         }
 
+        /// <summary>A start date the user has gone through is saved (an order may have none until then).</summary>
         private void dtpStartDate_Validating(object sender, System.ComponentModel.CancelEventArgs e)
         {
             iFlagStartDate = 1;
@@ -787,7 +788,7 @@ namespace WorkOrder
         /// <summary>A ticked end date must not come before the start date.</summary>
         private void dtpEndDate_Validating(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            iFlagEndDate = dtpEndDate.Checked ? 1 : 0;
+            iFlagEndDate = 1;
             if (dtpEndDate.Checked && dtpEndDate.Value.Date < dtpStartDate.Value.Date)
             {
                 MessageBox.Show(oTools.GetMessage("The end date must not be before the start date.", 2300060, true),
@@ -877,11 +878,12 @@ namespace WorkOrder
             }
         }
 
+        /// <summary>The project belongs to no genealogy level: key 0 is saved.</summary>
         private void btnPrjGenClear_Click(object sender, EventArgs e)
         {
             iPrjGenKey = -1;
             xtlPrjGenealogy.DataSource = null;
-            xtlPrjGenealogy.Tag = null;
+            xtlPrjGenealogy.Tag = 0;
         }
 
         private void txtShortDesc_TextChanged(object sender, EventArgs e)
