@@ -113,6 +113,7 @@ namespace WorkOrder
                         else
                         {
                             gcReopenHistory.MainView = gvReopenHistory;
+                            lblExportToExcel.Visible = false;
                         }
                     }
                     else

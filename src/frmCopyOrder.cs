@@ -593,7 +593,7 @@ namespace WorkOrder
 				if (oTools.CompileSQL(txtNewDescription.Text.Trim()) == "")
 				{
                     System.Windows.Forms.MessageBox.Show("Please enter Project description.", oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                    txtNewOrderNo.Focus();
+                    txtNewDescription.Focus();
                     return 0;
 					
 				}

@@ -111,7 +111,8 @@ namespace WorkOrder
         {
             try
             {
-                DataTable oDtOrder = LibData.Query(oTools, "SELECT OM.*, RS.REV_SERIES_NAME, UM.USER_NAME AS PM_NAME, CM.CUSTOMER_NAME AS CUSTOMER_MSTR_NAME FROM ORDER_MASTER OM"
+                DataTable oDtOrder = LibData.Query(oTools, "SELECT OM.*, RS.REV_SERIES_NAME, UM.USER_NAME AS PM_NAME, CM.CUSTOMER_NAME AS CUSTOMER_MSTR_NAME,"
+                    + " (SELECT MAX(RO.INT_REV_NO) FROM ORDER_REOPEN RO WHERE RO.ORDER_ID = OM.ORDER_ID) AS LAST_REV_NO FROM ORDER_MASTER OM"
                     + " LEFT OUTER JOIN REV_SERIES_HDR_MST RS ON RS.REV_SERIES_ID = OM.DOC_REV_SERIES_ID"
                     + " LEFT OUTER JOIN USER_MSTR UM ON UM.LOGIN_NAME = OM.PROJECT_MANAGER"
                     + " LEFT OUTER JOIN CUSTOMER_MSTR CM ON CM.CUSTOMER_CODE = OM.CUSTOMER WHERE OM.ORDER_NO = @ORDER_NO", "@ORDER_NO", sOrderNo);
@@ -126,6 +127,7 @@ namespace WorkOrder
                 txtShortDesc.Text = oRow["ORDER_SHORT_DESCRIPTION"].ToString();
                 txtNotes.Text = oRow["REMARKS"].ToString();
                 txtCurrencySymbol.Text = oRow["CURRENCY_SYMBOL"].ToString();
+                txtProjRevNo.Text = oRow["LAST_REV_NO"].ToString();
 
                 iFlagStartDate = oRow["START_DATE"] == DBNull.Value ? 0 : 1;
                 if (iFlagStartDate == 1) dtpStartDate.Value = Convert.ToDateTime(oRow["START_DATE"]);

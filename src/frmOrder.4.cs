@@ -49,6 +49,7 @@ namespace WorkOrder
             string sEdit_WBS = "";
             string sEdit_Project = "";
             int iAllowTimelog = -1;
+            int iCalendar_Id = 0;
             ArrayList arrAllEmp = new ArrayList(0);
             OrderTools oToolsOrder = new OrderTools(ref oTools);
             decimal budgetDuration;

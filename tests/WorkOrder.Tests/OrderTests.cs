@@ -206,14 +206,19 @@ namespace WorkOrder.Tests
 				Assert.Equal("Client's change", oDtReopen.Rows[0]["REOPEN_REASON"]);
 				Assert.Equal(1, Convert.ToInt32(oDtReopen.Rows[0]["INT_REV_NO"]));
 				Assert.Equal("ADMIN", oDtReopen.Rows[0]["REOPENED_BY"]);
+				Assert.Equal("1", Get<TextBox>(oForm, "txtProjRevNo").Text);
 
 				int iShown = -1;
+				bool bExportShown = true;
 				Answering(() => Click(oForm, "nbrReopenHistory_LinkClicked", null), oDialog =>
 				{
 					iShown = ((DataTable)Get<DevExpress.XtraGrid.GridControl>(oDialog, "gcReopenHistory").DataSource).Rows.Count;
+					bExportShown = Get<LinkLabel>(oDialog, "lblExportToExcel").Visible;
 					oDialog.Close();
 				});
 				Assert.Equal(1, iShown);
+				// The history has no baselines to export.
+				Assert.False(bExportShown);
 			}
 		}
 
