@@ -284,12 +284,16 @@ namespace WorkOrder
             btnOpen.Visible = PROJECT_ENQUIRY == 0;
         }
 
-        /// <summary>An enquiry has no work breakdown and is not archived.</summary>
+        /// <summary>An enquiry has no work breakdown, approval, revisions or archive.</summary>
         private void EnquiryEnable()
         {
             nbrShowWBS.Visible = PROJECT_ENQUIRY == 0;
             btnShowWbs.Visible = PROJECT_ENQUIRY == 0;
             nbrArchive.Visible = PROJECT_ENQUIRY == 0;
+            nbrReopenHistory.Visible = PROJECT_ENQUIRY == 0;
+            tsbApprove.Visible = PROJECT_ENQUIRY == 0;
+            txtProjRevNo.Visible = PROJECT_ENQUIRY == 0;
+            lblRevisionNo.Visible = PROJECT_ENQUIRY == 0;
         }
 
         /// <summary>
