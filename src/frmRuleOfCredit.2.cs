@@ -545,7 +545,7 @@ namespace WorkOrder
                                                 break;
                                             case "3":
                                                 DocType = (int)WorkFlow.Flow.FlowValues.ExtendedStatus.InviteSent;
-                                                strDocType = "Invite sent";
+                                                strDocType = "Invite Sent";
                                                 break;
                                             case "4":
                                                 DocType = (int)WorkFlow.Flow.FlowValues.ExtendedStatus.Published;
@@ -557,15 +557,15 @@ namespace WorkOrder
                                                 break;
                                             case "9":
                                                 DocType = (int)WorkFlow.Flow.FlowValues.ExtendedStatus.Recommended;
-                                                strDocType = "Recommended";
+                                                strDocType = "Recommented";
                                                 break;
                                             case "10":
                                                 DocType = (int)WorkFlow.Flow.FlowValues.ExtendedStatus.PartPOIssued;
-                                                strDocType = "Part PO issued";
+                                                strDocType = "Part PO Issued";
                                                 break;
                                             case "11":
                                                 DocType = (int)WorkFlow.Flow.FlowValues.ExtendedStatus.POIssued;
-                                                strDocType = "PO issued";
+                                                strDocType = "PO Issued";
                                                 break;
                                         }
                                         drExtdStatus[0]["ATTRIBUTE_VALUE"] = strDocType;

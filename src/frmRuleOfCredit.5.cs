@@ -10,8 +10,8 @@ namespace WorkOrder
     public partial class frmRuleOfCredit : Form
     {
         /// <summary>
-        /// Resets every input and the rule state to a blank rule. iRuleID is set to 0, and the ASC
-        /// and LCS tables are emptied.
+        /// Resets every input to a blank rule; a rule being edited keeps its iRuleID, so that OK still
+        /// updates it. The ASC and LCS tables are emptied.
         /// </summary>
         private void Clear()
         {
@@ -26,7 +26,6 @@ namespace WorkOrder
                 this.txtLCS.Text = string.Empty;
                 this.txtIntSC.Text = string.Empty;
                 this.txtUserRevNo.Text = string.Empty;
-                this.iRuleID = 0;
                 this.stxtRuleCriteriaText = string.Empty;
                 this.chkApplyOnRouting.Checked = false;
                 this.oDtASC.Clear();

@@ -308,6 +308,7 @@ namespace WorkOrder
             {
                 if (SaveRuleNuclues() == 1)
                 {
+                    DialogResult = DialogResult.OK;
                     Close();
                 }
             }

@@ -390,6 +390,7 @@ namespace WorkOrder
                         }
                     }
                     MessageBox.Show(WMsg.MsgManager.GetMessage("M_3179") + sErr, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    DialogResult = DialogResult.OK;
                     this.Close();
 
 
