@@ -629,6 +629,11 @@ namespace WorkOrder
 										}
 									}
 								}
+								else
+								{
+									srErrIns = sProjectErrMsg;
+									return (int)NucleusEnumerators.MethodReturnCodes.Failure;
+								}
 
 								if (bModifiedDistribution) UpdateDistributionList (ssr_TransCode, ref sErrMsg); 
 							}
@@ -672,6 +677,11 @@ namespace WorkOrder
 							oDsUpdateProject.AcceptChanges();
 
 							eReturnCode=oProjectObject.UpdateProject(ref oDsUpdateProject,ref sProjectErrMsg);
+							if (eReturnCode != NucleusEnumerators.ReturnCode_Nucleus.Success)
+							{
+								srErrIns = sProjectErrMsg;
+								return (int)NucleusEnumerators.MethodReturnCodes.Failure;
+							}
 
 							if (bModifiedDistribution) UpdateDistributionList (ssr_TransCode, ref sErrMsg); 
 							else
