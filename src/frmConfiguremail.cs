@@ -20,9 +20,9 @@ namespace WorkOrder
 		public int iSelectedGenealogyID = 0;
 		public int iAutoFetchMails = 0;
 		public int ichkFetchMailWIPstatus = 0;
-		public string sIncoming;
-		public string sOutgiong;
-		public string sGenostring;
+		public string sIncoming = string.Empty;
+		public string sOutgiong = string.Empty;
+		public string sGenostring = string.Empty;
 		public int? iOrderId = null;
 		private System.Windows.Forms.Label label1;
 		private System.Windows.Forms.Label label2;
@@ -137,6 +137,9 @@ namespace WorkOrder
 					drRow = dsValues.Tables["INPUT_MAIN"].NewRow();
 					drRow["PROCESS_ID"] = 1;
 					drRow["ORDER_ID"]= iOrderId;
+					drRow["MAIL_ID"] = sIncoming;
+					drRow["OUT_MAIL_ID"] = sOutgiong;
+					drRow["MAIL_PASSWORD"] = sMailPassword;
 					drRow["MAIL_GENO_KEY"] = iSelectedGenealogyID;
 					drRow["DELETE_MAILS"] =  iDeleteMails;
 					drRow["AUTO_FETCH_MAILS"] = iAutoFetchMails;

@@ -21,7 +21,7 @@ namespace WorkOrder
         /// <summary>
         /// Detaches the selected documents from the current project or enquiry in two passes. The
         /// first pass only checks each row and writes an outcome into its "error_log" column. The
-        /// second pass detaches the rows whose log reads "Success", then reports what is left.
+        /// second pass detaches the rows whose log reads the M_8344 caption, then reports what is left.
         /// ADMIN skips the project access check.
         /// </summary>
         private void DetachMultipleDocument()
@@ -209,9 +209,9 @@ namespace WorkOrder
                     {
                         for (int i = 0; i < oProcessedRowsDatatable.Rows.Count; i++)
                         {
-                            // Only rows whose log matches "Success" exactly, after trimming, are
+                            // Only rows whose log holds the M_8344 caption, after trimming, are
                             // detached. Every other outcome is left for the report.
-                            if (oProcessedRowsDatatable.Rows[i]["error_log"].ToString().Trim() == "Success")
+                            if (oProcessedRowsDatatable.Rows[i]["error_log"].ToString().Trim() == WMsg.MsgManager.GetCaptions("M_8344"))
                             {
                                 iDocId = int.Parse(oProcessedRowsDatatable.Rows[i]["IDOC_ID"].ToString().Trim());
                                 // RemoveFromOrderDoc reports failure as -1. Its message replaces
@@ -239,9 +239,8 @@ namespace WorkOrder
 
                         DataView oDv = oProcessedRowsDatatable.DefaultView;
 
-                        // This filter selects the rows the current user has checked out. It only
-                        // works while the log text matches this literal exactly.
-                        oDv.RowFilter = "error_log='You have currently checked out the document.'";
+                        // This filter selects the rows the current user has checked out (the M_16707 text).
+                        oDv.RowFilter = "error_log='" + WMsg.MsgManager.GetMessage("M_16707").Replace("'", "''") + "'";
 
                         // This snapshot is taken before the detach loop below changes the logs.
                         // Later edits to the view's filter therefore do not affect the rows being
@@ -290,8 +289,8 @@ namespace WorkOrder
                                     {
                                         iOK++;
                                         // A detached checked-out row gets the same caption as a
-                                        // first-pass success, so the "error_log<>'Success'" filter
-                                        // below leaves it out of the report.
+                                        // first-pass success, so the report filter below
+                                        // leaves it out.
                                         oTargetRow["error_log"] = WMsg.MsgManager.GetCaptions("M_8344");
                                         oProcessedRowsDatatable.AcceptChanges();
                                     }
@@ -316,9 +315,9 @@ namespace WorkOrder
                         else if (iOK == 0)
                             sReturnValue = WMsg.MsgManager.GetMessage("M_16669");
 
-                        // Reuses the same view with a new filter. Every row not marked "Success"
-                        // is a failure to report.
-                        oDv.RowFilter = "error_log<>'Success'";
+                        // Reuses the same view with a new filter. Every row not marked with the
+                        // M_8344 caption is a failure to report.
+                        oDv.RowFilter = "error_log<>'" + WMsg.MsgManager.GetCaptions("M_8344").Replace("'", "''") + "'";
 
                         DataTable oDtErr = oDv.ToTable();
 

@@ -174,8 +174,8 @@ namespace Document
 			}
 		}
 
-		/// <summary>Opens a read-only copy of the latest version with the system's program for it, or shows where it is.</summary>
-		public int View(int iDocId, ref string sErrMsg, int iVersion, int iFileId)
+		/// <summary>Opens a read-only copy of the latest version with sProgram or the system's program for it, or shows where it is.</summary>
+		public int View(int iDocId, ref string sErrMsg, int iVersion, int iFileId, string sProgram = null)
 		{
 			try
 			{
@@ -189,7 +189,7 @@ namespace Document
 				File.SetAttributes(sViewFile, FileAttributes.ReadOnly);
 				try
 				{
-					Process.Start(new ProcessStartInfo(sViewFile) { UseShellExecute = true });
+					Process.Start(sProgram == null ? new ProcessStartInfo(sViewFile) { UseShellExecute = true } : new ProcessStartInfo(sProgram, "\"" + sViewFile + "\"") { UseShellExecute = false });
 				}
 				catch (Exception)
 				{
