@@ -1,0 +1,433 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.Common;
+using System.Reflection;
+using System.Windows.Forms;
+using Shared;
+using Xunit;
+
+namespace WorkOrder.Tests
+{
+	/// <summary>
+	/// The Transmittal, Boards and LCS tabs of the main window, driven as the start opens it on a saved
+	/// order: the tab is shown, the buttons' handlers run as the clicks would and each dialog is answered.
+	/// </summary>
+	public class TransmittalTests
+	{
+		[Fact]
+		public void TransmittalTypeIsAddedWithNumberingDistributionAndLinkedStatuses()
+		{
+			int iId = Insert("");
+			Exec("INSERT INTO ORDER_LCS (ORDER_ID, STATUS_CODE) VALUES (" + iId + ", 'WIP'), (" + iId + ", 'IFR')");
+			using (frmOrder oForm = Open(iId, "tpTransmittal"))
+			{
+				Assert.False(Get<Button>(oForm, "btnTransDetails").Enabled);
+				Assert.Empty(Answering(() => Click(oForm, "btnAddTransmittal_Click"),
+					oDialog =>
+					{
+						Click(oDialog, "btnSelectTransmittalType_Click");
+						Click(oDialog, "btnTemplate_Click");
+						Get<CheckBox>(oDialog, "chkConvertToPDF").Checked = true;
+						Get<NumericUpDown>(oDialog, "nudAgeingDays").Value = 7;
+						Get<TextBox>(oDialog, "txtStartSerialNumber").Text = "100";
+						Click(oDialog, "btnDistribution_Click");
+						Click(oDialog, "btnSelectLCS_Click");
+						Click(oDialog, "btnOK_Click");
+					},
+					oTypes => Pick(oTypes, "TRANS_CODE", "TR"),
+					oTemplates => Pick(oTemplates, "TEMPLATE_NAME", "Transmittal number"),
+					oDistribution =>
+					{
+						Get<ComboBox>(oDistribution, "cboDistList").SelectedValue = 1;
+						Click(oDistribution, "btnAdd_Click");
+						Click(oDistribution, "btnOK_Click");
+					},
+					oUsers => Tick(oUsers, "LOGIN_NAME", "JSMITH"),
+					oStatuses => Tick(oStatuses, "STATUS_CODE", "WIP")));
+
+				DataRow oType = Query("SELECT * FROM ORDER_TRANSMITTAL_TYPES WHERE ORDER_ID = " + iId).Rows[0];
+				Assert.Equal("TR", oType["TRANS_TYPE_CODE"]);
+				Assert.Equal(2, Convert.ToInt32(oType["NUM_TEMPLATE_ID"]));
+				Assert.Equal(1, Convert.ToInt32(oType["CONVERT_RPT_TO_PDF"]));
+				Assert.Equal(7, Convert.ToInt32(oType["AGING_DAYS"]));
+				Assert.Equal(100, Convert.ToInt32(Query("SELECT START_SERIAL_NO FROM ORDER_TRANS_AUTO_GEN_VALUES WHERE ORDER_ID = " + iId).Rows[0][0]));
+				DataRow oUser = Query("SELECT * FROM ORDER_TRANS_DISTRIBUTION WHERE ORDER_ID = " + iId).Rows[0];
+				Assert.Equal("JSMITH", oUser["USER_ID"]);
+				Assert.Equal(1, Convert.ToInt32(oUser["DIST_LIST_ID"]));
+				Assert.Equal("TR", Rows(oForm, "grdTypeMaster").Rows[0]["TRANS_TYPE_CODE"]);
+
+				// The linked status is the window's until the order is saved.
+				Click(oForm, "btnEdit_Click");
+				Assert.Empty(Answering(() => Click(oForm, "btnSave_Click")));
+				DataRow oLink = Query("SELECT * FROM ORDER_TRANS_TYPE_LCS WHERE ORDER_ID = " + iId).Rows[0];
+				Assert.Equal("TR", oLink["TRANS_TYPE_CODE"]);
+				Assert.Equal("WIP", oLink["STATUS_CODE"]);
+			}
+		}
+
+		[Fact]
+		public void TransmittalTypeDetailsAreEditedAndTheLinksHandedBack()
+		{
+			int iId = InsertWithType();
+			using (frmOrder oForm = Open(iId, "tpTransmittal"))
+			{
+				Assert.True(Get<Button>(oForm, "btnTransDetails").Enabled);
+				bool bShown = false;
+				Assert.Empty(Answering(() => Click(oForm, "btnTransDetails_Click"),
+					oDialog =>
+					{
+						Assert.Equal("TR", Get<TextBox>(oDialog, "txtTranmitalType").Text);
+						Assert.Equal("Transmittal number", Get<TextBox>(oDialog, "txttemplate").Text);
+						Assert.False(Get<Button>(oDialog, "btnSelectTransmittalType").Enabled);
+						bShown = Get<CheckBox>(oDialog, "chkConvertToPDF").Checked && Rows(oDialog, "grdTransLCS").Rows.Count == 2;
+						Get<CheckBox>(oDialog, "chkConvertToPDF").Checked = false;
+						Get<CheckBox>(oDialog, "chkLiveCommenting").Checked = true;
+						DevExpress.XtraGrid.Views.Grid.GridView gvLinked = Get<DevExpress.XtraGrid.Views.Grid.GridView>(oDialog, "gvTransLCS");
+						gvLinked.FocusedRowHandle = 1;
+						Click(oDialog, "btnRemoveLCS_Click");
+						Click(oDialog, "lnkMailConfig_LinkClicked");
+						Click(oDialog, "btnOK_Click");
+					},
+					oMail =>
+					{
+						Get<DataTable>(oMail, "oDtOperations").Rows[0]["MAIL_TMPL_ID"] = 1;
+						Click(oMail, "btnOK_Click");
+					}));
+				Assert.True(bShown);
+
+				DataRow oType = Query("SELECT * FROM ORDER_TRANSMITTAL_TYPES WHERE ORDER_ID = " + iId).Rows[0];
+				Assert.Equal(0, Convert.ToInt32(oType["CONVERT_RPT_TO_PDF"]));
+				Assert.Equal(1, Convert.ToInt32(oType["AUTOMATIC_LIVE_COMMENTS"]));
+				Assert.Equal(1, Convert.ToInt32(Query("SELECT MAIL_TMPL_ID FROM ORDER_TRANS_TYPE_MAIL_TMPL WHERE ORDER_ID = " + iId).Rows[0][0]));
+
+				Click(oForm, "btnEdit_Click");
+				Assert.Empty(Answering(() => Click(oForm, "btnSave_Click")));
+				DataTable oDtLinks = Query("SELECT STATUS_CODE FROM ORDER_TRANS_TYPE_LCS WHERE ORDER_ID = " + iId);
+				Assert.Single(oDtLinks.Rows);
+				Assert.Equal("IFR", oDtLinks.Rows[0][0]);
+			}
+		}
+
+		[Fact]
+		public void TransmittalTypeIsViewedReadOnly()
+		{
+			int iId = InsertWithType();
+			using (frmOrder oForm = Open(iId, "tpTransmittal"))
+			{
+				bool bReadOnly = false;
+				Assert.Empty(Answering(() => Click(oForm, "btnTransView_Click"), oDialog =>
+				{
+					bReadOnly = Get<TextBox>(oDialog, "txtTranmitalType").Text == "TR" && !Get<Button>(oDialog, "btnOK").Enabled
+						&& !Get<GroupBox>(oDialog, "groupBox4").Enabled && Get<Button>(oDialog, "btnCancel").Enabled;
+					Click(oDialog, "btnCancel_Click");
+				}));
+				Assert.True(bReadOnly);
+			}
+		}
+
+		[Fact]
+		public void TransmittalTypeGetsAnotherNumberingTemplate()
+		{
+			int iId = InsertWithType();
+			using (frmOrder oForm = Open(iId, "tpTransmittal"))
+			{
+				Assert.Empty(Answering(() => Click(oForm, "btnTemplate_Click"), oTemplates => Pick(oTemplates, "TEMPLATE_NAME", "Document number")));
+				Assert.Equal(1, Convert.ToInt32(Query("SELECT NUM_TEMPLATE_ID FROM ORDER_TRANSMITTAL_TYPES WHERE ORDER_ID = " + iId).Rows[0][0]));
+				Assert.Equal("Document number", Rows(oForm, "grdTypeMaster").Rows[0]["TEMPLATE_NAME"]);
+			}
+		}
+
+		[Fact]
+		public void UserGroupsOfATransmittalTypeAreLinkedAndUnlinked()
+		{
+			int iId = InsertWithType();
+			using (frmOrder oForm = Open(iId, "tpTransmittal"))
+			{
+				Assert.Empty(Answering(() => Click(oForm, "btnUserGroups_Click"), oGroups => Tick(oGroups, "GROUP_CODE", "2", "3")));
+				Assert.Equal(2, Query("SELECT * FROM ORDER_TRANS_TYPE_GRP_LINK WHERE ORDER_ID = " + iId + " AND TRANS_TYPE_CODE = 'TR'").Rows.Count);
+
+				int iTicked = 0;
+				Assert.Empty(Answering(() => Click(oForm, "btnUserGroups_Click"), oGroups =>
+				{
+					iTicked = Get<DataTable>(oGroups, "oDtRows").Select("SELECTED = true").Length;
+					Tick(oGroups, "GROUP_CODE", "3");
+				}));
+				Assert.Equal(2, iTicked);
+				DataTable oDtLinks = Query("SELECT GROUP_CODE FROM ORDER_TRANS_TYPE_GRP_LINK WHERE ORDER_ID = " + iId);
+				Assert.Single(oDtLinks.Rows);
+				Assert.Equal("3", oDtLinks.Rows[0][0].ToString());
+			}
+		}
+
+		[Fact]
+		public void TransmittalTypeIsRemovedWithWhatHangsOnIt()
+		{
+			int iId = InsertWithType();
+			Exec("INSERT INTO ORDER_TRANS_DISTRIBUTION (ORDER_ID, TRANS_TYPE_CODE, USER_ID, DIST_LIST_ID) VALUES (" + iId + ", 'TR', 'JSMITH', 1)");
+			using (frmOrder oForm = Open(iId, "tpTransmittal"))
+			{
+				Assert.Empty(Answering(() => Click(oForm, "btnRemoveTransmittal_Click"), oQuestion => oQuestion.DialogResult = DialogResult.Yes));
+				foreach (string sTable in new[] { "ORDER_TRANSMITTAL_TYPES", "ORDER_TRANS_TYPE_LCS", "ORDER_TRANS_DISTRIBUTION" })
+					Assert.Empty(Query("SELECT * FROM " + sTable + " WHERE ORDER_ID = " + iId).Rows);
+				Assert.Empty(Rows(oForm, "grdTypeMaster").Rows);
+				Assert.False(Get<Button>(oForm, "btnRemoveTransmittal").Enabled);
+
+				// The order's save does not bring the removed type's links back.
+				Click(oForm, "btnEdit_Click");
+				Assert.Empty(Answering(() => Click(oForm, "btnSave_Click")));
+				Assert.Empty(Query("SELECT * FROM ORDER_TRANS_TYPE_LCS WHERE ORDER_ID = " + iId).Rows);
+			}
+		}
+
+		[Fact]
+		public void BoardIsAddedWithItsMembers()
+		{
+			int iId = Insert("");
+			using (frmOrder oForm = Open(iId, "tpBoards"))
+			{
+				int iPermanent = -1, iInvitees = -1;
+				Assert.Empty(Answering(() => Click(oForm, "btnAddBoard_Click"),
+					oDialog =>
+					{
+						Click(oDialog, "btnSearchBoard_Click");
+						iPermanent = ((DataView)Get<DevExpress.XtraTreeList.TreeList>(oDialog, "xtlPermemb").DataSource).Count;
+						iInvitees = ((DataView)Get<DevExpress.XtraTreeList.TreeList>(oDialog, "xtlInvitees").DataSource).Count;
+						Get<NumericUpDown>(oDialog, "nudNextSerialNo").Value = 5;
+						Click(oDialog, "btnOK_Click");
+					},
+					oBoards => Pick(oBoards, "BOARD_CODE", "BRD1")));
+				Assert.Equal(1, iPermanent);
+				Assert.Equal(1, iInvitees);
+				Assert.Equal(5, Convert.ToInt32(Query("SELECT NEXT_SERIAL_NO FROM ORDER_MOM_BOARD WHERE ORDER_ID = " + iId + " AND BOARD_CODE = 'BRD1'").Rows[0][0]));
+				Assert.Equal("Design review board", Rows(oForm, "grdBoard").Rows[0]["DESCRIPTION"]);
+				Assert.True(Get<Button>(oForm, "btnBoardDetails").Enabled);
+			}
+		}
+
+		[Fact]
+		public void BoardDetailsChangeItsNextSerialNumber()
+		{
+			int iId = Insert("");
+			string sBoard = InsertBoard(iId);
+			Exec("INSERT INTO ORDER_MOM_BOARD (ORDER_ID, BOARD_CODE, NEXT_SERIAL_NO) VALUES (" + iId + ", 'BRD1', 3)");
+			using (frmOrder oForm = Open(iId, "tpBoards"))
+			{
+				Get<DevExpress.XtraGrid.Views.Grid.GridView>(oForm, "gvBoard").FocusedRowHandle = 0;
+				string sShown = null;
+				Assert.Empty(Answering(() => Click(oForm, "btnBoardDetails_Click"), oDialog =>
+				{
+					sShown = Get<TextBox>(oDialog, "txtBoard").Text;
+					Get<NumericUpDown>(oDialog, "nudNextSerialNo").Value = 9;
+					Click(oDialog, "btnOK_Click");
+				}));
+				Assert.Equal("Board " + sBoard, sShown);
+				Assert.Equal(9, Convert.ToInt32(Query("SELECT NEXT_SERIAL_NO FROM ORDER_MOM_BOARD WHERE BOARD_CODE = '" + sBoard + "'").Rows[0][0]));
+				Assert.Equal(3, Convert.ToInt32(Query("SELECT NEXT_SERIAL_NO FROM ORDER_MOM_BOARD WHERE ORDER_ID = " + iId + " AND BOARD_CODE = 'BRD1'").Rows[0][0]));
+				Assert.Equal(9, Convert.ToInt32(Rows(oForm, "grdBoard").Select("BOARD_CODE = '" + sBoard + "'")[0]["NEXT_SERIAL_NO"]));
+			}
+		}
+
+		[Fact]
+		public void DefaultBoardIsSetAndABoardRemoved()
+		{
+			int iId = Insert("");
+			string sBoard = InsertBoard(iId);
+			Exec("INSERT INTO ORDER_MOM_BOARD (ORDER_ID, BOARD_CODE, IS_DEFAULT) VALUES (" + iId + ", 'BRD1', 1)");
+			using (frmOrder oForm = Open(iId, "tpBoards"))
+			{
+				DevExpress.XtraGrid.Views.Grid.GridView gvBoard = Get<DevExpress.XtraGrid.Views.Grid.GridView>(oForm, "gvBoard");
+				gvBoard.FocusedRowHandle = 0;
+				Click(oForm, "btnDefaultBRD_Click");
+				Assert.Equal(sBoard, Query("SELECT BOARD_CODE FROM ORDER_MOM_BOARD WHERE ORDER_ID = " + iId + " AND IS_DEFAULT = 1").Rows[0][0]);
+				Assert.Single(Rows(oForm, "grdBoard").Select("IS_DEFAULT = 1"));
+
+				gvBoard.FocusedRowHandle = 1;
+				Assert.Empty(Answering(() => Click(oForm, "btnRemoveBoard_Click"), oQuestion => oQuestion.DialogResult = DialogResult.Yes));
+				DataTable oDtLeft = Query("SELECT BOARD_CODE FROM ORDER_MOM_BOARD WHERE ORDER_ID = " + iId);
+				Assert.Single(oDtLeft.Rows);
+				Assert.Equal(sBoard, oDtLeft.Rows[0][0]);
+				Assert.Single(Rows(oForm, "grdBoard").Rows);
+			}
+		}
+
+		[Fact]
+		public void LifeCycleStatusesAreAddedGivenARevisionSeriesAndRemoved()
+		{
+			int iId = Insert("");
+			using (frmOrder oForm = Open(iId, "tpLCS"))
+			{
+				Assert.False(Get<Button>(oForm, "btnLcsEdit").Enabled);
+				Assert.Empty(Answering(() => Click(oForm, "btnLcsAdd_Click"), oStatuses => Tick(oStatuses, "STATUS_CODE", "WIP", "AFC")));
+				Assert.Equal(2, Query("SELECT * FROM ORDER_LCS WHERE ORDER_ID = " + iId).Rows.Count);
+				Assert.Equal(2, Rows(oForm, "grdLCS").Rows.Count);
+
+				DevExpress.XtraGrid.Views.Grid.GridView gvLCS = Get<DevExpress.XtraGrid.Views.Grid.GridView>(oForm, "gvLCS");
+				gvLCS.FocusedRowHandle = 1;
+				Assert.Empty(Answering(() => Click(oForm, "btnLcsEdit_Click"), oSeries => Pick(oSeries, "REV_SERIES_NAME", "Alphabetic")));
+				Assert.Equal(2, Convert.ToInt32(Query("SELECT REV_SERIES_ID FROM ORDER_LCS WHERE ORDER_ID = " + iId + " AND STATUS_CODE = 'WIP'").Rows[0][0]));
+				Assert.Equal("Alphabetic", Rows(oForm, "grdLCS").Select("STATUS_CODE = 'WIP'")[0]["DESCR"]);
+
+				gvLCS.FocusedRowHandle = 0;
+				Assert.Empty(Answering(() => Click(oForm, "btnLcsRemove_Click"), oQuestion => oQuestion.DialogResult = DialogResult.Yes));
+				DataTable oDtLeft = Query("SELECT STATUS_CODE FROM ORDER_LCS WHERE ORDER_ID = " + iId);
+				Assert.Single(oDtLeft.Rows);
+				Assert.Equal("WIP", oDtLeft.Rows[0][0]);
+			}
+		}
+
+		#region Helpers
+		/// <summary>A board of the master (named "Board" and its code, shown before BRD1) that the order also has, and its code.</summary>
+		private static string InsertBoard(int iId)
+		{
+			string sBoard = "B" + Guid.NewGuid().ToString("N").Substring(0, 8).ToUpper();
+			Exec("INSERT INTO BOARD_MSTR (BOARD_CODE, DESCRIPTION, CHAIRMAN, CONVENOR) VALUES ('" + sBoard + "', 'Board " + sBoard + "', 'ADMIN', 'ADMIN')");
+			Exec("INSERT INTO ORDER_MOM_BOARD (ORDER_ID, BOARD_CODE, NEXT_SERIAL_NO) VALUES (" + iId + ", '" + sBoard + "', 1)");
+			return sBoard;
+		}
+
+		/// <summary>An order with the statuses WIP and IFR and the type TR (template 2, PDF) linked to both.</summary>
+		private static int InsertWithType()
+		{
+			int iId = Insert("");
+			Exec("INSERT INTO ORDER_LCS (ORDER_ID, STATUS_CODE) VALUES (" + iId + ", 'WIP'), (" + iId + ", 'IFR')");
+			Exec("INSERT INTO ORDER_TRANSMITTAL_TYPES (ORDER_ID, TRANS_TYPE_CODE, NUM_TEMPLATE_ID, CONVERT_RPT_TO_PDF) VALUES (" + iId + ", 'TR', 2, 1)");
+			Exec("INSERT INTO ORDER_TRANS_TYPE_LCS (ORDER_ID, TRANS_TYPE_CODE, STATUS_CODE) VALUES (" + iId + ", 'TR', 'IFR'), (" + iId + ", 'TR', 'WIP')");
+			return iId;
+		}
+
+		/// <summary>The window as the start opens it, with the order looked up by its number and the tab shown.</summary>
+		private static frmOrder Open(int iId, string sTab)
+		{
+			Tools oTools = Program.CreateTools();
+			frmOrder oForm = new frmOrder(ref oTools);
+			oForm.Show();
+			Application.DoEvents();
+			Get<TextBox>(oForm, "txtOrderNo").Text = Query("SELECT ORDER_NO FROM ORDER_MASTER WHERE ORDER_ID = " + iId).Rows[0][0].ToString();
+			Assert.Empty(Answering(() => Click(oForm, "txtOrderNo_KeyDown", new KeyEventArgs(Keys.Enter))));
+			TabControl tcWO = Get<TabControl>(oForm, "tcWO");
+			foreach (TabPage tpPage in tcWO.TabPages)
+				if (tpPage.Name == sTab)
+					tcWO.SelectedTab = tpPage;
+			Application.DoEvents();
+			return oForm;
+		}
+
+		private static DataTable Rows(object oForm, string sGrid)
+		{
+			object oSource = Get<DevExpress.XtraGrid.GridControl>(oForm, sGrid).DataSource;
+			return oSource is DataView ? ((DataView)oSource).ToTable() : (DataTable)oSource;
+		}
+
+		private static T Get<T>(object oForm, string sField)
+		{
+			for (Type oType = oForm.GetType(); oType != null; oType = oType.BaseType)
+			{
+				FieldInfo oField = oType.GetField(sField, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+				if (oField != null)
+					return (T)oField.GetValue(oForm);
+			}
+			throw new ArgumentException(sField);
+		}
+
+		private static void Click(object oForm, string sHandler, EventArgs e = null)
+		{
+			MethodInfo oMethod = oForm.GetType().GetMethod(sHandler, BindingFlags.Instance | BindingFlags.NonPublic);
+			oMethod.Invoke(oForm, new object[] { oForm, e ?? (oMethod.GetParameters()[1].ParameterType == typeof(EventArgs) ? EventArgs.Empty : null) });
+		}
+
+		/// <summary>Focuses the row of a pick list whose column holds the value, and confirms.</summary>
+		private static void Pick(Form oDialog, string sColumn, string sValue)
+		{
+			DataGridView dgvRows = Get<DataGridView>(oDialog, "dgvRows");
+			foreach (DataGridViewRow oRow in dgvRows.Rows)
+				if (oRow.Cells[sColumn].Value.ToString() == sValue)
+					dgvRows.CurrentCell = oRow.Cells[sColumn];
+			MethodInfo oAccept = oDialog.GetType().GetMethod("Accept", BindingFlags.Instance | BindingFlags.NonPublic);
+			if (oAccept != null)
+				oAccept.Invoke(oDialog, null);
+			else
+				oDialog.DialogResult = DialogResult.OK;
+		}
+
+		/// <summary>Ticks the rows of a tick list whose column holds one of the values, and confirms.</summary>
+		private static void Tick(Form oDialog, string sColumn, params string[] asValues)
+		{
+			foreach (DataRow oRow in Get<DataTable>(oDialog, "oDtRows").Rows)
+				oRow["SELECTED"] = Array.IndexOf(asValues, oRow[sColumn].ToString()) >= 0;
+			oDialog.DialogResult = DialogResult.OK;
+		}
+
+		/// <summary>
+		/// Runs the action; each modal window it opens on this thread is handed to the next step. A
+		/// window with no step left (an unexpected message) is closed and returned.
+		/// </summary>
+		private static List<Form> Answering(Action oAction, params Action<Form>[] aoSteps)
+		{
+			List<Form> lstUnexpected = new List<Form>();
+			Queue<Action<Form>> oSteps = new Queue<Action<Form>>(aoSteps);
+			HashSet<Form> oSeen = new HashSet<Form>();
+			using (Timer oTimer = new Timer { Interval = 50 })
+			{
+				oTimer.Tick += (oSender, e) =>
+				{
+					foreach (Form oOpen in Application.OpenForms)
+					{
+						if (!oOpen.Modal || oOpen.InvokeRequired || !oOpen.Visible || oSeen.Contains(oOpen))
+							continue;
+						oSeen.Add(oOpen);
+						// The step runs after the tick, so that the windows it opens are answered by the next ticks.
+						if (oSteps.Count > 0)
+						{
+							Action<Form> oStep = oSteps.Dequeue();
+							Form oWindow = oOpen;
+							oOpen.BeginInvoke((Action)(() => oStep(oWindow)));
+						}
+						else
+						{
+							lstUnexpected.Add(oOpen);
+							oOpen.DialogResult = DialogResult.Cancel;
+						}
+						break;
+					}
+				};
+				oTimer.Start();
+				oAction();
+				oTimer.Stop();
+			}
+			Assert.Empty(oSteps);
+			return lstUnexpected;
+		}
+
+		private static int Insert(string sSet)
+		{
+			string sNo = "T-" + Guid.NewGuid().ToString("N").Substring(0, 10).ToUpper();
+			Exec("INSERT INTO ORDER_MASTER (ORDER_NO, ORDER_DESCRIPTION) VALUES ('" + sNo + "', 'Order " + sNo + "')");
+			return Convert.ToInt32(Query("SELECT ORDER_ID FROM ORDER_MASTER WHERE ORDER_NO = '" + sNo + "'").Rows[0][0]);
+		}
+
+		private static readonly Tools oDb = Program.CreateTools();
+
+		private static DataTable Query(string sSql)
+		{
+			using (DbCommand oCmd = oDb.Native.CreateCommand())
+			{
+				oCmd.CommandText = sSql;
+				DataTable oDt = new DataTable();
+				using (DbDataReader oReader = oCmd.ExecuteReader())
+					oDt.Load(oReader);
+				return oDt;
+			}
+		}
+
+		private static void Exec(string sSql)
+		{
+			using (DbCommand oCmd = oDb.Native.CreateCommand())
+			{
+				oCmd.CommandText = sSql;
+				oCmd.ExecuteNonQuery();
+			}
+		}
+		#endregion Helpers
+	}
+}
