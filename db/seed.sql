@@ -62,7 +62,7 @@ INSERT INTO WF_TEAM_STAGE_DET (WF_TEAM_ID, STAGE_NAME, STAGE_SL_NO) VALUES
 	(1, 'Prepare', 1), (1, 'Review', 2), (1, 'Approve', 3), (2, 'Check', 1), (2, 'Approve', 2), (3, 'Check', 1);
 
 -- Rule attributes (OBJECT_TYPE 0 Document, 1 Task, 999 Task/Document); ids as the code uses them:
--- 2 stage, 3 life cycle, 4 approval, 5 internal, 7 stage mode, 9 genealogy.
+-- 2 stage, 3 life cycle, 4 approval, 5 internal, 7 stage mode, 8 document attached, 9 genealogy, 10 association, 11 link type.
 INSERT INTO ORDER_RULE_ATTR_MSTR (ATTRIBUTE_ID, OBJECT_TYPE, ATTRIBUTE_FIELD_NAME, ATTRIBUTE_NAME) VALUES
 	(1, 999, 'WF_TEAM_ID', 'Workflow team'),
 	(2, 999, 'STAGE_NAME', 'Workflow stage'),
@@ -71,11 +71,11 @@ INSERT INTO ORDER_RULE_ATTR_MSTR (ATTRIBUTE_ID, OBJECT_TYPE, ATTRIBUTE_FIELD_NAM
 	(5, 0, 'INTR_STAT_CODE', 'Internal status code'),
 	(6, 0, 'USER_REV_NO_VALUE', 'Revision number'),
 	(7, 999, 'WF_STAGE_MODE', 'Workflow stage mode'),
-	(8, 999, 'APPLY_ONLY_WHILE_ROUTING', 'Apply only while routing'),
+	(8, 1, 'DOCUMENT_ATTACHED', 'Document attached'),
 	(9, 0, 'DOC_GENO_KEY', 'Document level'),
-	(10, 1, 'DOCUMENT_ATTACHED', 'Document attached'),
-	(11, 1, 'ASSOCIATION_TYPE', 'Association type'),
-	(12, 1, 'LINK_TYPE', 'Link type'),
+	(10, 1, 'ASSOCIATION_TYPE', 'Association type'),
+	(11, 1, 'LINK_TYPE', 'Link type'),
+	(12, 999, 'APPLY_ONLY_WHILE_ROUTING', 'Apply only while routing'),
 	(13, 1, 'EXTENDED_STATUS', 'Extended status');
 
 -- Task fields offered in rule-set criteria (OBJECT_TYPE 1 = task); TABLE_ALIAS.FIELD_NAME are real columns.

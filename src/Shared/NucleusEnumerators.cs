@@ -216,10 +216,11 @@ namespace Shared
 			Sequential = 2
 		}
 
+		/// <summary>Quantity is 2: the rule dialog and the rule grid take PROGRESS_VALUE_TYPE 2 as a quantity (0-10,000,000).</summary>
 		public enum RuleSetProgressValueTypes
 		{
-			Quantity = 1,
-			Length = 2,
+			Length = 1,
+			Quantity = 2,
 			Task = 3,
 			Hybrid = 4
 		}
