@@ -590,6 +590,7 @@ namespace WorkOrder
                                     // This sets both an error and a warning. The literal English
                                     // text sits next to the localized message.
                                     oDRRuleDetails["IS_ERROR"] = oDRRuleDetails["IS_ERROR"] + "Invalid Life Cycle Status/Issue Purpose. ";
+                                    oDRRuleDetails["STATUS_CODE"] = oDtRow["STATUS_CODE"];
                                     oDRRuleDetails["IS_WARNING"] = oDRRuleDetails["IS_WARNING"] + MsgManager.GetMessage("M_9215");
                                     bsErrCheck = true;
                                 }
@@ -648,6 +649,7 @@ namespace WorkOrder
                                 else
                                 {
                                     oDRRuleDetails["IS_ERROR"] = oDRRuleDetails["IS_ERROR"] + "Invalid Approval Status Code. ";
+                                    oDRRuleDetails["APP_STAT_CODE"] = oDtRow["APP_STAT_CODE"];
                                     bsErrCheck = true;
                                 }
                             }
@@ -701,6 +703,7 @@ namespace WorkOrder
                                 else
                                 {
                                     oDRRuleDetails["IS_ERROR"] = oDRRuleDetails["IS_ERROR"] + "Invalid Internal Status Code. ";
+                                    oDRRuleDetails["INTR_STAT_CODE"] = oDtRow["INTR_STAT_CODE"];
                                     oDRRuleDetails["IS_WARNING"] = oDRRuleDetails["IS_WARNING"] + MsgManager.GetMessage("M_9219");
                                     bsErrCheck = true;
                                 }
@@ -772,6 +775,7 @@ namespace WorkOrder
                                 else
                                 {
                                     oDRRuleDetails["IS_ERROR"] = oDRRuleDetails["IS_ERROR"] + "Invalid Document Genealogy. ";
+                                    oDRRuleDetails["GENEALOGY_STRING"] = oDtRow["GENEALOGY_STRING"];
                                     bsErrCheck = true;
                                 }
                             }

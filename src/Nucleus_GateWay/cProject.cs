@@ -580,6 +580,9 @@ namespace Nucleus_GateWay
 				}
 
 				Dictionary<string, int> oOffsets = new Dictionary<string, int>();
+				// Into an existing order, the source's rule sets whose names it already has are left out, with their rules.
+				string sSkipSets = string.Join(", ", oDatabase.Fill("SKIP", "SELECT S.RULE_SET_ID FROM ORDER_RULE_SET_MSTR S WHERE S.ORDER_ID = @SRC AND S.RULE_SET_NAME IN " +
+					"(SELECT D.RULE_SET_NAME FROM ORDER_RULE_SET_MSTR D WHERE D.ORDER_ID = @DST)", "@SRC", iSourceOrderId, "@DST", iOrderId).Rows.Cast<DataRow>().Select(o => o[0]));
 				foreach (object[] aoCopy in aCopies)
 				{
 					ProjectProperties eProperty = (ProjectProperties)aoCopy[0];
@@ -611,7 +614,7 @@ namespace Nucleus_GateWay
 						}
 					}
 					oDatabase.Execute("INSERT INTO " + sTable + " (" + string.Join(", ", oColumns) + ") SELECT " + string.Join(", ", oExprs) +
-						" FROM " + sTable + " T WHERE " + aoCopy[2], oParams.ToArray());
+						" FROM " + sTable + " T WHERE " + aoCopy[2] + (eProperty == ProjectProperties.RULE_SET && sSkipSets.Length > 0 ? SkipRuleSets(sTable, sSkipSets) : ""), oParams.ToArray());
 				}
 				oDatabase.Commit();
 				WriteBack(oMain, "ORDER_ID", iOrderId);
@@ -625,6 +628,17 @@ namespace Nucleus_GateWay
 				oTools.ErrorLog(ex.ToString(), ex.Message, "CopyPasteProject", "cProject", "Nucleus_GateWay");
 				return ReturnCode_Nucleus.Failure;
 			}
+		}
+
+		/// <summary>The condition that leaves the rows of the source rule sets sIds (and of their rules) out of a rule table's copy.</summary>
+		private static string SkipRuleSets(string sTable, string sIds)
+		{
+			string sRules = "SELECT R.RULE_ID FROM ORDER_RULE R WHERE R.RULE_SET_ID IN (" + sIds + ")";
+			if (sTable == "ORDER_RULE_SET_MSTR" || sTable == "ORDER_RULE")
+				return " AND T.RULE_SET_ID NOT IN (" + sIds + ")";
+			if (sTable == "ORDER_RULE_CUSTOM_LOV_DTLS")
+				return " AND T.CUSTOM_RULE_ID NOT IN (SELECT C.CUSTOM_RULE_ID FROM ORDER_RULE_CUSTOM_DTLS C WHERE C.RULE_ID IN (" + sRules + "))";
+			return " AND T.RULE_ID NOT IN (" + sRules + ")";
 		}
 
 		#endregion

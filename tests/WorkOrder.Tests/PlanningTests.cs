@@ -191,6 +191,237 @@ namespace WorkOrder.Tests
 			}
 		}
 
+		[Fact]
+		public void RefreshWBSShowsItsOptionsAndGivesTheSetsToTheirTasksAgain()
+		{
+			int iId = NewOrder();
+			InsertRule(iId, "Design", "Tender", 6, "1");
+			int iDrawing = InsertTask(iId, "Drawing");
+			int iReport = InsertTask(iId, "Report");
+			using (frmOrder oForm = Open(iId))
+			{
+				SplitContainer splitContainer6 = Get<SplitContainer>(oForm, "splitContainer6");
+				Assert.False(splitContainer6.Visible);
+				Click(oForm, "btnRefreshWBS_Click");
+				Assert.True(splitContainer6.Visible);
+				Click(oForm, "cmdCancelRefresh_Click");
+				Assert.False(splitContainer6.Visible);
+				Assert.Equal(DBNull.Value, TaskRuleSet(iDrawing));
+
+				Click(oForm, "btnRefreshWBS_Click");
+				Get<CheckBox>(oForm, "chkUpdateCriteria").Checked = true;
+				Assert.Empty(Answering(() => Click(oForm, "btnRefresh_Click"), oMessage => oMessage.DialogResult = DialogResult.OK));
+				Assert.Equal(RuleSet(iId, "Design").ToString(), TaskRuleSet(iDrawing).ToString());
+				Assert.Equal(DBNull.Value, TaskRuleSet(iReport));
+				Assert.False(splitContainer6.Visible);
+			}
+		}
+
+		[Fact]
+		public void PercentagesAndDatesEditedInTheGridAreSavedWithinTheRangeOfTheirSet()
+		{
+			int iId = NewOrder();
+			int iRuleId = InsertRule(iId, "Design", "Tender", 6, "1");
+			int iQuantity = InsertRule(iId, "Quantities", "Metres", 6, "1");
+			Exec("UPDATE ORDER_RULE_SET_MSTR SET RULE_SET_TYPE = 1, PROGRESS_VALUE_TYPE = 2 WHERE RULE_SET_ID = " + RuleSet(iId, "Quantities"));
+			using (frmOrder oForm = Open(iId))
+			{
+				DataRow oDrRule = Grid(oForm).Select("RULE_ID = " + iRuleId)[0];
+				oDrRule["COMPLETION_PERCENTAGE_RULE"] = 55m;
+				oDrRule["PLAN_FINISH_DATE"] = new DateTime(2025, 3, 31, 23, 59, 0);
+				Click(oForm, "gvRuleSet_ValidateRow");
+				DataRow oDrSaved = Query("SELECT COMPLETION_PERCENTAGE_RULE, PLAN_FINISH_DATE FROM ORDER_RULE WHERE RULE_ID = " + iRuleId).Rows[0];
+				Assert.Equal(55m, Convert.ToDecimal(oDrSaved["COMPLETION_PERCENTAGE_RULE"]));
+				Assert.Equal(new DateTime(2025, 3, 31, 23, 59, 0), Convert.ToDateTime(oDrSaved["PLAN_FINISH_DATE"]));
+
+				oDrRule["COMPLETION_PERCENTAGE_RULE"] = 150m;
+				Assert.Single(Answering(() => Click(oForm, "gvRuleSet_ValidateRow")));
+				Assert.Equal(55m, Convert.ToDecimal(Query("SELECT COMPLETION_PERCENTAGE_RULE FROM ORDER_RULE WHERE RULE_ID = " + iRuleId).Rows[0][0]));
+				Assert.Equal(55m, Convert.ToDecimal(oDrRule["COMPLETION_PERCENTAGE_RULE"]));
+
+				Grid(oForm).Select("RULE_ID = " + iQuantity)[0]["COMPLETION_PERCENTAGE_RULE"] = 150m;
+				Click(oForm, "gvRuleSet_ValidateRow");
+				Assert.Equal(150m, Convert.ToDecimal(Query("SELECT COMPLETION_PERCENTAGE_RULE FROM ORDER_RULE WHERE RULE_ID = " + iQuantity).Rows[0][0]));
+
+				DevExpress.XtraGrid.Columns.GridColumn gcPlanFinshDate = Get<DevExpress.XtraGrid.Columns.GridColumn>(oForm, "gcPlanFinshDate");
+				bool bShown = gcPlanFinshDate.Visible;
+				Click(oForm, "btnScheduling_Click");
+				Assert.NotEqual(bShown, gcPlanFinshDate.Visible);
+				Assert.Equal(gcPlanFinshDate.Visible, Get<DevExpress.XtraGrid.Columns.GridColumn>(oForm, "gcForeCastFinishDate").Visible);
+			}
+		}
+
+		[Fact]
+		public void RuleSetsAreImportedFromAnotherProject()
+		{
+			int iSource = NewOrder();
+			InsertRule(iSource, "Design", "Tender", 6, "1");
+			InsertRule(iSource, "Reports", "Issued", 4, "B");
+			int iId = NewOrder();
+			InsertRule(iId, "Design", "Own rule", 6, "2");
+			string sSourceNo = Query("SELECT ORDER_NO FROM ORDER_MASTER WHERE ORDER_ID = " + iSource).Rows[0][0].ToString();
+			using (frmOrder oForm = Open(iId))
+			{
+				Assert.Empty(Answering(() => Click(oForm, "btnImport_Click"), oDialog =>
+				{
+					Answering(() => Click(oDialog, "btnSelectProject_Click"), oSearch => PickRow(oSearch, "ORDER_NO", sSourceNo));
+					Assert.Equal(2, ((DataView)Get<DevExpress.XtraGrid.GridControl>(oDialog, "grdRuleOfCredit").DataSource).Count);
+					Answering(() => Click(oDialog, "btnValidateImport_Click"), oOverlap => oOverlap.DialogResult = DialogResult.OK,
+						oMessage => oMessage.DialogResult = DialogResult.OK);
+				}));
+				Assert.Equal("Design Reports", string.Join(" ", Query("SELECT RULE_SET_NAME FROM ORDER_RULE_SET_MSTR WHERE ORDER_ID = " + iId + " ORDER BY RULE_SET_NAME").Select().Select(o => o[0])));
+				DataRow[] aoShown = Grid(oForm).Select("RULE_SET_NAME = 'Reports'");
+				Assert.Equal("Issued", aoShown[0]["RULE_DESCRIPTION"]);
+				Assert.Equal("B", aoShown[0]["APP_STAT_CODE"]);
+			}
+		}
+
+		[Fact]
+		public void TemplateWorkbookIsWrittenWithTheChosenProperties()
+		{
+			int iId = NewOrder();
+			string sFile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "PlanningTemplate-" + Guid.NewGuid().ToString("N") + ".xlsx");
+			using (frmOrder oForm = Open(iId))
+			{
+				Assert.Empty(Answering(() => Click(oForm, "btnBulkCreate_Click"), oDialog =>
+				{
+					Answering(() => Click(oDialog, "tsbGenTemplate_Click"), oProperties =>
+					{
+						Get<DataSet>(oProperties, "oDsRuleDetails").Tables[0].Select("ATTRIBUTE_FIELD_NAME = 'APP_STAT_CODE'")[0]["ICHK"] = 1;
+						Click(oProperties, "btnOK_Click");
+					}, oSave => ChooseFile(oSave, sFile), oDone => oDone.Close());
+					oDialog.Close();
+				}));
+			}
+			using (ClosedXML.Excel.XLWorkbook oWb = new ClosedXML.Excel.XLWorkbook(sFile))
+			{
+				Assert.Equal("RULE_SET_" + iId, oWb.CustomProperties.First(o => o.Name == "ORDER_ID").Value.ToString());
+				ClosedXML.Excel.IXLWorksheet oSheet = oWb.Worksheets.First();
+				Assert.Equal("Rule Set Name* Rule Name* Percentage Scheduled Finish Date Forecast Finish Date Approval status code",
+					string.Join(" ", oSheet.Row(1).CellsUsed().Select(o => o.GetString())));
+			}
+			System.IO.File.Delete(sFile);
+		}
+
+		[Fact]
+		public void RuleSetWorkbookIsCheckedFixedWithThePickerAndImported()
+		{
+			int iId = NewOrder();
+			Exec("INSERT INTO ORDER_APP_STATUS_CODES (ORDER_ID, APP_STAT_CODE, DESCRIPTION, PERCENTAGE_APPROVAL) VALUES (" + iId + ", 'A', 'Approved', 100), (" + iId + ", 'B', 'Approved with comments', 75)");
+			string sFile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "RuleSets-" + Guid.NewGuid().ToString("N") + ".xlsx");
+			using (ClosedXML.Excel.XLWorkbook oWb = new ClosedXML.Excel.XLWorkbook())
+			{
+				ClosedXML.Excel.IXLWorksheet oSheet = oWb.Worksheets.Add("RULE_SET_" + iId);
+				string[][] aasRows =
+				{
+					new[] { "Rule Set Name*", "Rule Name*", "Percentage", "Scheduled Finish Date", "Forecast Finish Date", "Approval Status Code" },
+					new[] { "Design", "Commented", "40", "", "", "X" },
+					new[] { "Design", "Approved", "100", "", "", "A" }
+				};
+				for (int iRow = 0; iRow < aasRows.Length; iRow++)
+					for (int iCol = 0; iCol < aasRows[iRow].Length; iCol++)
+						oSheet.Cell(iRow + 1, iCol + 1).Value = aasRows[iRow][iCol];
+				oWb.CustomProperties.Add("ORDER_ID", "RULE_SET_" + iId);
+				oWb.SaveAs(sFile);
+			}
+			using (frmOrder oForm = Open(iId))
+			{
+				Assert.Empty(Answering(() => Click(oForm, "btnBulkCreate_Click"), oDialog =>
+				{
+					Answering(() => Click(oDialog, "btnSelectProject_Click"), oOpen => ChooseFile(oOpen, sFile));
+					DataTable oDtRules = Get<DataSet>(oDialog, "oDsExcelData").Tables[0];
+					Assert.Equal(2, oDtRules.Rows.Count);
+					Assert.NotEqual(DBNull.Value, oDtRules.Select("RULE_DESCRIPTION = 'Commented'")[0]["IS_ERROR"]);
+					Assert.Equal(new[] { "Work Order: Failed to validate rule details." }, Answering(() => Click(oDialog, "btnValidateImport_Click")));
+					Assert.Equal(0, RuleSet(iId, "Design"));
+
+					DevExpress.XtraGrid.Views.Grid.GridView gvRuleSet = Get<DevExpress.XtraGrid.Views.Grid.GridView>(oDialog, "gvRuleSet");
+					for (int iHandle = 0; iHandle < gvRuleSet.RowCount; iHandle++)
+						if (gvRuleSet.GetDataRow(iHandle)["RULE_DESCRIPTION"].ToString() == "Commented")
+							gvRuleSet.FocusedRowHandle = iHandle;
+					// The cell's editor opens (F2), and its button is pressed.
+					gvRuleSet.FocusedColumn = gvRuleSet.Columns["APP_STAT_CODE"];
+					typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(gvRuleSet.GridControl, new object[] { new KeyEventArgs(Keys.F2) });
+					Assert.Empty(Answering(() => Click(oDialog, "rpiAppStatCode_Click"), oCodes =>
+					{
+						DataTable oDtCodes = Get<DataTable>(oCodes, "oDtRows");
+						foreach (DataRow oDr in oDtCodes.Rows)
+							oDr["SELECTED"] = oDr["APP_STAT_CODE"].ToString() == "B";
+						Click(oCodes, "btnOK_Click");
+					}));
+					Assert.Equal("B", Get<DataSet>(oDialog, "oDsExcelData").Tables[0].Select("RULE_DESCRIPTION = 'Commented'")[0]["APP_STAT_CODE"]);
+					Assert.Empty(Answering(() => Click(oDialog, "btnValidateImport_Click"), oMessage => oMessage.DialogResult = DialogResult.OK));
+				}));
+				int iSetId = RuleSet(iId, "Design");
+				DataTable oDtSaved = Query("SELECT RULE_ID, RULE_DESCRIPTION, COMPLETION_PERCENTAGE_RULE FROM ORDER_RULE WHERE RULE_SET_ID = " + iSetId + " ORDER BY SL_NO");
+				Assert.Equal("Commented Approved", string.Join(" ", oDtSaved.Select().Select(o => o["RULE_DESCRIPTION"])));
+				Assert.Equal(40m, Convert.ToDecimal(oDtSaved.Rows[0]["COMPLETION_PERCENTAGE_RULE"]));
+				Assert.Equal("4:B", Details(Convert.ToInt32(oDtSaved.Rows[0]["RULE_ID"])));
+				Assert.Equal("4:A", Details(Convert.ToInt32(oDtSaved.Rows[1]["RULE_ID"])));
+				Assert.Equal(2, Grid(oForm).Select("RULE_SET_ID = " + iSetId).Length);
+			}
+			System.IO.File.Delete(sFile);
+		}
+
+		[Fact]
+		public void ApprovalCodesAreImportedUpdatedAndResetToTheMaster()
+		{
+			int iId = NewOrder();
+			using (frmOrder oForm = Open(iId, "tpAM"))
+			{
+				Assert.False(Get<Button>(oForm, "btnUpdate").Enabled);
+				Assert.Empty(Answering(() => Click(oForm, "btnAppImport_Click"), oCodes => Tick(oCodes, "APP_STAT_CODE", "A", "B")));
+				DataTable oDtShown = (DataTable)Get<DevExpress.XtraGrid.GridControl>(oForm, "grdAppStatusCode").DataSource;
+				Assert.Equal("A B", string.Join(" ", oDtShown.Select().Select(o => o["APP_STAT_CODE"])));
+				Assert.True(Get<Button>(oForm, "btnUpdate").Enabled);
+
+				DevExpress.XtraGrid.Views.Grid.GridView gvAppStatusCode = Get<DevExpress.XtraGrid.Views.Grid.GridView>(oForm, "gvAppStatusCode");
+				Click(oForm, "btnUpdate_Click");
+				Assert.True(gvAppStatusCode.OptionsBehavior.Editable);
+				DataRow oDrB = oDtShown.Select("APP_STAT_CODE = 'B'")[0];
+				oDrB["CLIENT_CODE"] = "CB";
+				oDrB["PERCENTAGE_APPROVAL"] = 80m;
+				Assert.Empty(Answering(() => Click(oForm, "btnUpdate_Click")));
+				Assert.False(gvAppStatusCode.OptionsBehavior.Editable);
+				Assert.Equal("CB 80", Code(iId, "B"));
+				Assert.Equal(" 100", Code(iId, "A"));
+
+				oDtShown = (DataTable)Get<DevExpress.XtraGrid.GridControl>(oForm, "grdAppStatusCode").DataSource;
+				Assert.Equal("CB", oDtShown.Select("APP_STAT_CODE = 'B'")[0]["CLIENT_CODE"]);
+				for (int iHandle = 0; iHandle < gvAppStatusCode.RowCount; iHandle++)
+					if (gvAppStatusCode.GetDataRow(iHandle)["APP_STAT_CODE"].ToString() == "B")
+						gvAppStatusCode.FocusedRowHandle = iHandle;
+				Assert.Empty(Answering(() => Click(oForm, "btnResetApprCode_Click")));
+				Assert.Equal(" 75", Code(iId, "B"));
+			}
+		}
+
+		[Fact]
+		public void InternalStatusCodesAreImportedEditedAndRestoredFromTheMaster()
+		{
+			int iId = NewOrder();
+			using (frmOrder oForm = Open(iId, "tpISCMapping"))
+			{
+				Assert.Empty(Answering(() => Click(oForm, "btnImpISC_Click"), oCodes => Tick(oCodes, "INTR_STAT_CODE", "CHK", "REV")));
+				DataTable oDtShown = (DataTable)Get<DevExpress.XtraGrid.GridControl>(oForm, "gcISCMapping").DataSource;
+				Assert.Equal("CHK REV", string.Join(" ", oDtShown.Select().Select(o => o["INT_STATUS_CODE"])));
+
+				Click(oForm, "btnISCEdit_Click_1");
+				oDtShown.Select("INT_STATUS_CODE = 'REV'")[0]["INT_STATUS_DESC"] = "Reviewed by the client";
+				Assert.Empty(Answering(() => Click(oForm, "btnISCEdit_Click_1")));
+				Assert.Equal("Reviewed by the client", InternalCode(iId, "REV"));
+				Assert.Equal("Checked", InternalCode(iId, "CHK"));
+
+				DevExpress.XtraGrid.Views.Grid.GridView gvISCMApping = Get<DevExpress.XtraGrid.Views.Grid.GridView>(oForm, "gvISCMApping");
+				for (int iHandle = 0; iHandle < gvISCMApping.RowCount; iHandle++)
+					if (gvISCMApping.GetDataRow(iHandle)["INT_STATUS_CODE"].ToString() == "REV")
+						gvISCMApping.FocusedRowHandle = iHandle;
+				Assert.Empty(Answering(() => Click(oForm, "btnISCRestore_Click_1")));
+				Assert.Equal("Reviewed", InternalCode(iId, "REV"));
+				Assert.Equal("Reviewed", ((DataTable)Get<DevExpress.XtraGrid.GridControl>(oForm, "gcISCMapping").DataSource).Select("INT_STATUS_CODE = 'REV'")[0]["INT_STATUS_DESC"]);
+			}
+		}
+
 		#region Helpers
 		/// <summary>A rule (last of its set, which is made when missing) and its details (pairs of attribute id and value), as saved before; returns its id.</summary>
 		private static int InsertRule(int iId, string sSet, string sRule, params object[] aoDetails)
@@ -286,6 +517,43 @@ namespace WorkOrder.Tests
 			Assert.Fail("No row has " + sColumn + " = " + oValue);
 		}
 
+		/// <summary>Picks the row of the search dialog whose column holds the value, and confirms.</summary>
+		private static void PickRow(Form oDialog, string sColumn, string sValue)
+		{
+			DataGridView dgvRows = Get<DataGridView>(oDialog, "dgvRows");
+			foreach (DataGridViewRow oRow in dgvRows.Rows)
+				if (oRow.Cells[sColumn].Value.ToString() == sValue)
+					dgvRows.CurrentCell = oRow.Cells[sColumn];
+			oDialog.DialogResult = DialogResult.OK;
+		}
+
+		/// <summary>Answers the file dialog (under Mono a form whose owner field is the dialog): the file's name typed, then Open or Save.</summary>
+		private static void ChooseFile(Form oDialog, string sFile)
+		{
+			FileDialog oFileDialog = (FileDialog)oDialog.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(oDialog);
+			((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(oFileDialog)).Text = sFile;
+			((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(oFileDialog)).PerformClick();
+		}
+
+		/// <summary>Ticks exactly the rows of the code dialog whose column holds one of the codes, and confirms.</summary>
+		private static void Tick(Form oCodes, string sColumn, params string[] asCodes)
+		{
+			foreach (DataRow oDr in Get<DataTable>(oCodes, "oDtRows").Rows)
+				oDr["SELECTED"] = asCodes.Contains(oDr[sColumn].ToString());
+			Click(oCodes, "btnOK_Click");
+		}
+
+		private static string Code(int iId, string sCode)
+		{
+			DataRow oDr = Query("SELECT CLIENT_CODE, PERCENTAGE_APPROVAL FROM ORDER_APP_STATUS_CODES WHERE ORDER_ID = " + iId + " AND APP_STAT_CODE = '" + sCode + "'").Rows[0];
+			return oDr[0] + " " + Convert.ToDecimal(oDr[1]).ToString("0");
+		}
+
+		private static string InternalCode(int iId, string sCode)
+		{
+			return Query("SELECT INT_STATUS_DESC FROM ORDER_INT_STATUS_CODES WHERE ORDER_ID = " + iId + " AND INT_STATUS_CODE = '" + sCode + "'").Rows[0][0].ToString();
+		}
+
 		private static DataTable Grid(frmOrder oForm)
 		{
 			return (DataTable)Get<DevExpress.XtraGrid.GridControl>(oForm, "grdRuleOfCredit").DataSource;
@@ -362,9 +630,11 @@ namespace WorkOrder.Tests
 
 		private static int iAnswering;
 
+		/// <summary>What a window says: its labels, or a message box's text.</summary>
 		private static string Texts(Control oControl)
 		{
-			string sText = string.Empty;
+			FieldInfo oMessage = oControl.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+			string sText = oMessage == null ? string.Empty : (string)oMessage.GetValue(oControl);
 			foreach (Control oChild in oControl.Controls)
 				sText += (oChild is Label ? oChild.Text + " " : string.Empty) + Texts(oChild);
 			return sText;
