@@ -563,17 +563,9 @@ namespace WorkOrder
                                                       select sValue.Trim()).ToArray<string>();
                                 if (strArray8.Length > 0)
                                 {
-                                    for (int num9 = 0; num9 < strArray8.Length; num9++)
-                                    {
-                                        if (sDefaultRule == string.Empty)
-                                        {
-                                            sDefaultRule = ("" + "INTR_STAT_CODE") + " = '" + this.oTools.CompileSQL(strArray8[0].ToString()) + "'";
-                                        }
-                                        else
-                                        {
-                                            sDefaultRule = ((sDefaultRule + " AND " + "INTR_STAT_CODE") + " = '" + this.oTools.CompileSQL(strArray8[0].ToString()) + "'");
-                                        }
-                                    }
+                                    // The codes are alternatives, as for LCS and ASC: (INTR_STAT_CODE = 'A' OR INTR_STAT_CODE = 'B').
+                                    string sCodes = string.Join(" OR ", strArray8.Select(sCode => "INTR_STAT_CODE = '" + this.oTools.CompileSQL(sCode) + "'"));
+                                    sDefaultRule = (sDefaultRule == string.Empty ? "" : sDefaultRule + " AND ") + "(" + sCodes + ")";
                                 }
                             }
                             else if (sDefaultRule == string.Empty)

@@ -65,13 +65,14 @@ namespace WorkOrder.Tests
 			using (frmOrder oForm = Open(iId))
 			{
 				Exec("INSERT INTO ORDER_APP_STATUS_CODES (ORDER_ID, APP_STAT_CODE, DESCRIPTION, PERCENTAGE_APPROVAL) VALUES (" + iId + ", 'B', 'Approved with comments', 75)");
+				Exec("INSERT INTO ORDER_INT_STATUS_CODES (ORDER_ID, INT_STATUS_CODE, INT_STATUS_DESC) VALUES (" + iId + ", 'CHK', 'Checked'), (" + iId + ", 'REV', 'Reviewed')");
 				int iSetId = AddRuleSet(oForm, iId, "Design");
 				DialogResult eResult = DialogResult.None;
 				Assert.Empty(Answering(() => Click(oForm, "btnAddRule_Click"), oDialog =>
 				{
 					Answering(() => Click(oDialog, "btnAddProperty_Click"), oProperties =>
 					{
-						foreach (DataRow oDr in Get<DataSet>(oProperties, "oDsRuleDetails").Tables[0].Select("ATTRIBUTE_FIELD_NAME IN ('APP_STAT_CODE', 'USER_REV_NO_VALUE')"))
+						foreach (DataRow oDr in Get<DataSet>(oProperties, "oDsRuleDetails").Tables[0].Select("ATTRIBUTE_FIELD_NAME IN ('APP_STAT_CODE', 'INTR_STAT_CODE', 'USER_REV_NO_VALUE')"))
 							oDr["ICHK"] = 1;
 						Click(oProperties, "btnOK_Click");
 					});
@@ -82,6 +83,7 @@ namespace WorkOrder.Tests
 						Get<DataTable>(oCodes, "oDtRows").Select("APP_STAT_CODE = 'B'")[0]["SELECTED"] = true;
 						Click(oCodes, "btnOK_Click");
 					});
+					Answering(() => Click(oDialog, "rpiButtonInternalStatusCode_ButtonClick"), oCodes => Tick(oCodes, "INTR_STAT_CODE", "CHK", "REV"));
 					Get<TextBox>(oDialog, "txtRuleName").Text = "Issued for review";
 					Get<NumericUpDown>(oDialog, "nuUpDownPercentage").Value = 40;
 					Answering(() => Click(oDialog, "btnOK_Click"), oMessage => oMessage.DialogResult = DialogResult.OK);
@@ -94,8 +96,8 @@ namespace WorkOrder.Tests
 				Assert.Equal("Issued for review", oDtRule.Rows[0]["RULE_DESCRIPTION"]);
 				Assert.Equal(40m, Convert.ToDecimal(oDtRule.Rows[0]["COMPLETION_PERCENTAGE_RULE"]));
 				Assert.Contains("APP_STAT_CODE", oDtRule.Rows[0]["RULE_TEXT_INTERNAL"].ToString());
-				DataTable oDtDetails = Query("SELECT ATTRIBUTE_ID, ATTRIBUTE_VALUE FROM ORDER_RULE_DTLS WHERE RULE_ID = " + oDtRule.Rows[0]["RULE_ID"] + " ORDER BY ATTRIBUTE_ID");
-				Assert.Equal("4:B 6:2", string.Join(" ", oDtDetails.Select().Select(o => o[0] + ":" + o[1])));
+				Assert.Contains("(INTR_STAT_CODE = 'CHK' OR INTR_STAT_CODE = 'REV')", oDtRule.Rows[0]["RULE_TEXT_INTERNAL"].ToString());
+				Assert.Equal("4:B 5:CHK 5:REV 6:2", Details(Convert.ToInt32(oDtRule.Rows[0]["RULE_ID"])));
 				DataRow oDrShown = Grid(oForm).Select("RULE_ID = " + oDtRule.Rows[0]["RULE_ID"])[0];
 				Assert.Equal("B", oDrShown["APP_STAT_CODE"]);
 				Assert.Equal("2", oDrShown["USER_REV_NO"]);
@@ -463,7 +465,7 @@ namespace WorkOrder.Tests
 
 		private static string Details(int iRuleId)
 		{
-			return string.Join(" ", Query("SELECT ATTRIBUTE_ID, ATTRIBUTE_VALUE FROM ORDER_RULE_DTLS WHERE RULE_ID = " + iRuleId + " ORDER BY ATTRIBUTE_ID").Select().Select(o => o[0] + ":" + o[1]));
+			return string.Join(" ", Query("SELECT ATTRIBUTE_ID, ATTRIBUTE_VALUE FROM ORDER_RULE_DTLS WHERE RULE_ID = " + iRuleId + " ORDER BY ATTRIBUTE_ID, ATTRIBUTE_VALUE").Select().Select(o => o[0] + ":" + o[1]));
 		}
 
 		/// <summary>A new saved order; returns its id.</summary>
