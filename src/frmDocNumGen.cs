@@ -266,7 +266,7 @@ namespace WorkOrder
                         // A field counts as missing when CompileSQL of its text is empty. The
                         // first missing field stops the save with its own message, and the loop
                         // goes no further.
-                        if (oTools.CompileSQL(dr["LINE_ITEM_NAME"].ToString()).Equals(""))
+                        if (oTools.CompileSQL(dr["ITEM_NAME"].ToString()).Equals(""))
                         {
                             MessageBox.Show(oTools.GetMessage(WMsg.MsgManager.GetMessage("M_2943"), 2300003, true), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                             return;
@@ -281,7 +281,7 @@ namespace WorkOrder
                             MessageBox.Show(WMsg.MsgManager.GetMessage("M_6685"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                             return;
                         }
-                        if (oTools.CompileSQL(dr["TEMPLATE_ID"].ToString()).Equals(""))
+                        if (oTools.CompileSQL(dr["DOC_NUM_TEMPLATE_ID"].ToString()).Equals(""))
                         {
                             MessageBox.Show(WMsg.MsgManager.GetMessage("M_6685"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                             return;
@@ -318,7 +318,7 @@ namespace WorkOrder
                     // Only rows whose STATUS is "E" are rechecked here.
                     if (dr["STATUS"].ToString().Equals("E"))
                     {
-                        if (oTools.CompileSQL(dr["LINE_ITEM_NAME"].ToString()).Equals(""))
+                        if (oTools.CompileSQL(dr["ITEM_NAME"].ToString()).Equals(""))
                         {
                             MessageBox.Show(oTools.GetMessage(WMsg.MsgManager.GetMessage("M_2943"), 2300003, true), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                             return;
@@ -333,7 +333,7 @@ namespace WorkOrder
                             MessageBox.Show(WMsg.MsgManager.GetMessage("M_6685"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                             return;
                         }
-                        if (oTools.CompileSQL(dr["TEMPLATE_ID"].ToString()).Equals(""))
+                        if (oTools.CompileSQL(dr["DOC_NUM_TEMPLATE_ID"].ToString()).Equals(""))
                         {
                             MessageBox.Show(WMsg.MsgManager.GetMessage("M_6685"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                             return;

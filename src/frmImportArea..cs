@@ -1409,6 +1409,7 @@ namespace WorkOrder
             finally
             {
                 oExcelInterface = null;
+                oTools.Msg();
             }
         }
 

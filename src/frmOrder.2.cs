@@ -752,10 +752,7 @@ namespace WorkOrder
 
                 }
 
-                // The focused row handle is used as an index into a copy of the view, so the
-                // grid's row order must match the view's order for the right ORD_SYS_ID to be
-                // picked.
-                iStructureID = Convert.ToInt32(oDtTmp.Rows[iFocusedRow]["ORD_SYS_ID"].ToString());
+                iStructureID = Convert.ToInt32(gvSystem.GetDataRow(iFocusedRow)["ORD_SYS_ID"].ToString());
 
                 frmPartDetails oPart = new frmPartDetails(iSharedOrderId, iStructureID, ref oDsSystem, ref oTools);
                 oPart.eOnAddSucc += new System.EventHandler(oPart_eventOnAdd);

@@ -921,7 +921,7 @@ namespace WorkOrder
             string sRowFilter = string.Empty;
             try
             {
-                if (xtlGroup.Selection.Count > 0)
+                if (xtlGroup.Selection.Count > 0 && oDsProjRes.Tables.Count > 0)
                 {
                     int iUserGroupId = Convert.ToInt32(xtlGroup.Selection[0]["USER_GROUP_ID"].ToString());
                     // This view is the one bound to xtlUsers, so the filter only hides rows. Ticks

@@ -5,16 +5,14 @@ using Shared;
 namespace Search
 {
 	/// <summary>
-	/// Lists the document templates (DOC_TEMPLATE_MSTR). It is opened without the caller's session,
-	/// so it opens its own the way the start does.
+	/// Lists the document templates (DOC_TEMPLATE_MSTR); the caller reads the chosen one (ChosenRows). It is
+	/// opened without the caller's session, so it opens its own the way the start does.
 	/// </summary>
 	public class frmSearchTemplate : frmGridDialog
 	{
 		public frmSearchTemplate()
 		{
 			this.Text = "Search Template";
-			btnOK.Text = "Close";
-			btnCancel.Visible = false;
 		}
 
 		protected override void OnLoad(EventArgs e)

@@ -275,8 +275,13 @@ namespace DevExpress.XtraTreeList
 
 		internal override void ToggleRow(int iRow)
 		{
-			TreeListNode oNode = aoShown[iRow];
-			oNode.bExpanded = !oNode.bExpanded;
+			Expand(aoShown[iRow], !aoShown[iRow].bExpanded);
+		}
+
+		internal void Expand(TreeListNode oNode, bool bExpand)
+		{
+			if (oNode.bExpanded == bExpand) return;
+			oNode.bExpanded = bExpand;
 			Reload(Build);
 			(oNode.bExpanded ? AfterExpand : AfterCollapse)?.Invoke(this, new NodeEventArgs());
 		}
@@ -450,6 +455,11 @@ namespace DevExpress.XtraTreeList.Nodes
 		}
 
 		public object GetValue(object oColumn) { return this[oColumn]; }
+
+		/// <summary>The child nodes.</summary>
+		public TreeListNodes Nodes { get { return aoChildren; } }
+		public TreeListNode ParentNode { get { return oParent; } }
+		public bool Expanded { get { return bExpanded; } set { oTree.Expand(this, value); } }
 
 		public bool Selected
 		{
