@@ -240,6 +240,7 @@ namespace WorkOrder
             btnPrjGeno.Enabled = bEdit;
             btnPrjGenClear.Enabled = bEdit;
             chkXrefEnabled.Enabled = bEdit && iSharedOrderId > 0;
+            gvProjectType.OptionsBehavior.Editable = bEdit;
             foreach (Control oControl in tpGeneral.Controls)
                 oControl.Enabled = bEdit;
             btnSave.Enabled = bEdit;

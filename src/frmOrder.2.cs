@@ -700,8 +700,9 @@ namespace WorkOrder
 
                     DataRow[] oDrw = oDtTmp.Select("ORD_SYS_ID = " + iStructureID);
 
-                    // In case any Hyperlink action movwa away from the Grid then fall back...
                     int iFocHand = gvSystem.FocusedRowHandle;
+                    for (int iHandle = 0; iHandle < gvSystem.RowCount; iHandle++)
+                        if (gvSystem.GetDataRow(iHandle)["ORD_SYS_ID"].ToString() == iStructureID.ToString()) iFocHand = iHandle;
                     if (oDrw != null && oDrw.Length > 0)
                     {
                         gvSystem.FocusedRowHandle = -1;

@@ -41,7 +41,10 @@ namespace WorkOrder.Tests
 				Assert.Equal(1, Convert.ToInt32(oRow["PART_ID"]));
 				Assert.Equal(3, Convert.ToInt32(oRow["QTY"]));
 				Assert.Equal(2, Convert.ToInt32(oRow["WF_TEAM_ID"]));
-				Assert.Equal(2, Get<DevExpress.XtraGrid.Views.Grid.GridView>(oForm, "gvSystem").RowCount);
+				DevExpress.XtraGrid.Views.Grid.GridView gvSystem = Get<DevExpress.XtraGrid.Views.Grid.GridView>(oForm, "gvSystem");
+				Assert.Equal(2, gvSystem.RowCount);
+				Assert.Equal("PUMPS", gvSystem.GetFocusedDataRow()["SYSTEM_CODE"]);
+				Assert.True(Get<Button>(oForm, "btnStructureDetails").Enabled);
 			}
 		}
 		[Fact]
@@ -319,6 +322,7 @@ namespace WorkOrder.Tests
 			{
 				Click(oForm, "btnEdit_Click");
 				DevExpress.XtraGrid.Views.Grid.GridView gvProjectType = Get<DevExpress.XtraGrid.Views.Grid.GridView>(oForm, "gvProjectType");
+				Assert.True(gvProjectType.OptionsBehavior.Editable);
 				Click(oForm, "btnAddPtype_Click");
 				Assert.Equal("N", gvProjectType.GetFocusedDataRow()["STATUS"]);
 				Assert.Empty(Answering(() => Click(oForm, "rpiPtype_ButtonClick"), oPick => PickRow(oPick, "ORDER_TYPE_DESC", "Procurement")));
