@@ -1469,16 +1469,10 @@ namespace WorkOrder
                         {
                             rDtl = oDsData.Tables[0].Select("WF_TEAM_NAME ='" + oTools.CompileSQL(rDr[iCount]["WF_TEAM_NAME"].ToString()) + "'");
 
+                            // An unknown name stays, and ValidateAreaDetails reports it (M_9433).
                             if (rDtl.Length != 0)
                             {
                                 rDr[iCount]["WF_TEAM_ID"] = rDtl[0]["WF_TEAM_ID"];
-                            }
-                            else
-                            {
-                                // An unknown name is blanked, so the row imports without a team.
-                                // The workflow check in ValidateAreaDetails skips blank names and
-                                // does not flag it.
-                                rDr[iCount]["WF_TEAM_NAME"] = string.Empty;
                             }
                         }
                     }

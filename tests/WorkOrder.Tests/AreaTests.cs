@@ -311,6 +311,38 @@ namespace WorkOrder.Tests
 			}
 			System.IO.File.Delete(sFile);
 		}
+		[Fact]
+		public void AWorkbookRowWithAnUnknownTeamAmongKnownOnesIsReportedAndNothingImported()
+		{
+			int iId = Insert(NewNumber());
+			Exec("INSERT INTO ORDER_AREA (ORDER_ID, PARENT_ORD_AREA_ID, AREA_CODE, AREA_DESCRIPTION) VALUES (" + iId + ", 0, 'Z', 'Existing')");
+			string sFile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), NewNumber() + ".xlsx"), sErr = string.Empty;
+			new AppLink.ExcelInterface().GenerateAreaExcelTemplateZALRANEX("Hierarchy*,Area Code*,Description*,Weightage,Workflow", "AREA_" + iId, "x", null, ref sFile, ref sErr);
+			using (ClosedXML.Excel.XLWorkbook oWb = new ClosedXML.Excel.XLWorkbook(sFile))
+			{
+				string[][] aasRows = { new[] { "1", "K1", "Known team", "", "Task Approval" }, new[] { "2", "U1", "Unknown team", "", "No Such Team" } };
+				for (int i = 0; i < aasRows.Length; i++)
+					for (int j = 0; j < 5; j++)
+						oWb.Worksheet(1).Cell(i + 2, j + 1).Value = aasRows[i][j];
+				oWb.Save();
+			}
+			using (frmOrder oForm = OpenOrder(iId, "tpArea"))
+			{
+				string sComment = null;
+				Assert.Empty(Answering(() => Click(oForm, "btnImportArea_Click"), oImport =>
+				{
+					Get<RadioButton>(oImport, "rbImportExcel").Checked = true;
+					Click(oImport, "btnSelectProject_Click");
+					Click(oImport, "btnImport_Click");
+					sComment = ((DataTable)Get<DevExpress.XtraGrid.GridControl>(oImport, "grdctrlArea").DataSource).Select("AREA_CODE = 'U1'")[0]["ERROR_MESSAGE"].ToString();
+					oImport.Close();
+				}, oOpen => ChooseFile(oOpen, sFile), oUnderSelected => oUnderSelected.DialogResult = DialogResult.No));
+
+				Assert.Contains(WMsg.MsgManager.GetMessage("M_9433"), sComment);
+				Assert.Equal(1, Count("ORDER_AREA WHERE ORDER_ID = " + iId));
+			}
+			System.IO.File.Delete(sFile);
+		}
 		#endregion Areas
 
 		#region Project types
