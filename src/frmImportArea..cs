@@ -1304,10 +1304,8 @@ namespace WorkOrder
                 // 1.
                 r = oExcelInterface.GetCustomPropertyValueZALRANEX(sFile, "ORDER_ID",  ref sCustomProperty);
                
-                // Only files whose ORDER_ID custom property starts with "AREA_" are accepted. A
-                // non-empty value shorter than five characters makes Substring throw, and the
-                // catch then returns -1 with the exception text.
-                if (sCustomProperty.Trim().Length == 0 || !sCustomProperty.Substring(0, 5).Equals("AREA_"))
+                // Only files whose ORDER_ID custom property starts with "AREA_" are accepted.
+                if (sCustomProperty.Trim().Length == 0 || !sCustomProperty.StartsWith("AREA_"))
                 {
                     MessageBox.Show(WMsg.MsgManager.GetMessage("M_9430"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
                     txtOrder.Text = string.Empty;

@@ -343,6 +343,29 @@ namespace WorkOrder.Tests
 			}
 			System.IO.File.Delete(sFile);
 		}
+		[Fact]
+		public void AWorkbookNotMadeForAreasIsRefusedWithAMessage()
+		{
+			int iId = Insert(NewNumber());
+			string sFile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), NewNumber() + ".xlsx"), sErr = string.Empty;
+			new AppLink.ExcelInterface().GenerateAreaExcelTemplateZALRANEX("Hierarchy*,Area Code*,Description*,Weightage,Workflow", "AREA", "x", null, ref sFile, ref sErr);
+			using (frmOrder oForm = OpenOrder(iId, "tpArea"))
+			{
+				string sShown = null;
+				Assert.Empty(Answering(() => Click(oForm, "btnImportArea_Click"), oImport =>
+				{
+					Get<RadioButton>(oImport, "rbImportExcel").Checked = true;
+					Click(oImport, "btnSelectProject_Click");
+					oImport.Close();
+				}, oOpen => ChooseFile(oOpen, sFile), oMessage =>
+				{
+					sShown = oMessage.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(oMessage).ToString();
+					oMessage.DialogResult = DialogResult.OK;
+				}));
+				Assert.Equal(WMsg.MsgManager.GetMessage("M_9430"), sShown);
+			}
+			System.IO.File.Delete(sFile);
+		}
 		#endregion Areas
 
 		#region Project types
