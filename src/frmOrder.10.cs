@@ -257,9 +257,7 @@ namespace WorkOrder
 
                     dr = oDsProject.Tables["REMOVE_ORDER_VIEW_RESOURCES"].NewRow();
                     dr["PROCESS_ID"] = (int)(NucleusEnumerators.ProcessId.REMOVE_ORDER_PROCESS_VIEW_RESOURCES);
-                    // The login is escaped here before it goes into the dataset, while the add
-                    // path stores it raw. UpdateProject receives the escaped form.
-                    dr["LOGIN_NAME"] = oTools.CompileSQL(sLoginName);
+                    dr["LOGIN_NAME"] = sLoginName;
                     oDsProject.Tables["REMOVE_ORDER_VIEW_RESOURCES"].Rows.Add(dr);
                     oDsProject.AcceptChanges();
                     returnCode = oProject.UpdateProject(ref oDsProject, ref sErr);

@@ -304,8 +304,7 @@ namespace WorkOrder
 			try
 			{
 				// BUDGETED_DURATION is the sum over every ORDER_RES_GROUP row for this group and
-				// order, or 0 when there is none. UpdateProjectRes copies this one total onto each
-				// user it adds or updates in the group.
+				// order, or 0 when there is none.
 				cFields_PM[0] = "*,SELECT DISTINCT USER_GROUP_MSTR.GROUP_DESC, USER_GROUP_MSTR.GROUP_CODE,'E' AS STATUS,ISNULL((SELECT SUM(BUDGETED_DURATION) FROM ORDER_RES_GROUP OG WHERE OG.USER_GROUP_ID=USERS_IN_GROUP.GROUP_CODE AND OG.ORDER_ID=ORDER_RESOURCES.ORDER_ID),0)AS BUDGETED_DURATION FROM   ORDER_RESOURCES INNER JOIN  USERS_IN_GROUP ON ORDER_RESOURCES.LOGIN_NAME = USERS_IN_GROUP.LOGIN_NAME  INNER JOIN USER_GROUP_MSTR ON USERS_IN_GROUP.GROUP_CODE = USER_GROUP_MSTR.GROUP_CODE WHERE(ORDER_RESOURCES.ORDER_ID =" + iSharedOrderId + ")";
 				iRetVal = oTools.GetData(oTools.Native, cFields_PM, ref oDsAvailGroup, ref sErr);
 				if (iRetVal == (int)Shared.NucleusEnumerators.ReturnCode_Nucleus.Failed)
@@ -395,7 +394,7 @@ namespace WorkOrder
 					cFields = new string[1];
 					// Reads the roles already saved for the order, so that ticked users can be
 					// split into add and update.
-					cFields[0] = "*, SELECT USER_GROUP_ID, LOGIN_NAME FROM ORDER_RES_GROUP WHERE ORDER_ID = " + iSharedOrderId;
+					cFields[0] = "*, SELECT USER_GROUP_ID, LOGIN_NAME, BUDGETED_DURATION FROM ORDER_RES_GROUP WHERE ORDER_ID = " + iSharedOrderId;
 					oTools.GetData(oTools.Native, cFields, ref oUsGroCk, ref sErr);
 					OnnectObj = new cProject(ref oTools);
 					iProcessFlags = new int[1];
@@ -433,7 +432,7 @@ namespace WorkOrder
 										oMainRow["PROCESS_ID"] = 1;
 										oMainRow["USER_GROUP_ID"] = Convert.ToInt32(drRow["GROUP_CODE"].ToString());
 										oMainRow["LOGIN_NAME"] = dataRow["LOGIN_NAME"].ToString();
-										oMainRow["BUDGETED_DURATION"] = drRow["BUDGETED_DURATION"].ToString();
+										oMainRow["BUDGETED_DURATION"] = dr[0]["BUDGETED_DURATION"].ToString();
 										oInputDs.Tables["UPDATE_USER_ROLE"].Rows.Add(oMainRow);
 										oInputDs.AcceptChanges();
 									}
@@ -444,7 +443,7 @@ namespace WorkOrder
 										oMainRow["PROCESS_ID"] = 1;
 										oMainRow["USER_GROUP_ID"] = Convert.ToInt32(drRow["GROUP_CODE"].ToString());
 										oMainRow["LOGIN_NAME"] = dataRow["LOGIN_NAME"].ToString();
-										oMainRow["BUDGETED_DURATION"] = drRow["BUDGETED_DURATION"].ToString();
+										oMainRow["BUDGETED_DURATION"] = 0;
 										oInputDs.Tables["ADD_USER_ROLE"].Rows.Add(oMainRow);
 										oInputDs.AcceptChanges();
 									}

@@ -771,7 +771,7 @@ namespace WorkOrder
         catch
         {
         }
-        return iRet;
+        return -1;
       }
       iRet = 1;
       return iRet;
