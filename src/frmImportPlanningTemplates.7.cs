@@ -821,10 +821,11 @@ namespace WorkOrder
                 GridView view = sender as GridView;
                 int iAvailable = 0;
                 // Rows flagged AVAILABLE = 1 are drawn in red. Any value that does not parse
-                // counts as 0 and keeps the default colour.
+                // counts as 0 and keeps the default colour, as do group rows and workbook rows,
+                // which have no AVAILABLE.
                 DataRow dr = (grdRuleOfCredit.MainView as GridView).GetDataRow(e.RowHandle);
 
-                int.TryParse(dr["AVAILABLE"].ToString(), out iAvailable);
+                int.TryParse(dr != null && dr.Table.Columns.Contains("AVAILABLE") ? dr["AVAILABLE"].ToString() : string.Empty, out iAvailable);
 
                 if (iAvailable == 1)
                 {

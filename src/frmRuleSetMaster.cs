@@ -1285,14 +1285,14 @@ namespace WorkOrder
                     drow_1 = oDsFieldsDtls.Tables[1].Select("FIELD_ID = " + dr["FIELD_ID"].ToString());
                     foreach (DataRow dr_1 in drow_1)
                     {
-                        // Each allowed "[ALIAS.FIELD] =  N'VALUE' " followed by OR or AND is
-                        // deleted, and the same is done for <>. The pattern keeps two spaces
-                        // before N, so a condition written with other spacing is not removed and
-                        // counts as invalid.
-                        sQuery = sQuery.Replace("[" + dr["TABLE_ALIAS"].ToString() + "." + dr["FIELD_NAME"].ToString() + "] =  N'" + dr_1["LOV_VALUE"].ToString().ToUpper() + "' OR ", "");
-                        sQuery = sQuery.Replace("[" + dr["TABLE_ALIAS"].ToString() + "." + dr["FIELD_NAME"].ToString() + "] =  N'" + dr_1["LOV_VALUE"].ToString().ToUpper() + "' AND ", "");
-                        sQuery = sQuery.Replace("[" + dr["TABLE_ALIAS"].ToString() + "." + dr["FIELD_NAME"].ToString() + "] <>  N'" + dr_1["LOV_VALUE"].ToString().ToUpper() + "' OR ", "");
-                        sQuery = sQuery.Replace("[" + dr["TABLE_ALIAS"].ToString() + "." + dr["FIELD_NAME"].ToString() + "] <>  N'" + dr_1["LOV_VALUE"].ToString().ToUpper() + "' AND ", "");
+                        // Each allowed "[ALIAS.FIELD] = 'VALUE' " followed by OR or AND is
+                        // deleted, and the same is done for <>: the form the filter control
+                        // writes and the later LOV rewrites look for. A condition written in any
+                        // other form is not removed and counts as invalid.
+                        sQuery = sQuery.Replace("[" + dr["TABLE_ALIAS"].ToString() + "." + dr["FIELD_NAME"].ToString() + "] = '" + dr_1["LOV_VALUE"].ToString().ToUpper() + "' OR ", "");
+                        sQuery = sQuery.Replace("[" + dr["TABLE_ALIAS"].ToString() + "." + dr["FIELD_NAME"].ToString() + "] = '" + dr_1["LOV_VALUE"].ToString().ToUpper() + "' AND ", "");
+                        sQuery = sQuery.Replace("[" + dr["TABLE_ALIAS"].ToString() + "." + dr["FIELD_NAME"].ToString() + "] <> '" + dr_1["LOV_VALUE"].ToString().ToUpper() + "' OR ", "");
+                        sQuery = sQuery.Replace("[" + dr["TABLE_ALIAS"].ToString() + "." + dr["FIELD_NAME"].ToString() + "] <> '" + dr_1["LOV_VALUE"].ToString().ToUpper() + "' AND ", "");
                     }
                     // Any reference to the field still left used a value outside its list or
                     // another form. The rule is refused, naming the field.
@@ -1815,10 +1815,10 @@ namespace WorkOrder
                             // bracketed field.
                             if (dr["DESCRIPTION"].ToString().Equals("Document Status"))
                             {
-                                sQuery = sQuery.Replace(sTemp_2 + " = 'Released'", "(DOC_INFO.DOC_STATUS = 3");
-                                sQuery = sQuery.Replace(sTemp_2 + " <> 'Released'", "(DOC_INFO.DOC_STATUS <> 3");
-                                sQuery = sQuery.Replace(sTemp_2 + " = 'Issued'", "(DOC_INFO.DOC_STATUS = 1");
-                                sQuery = sQuery.Replace(sTemp_2 + " <> 'Issued'", "(DOC_INFO.DOC_STATUS <> 1");
+                                sQuery = sQuery.Replace(sTemp_2 + " = 'Released'", "DOC_INFO.DOC_STATUS = 3");
+                                sQuery = sQuery.Replace(sTemp_2 + " <> 'Released'", "DOC_INFO.DOC_STATUS <> 3");
+                                sQuery = sQuery.Replace(sTemp_2 + " = 'Issued'", "DOC_INFO.DOC_STATUS = 1");
+                                sQuery = sQuery.Replace(sTemp_2 + " <> 'Issued'", "DOC_INFO.DOC_STATUS <> 1");
                                 sQuery = sQuery.Replace(sTemp_2 + " = 'Obsolete'", "DOC_INFO.DOC_STATUS = 4");
                                 sQuery = sQuery.Replace(sTemp_2 + " <> 'Obsolete'", "DOC_INFO.DOC_STATUS <> 4");
                                 sQuery = sQuery.Replace(sTemp_2 + " = 'Work In Progress'", "DOC_INFO.DOC_STATUS = 0");
@@ -1827,8 +1827,8 @@ namespace WorkOrder
                             else if (dr["DESCRIPTION"].ToString().Equals("Checkout Status"))
                             {
                                 sQuery = sQuery.Replace(sTemp_2 + " = 'In'", "(DOC_INFO.COUT_BY  is null OR DOC_INFO.COUT_BY='')");
-                                sQuery = sQuery.Replace(sTemp_2 + " = 'Out'", "(DOC_INFO.COUT_BY  is not null OR DOC_INFO.COUT_BY<>'')");
-                                sQuery = sQuery.Replace(sTemp_2 + " <> 'In'", "(DOC_INFO.COUT_BY  is not null OR DOC_INFO.COUT_BY<>'')");
+                                sQuery = sQuery.Replace(sTemp_2 + " = 'Out'", "(DOC_INFO.COUT_BY  is not null AND DOC_INFO.COUT_BY<>'')");
+                                sQuery = sQuery.Replace(sTemp_2 + " <> 'In'", "(DOC_INFO.COUT_BY  is not null AND DOC_INFO.COUT_BY<>'')");
                                 sQuery = sQuery.Replace(sTemp_2 + " <> 'Out'", "(DOC_INFO.COUT_BY  is  null OR DOC_INFO.COUT_BY='')");
                                 sQuery = sQuery.Replace("DOC_INFO.COUTBY", "DOC_INFO.COUT_BY");
                             }
@@ -1857,14 +1857,14 @@ namespace WorkOrder
                             else
                             {
                                 // Example: with LOV_VALUE Open and LOV_INT_VALUE 2, "[A.X] =
-                                // N'Open'" becomes "A.X = 2", and the brackets go with it.
+                                // 'Open'" becomes "A.X = 2", and the brackets go with it.
                                 foreach (DataRow dr1 in drow1)
                                 {
                                     sTemp_1 = dr["TABLE_ALIAS"] + "." + dr["FIELD_NAME"] + " = " + dr1["LOV_INT_VALUE"].ToString();
                                     sTemp_2 = dr["TABLE_ALIAS"] + "." + dr["FIELD_NAME"] + " <> " + dr1["LOV_INT_VALUE"].ToString();
 
-                                    sQuery = sQuery.Replace("[" + dr["TABLE_ALIAS"] + "." + dr["FIELD_NAME"] + "] =  N'" + dr1["LOV_VALUE"].ToString() + "'", sTemp_1);
-                                    sQuery = sQuery.Replace("[" + dr["TABLE_ALIAS"] + "." + dr["FIELD_NAME"] + "] <>  N'" + dr1["LOV_VALUE"].ToString() + "'", sTemp_2);
+                                    sQuery = sQuery.Replace("[" + dr["TABLE_ALIAS"] + "." + dr["FIELD_NAME"] + "] = '" + dr1["LOV_VALUE"].ToString() + "'", sTemp_1);
+                                    sQuery = sQuery.Replace("[" + dr["TABLE_ALIAS"] + "." + dr["FIELD_NAME"] + "] <> '" + dr1["LOV_VALUE"].ToString() + "'", sTemp_2);
                                 }
                             }
                         }

@@ -24,6 +24,8 @@ namespace WorkOrder.Tests
 			int iRuleId = InsertRule(iId, "Design", "Tender", 6, "1");
 			int iDrawing = InsertTask(iId, "Drawing");
 			int iReport = InsertTask(iId, "Report");
+			int iLowReport = InsertTask(iId, "Report 2");
+			Exec("UPDATE WBS_DETAILS SET PRIORITY = 2 WHERE TASK_ID = " + iReport);
 			using (frmOrder oForm = Open(iId))
 			{
 				Assert.Empty(Answering(() => Click(oForm, "btnAddRuleSet_Click"), oDialog =>
@@ -31,13 +33,13 @@ namespace WorkOrder.Tests
 					Get<TextBox>(oDialog, "txtRuleSet").Text = "Reports";
 					Get<RadioButton>(oDialog, "rdbQuantity").Checked = true;
 					Get<ComboBox>(oDialog, "cboCopyFrom").SelectedValue = RuleSet(iId, "Design");
-					Get<DevExpress.XtraEditors.FilterControl>(oDialog, "fltrRule").FilterString = "[WD.TASK_NAME] = 'Report'";
+					Get<DevExpress.XtraEditors.FilterControl>(oDialog, "fltrRule").FilterString = "[WD.TASK_NAME] Like 'Report%' And [WD.PRIORITY] = 'High'";
 					Click(oDialog, "btnOK_Click");
 				}, oMessage => oMessage.DialogResult = DialogResult.OK));
 
 				DataRow oDrSet = Query("SELECT * FROM ORDER_RULE_SET_MSTR WHERE ORDER_ID = " + iId + " AND RULE_SET_NAME = 'Reports'").Rows[0];
 				Assert.Equal(2, Convert.ToInt32(oDrSet["PROGRESS_VALUE_TYPE"]));
-				Assert.Contains("'Report'", oDrSet["TASK_LINK_CRITERIA"].ToString());
+				Assert.Equal("WD.TASK_NAME Like 'Report%' And WD.PRIORITY = 2", oDrSet["TASK_LINK_CRITERIA"].ToString());
 				DataTable oDtCopied = Query("SELECT RULE_ID, RULE_DESCRIPTION FROM ORDER_RULE WHERE RULE_SET_ID = " + oDrSet["RULE_SET_ID"]);
 				Assert.Equal("Tender", oDtCopied.Rows[0]["RULE_DESCRIPTION"]);
 				Assert.Equal("6:1", Details(Convert.ToInt32(oDtCopied.Rows[0]["RULE_ID"])));
@@ -55,6 +57,7 @@ namespace WorkOrder.Tests
 				}, oMessage => oMessage.DialogResult = DialogResult.OK));
 				Assert.Equal(DBNull.Value, TaskRuleSet(iDrawing));
 				Assert.Equal(oDrSet["RULE_SET_ID"].ToString(), TaskRuleSet(iReport).ToString());
+				Assert.Equal(DBNull.Value, TaskRuleSet(iLowReport));
 			}
 		}
 
