@@ -138,13 +138,14 @@ namespace WorkOrder
 					}
 
 					// Remove rows are built only when the template table carries
-					// ORDER_TRANS_TYPE_MAIL_TMPL_ID. In that case each template row produces both
-					// an add row and a remove row.
+					// ORDER_TRANS_TYPE_MAIL_TMPL_ID. In that case each template row with a saved id
+					// produces a remove row besides its add row.
 					if(oDtMailTemplate.Columns.Contains("ORDER_TRANS_TYPE_MAIL_TMPL_ID"))
 					{
 						drUpdate=null;
 						for (int iTemIndex=0;iTemIndex<oDtMailTemplate.Rows.Count;iTemIndex++)
 						{
+							if (oDtMailTemplate.Rows[iTemIndex]["ORDER_TRANS_TYPE_MAIL_TMPL_ID"] == DBNull.Value) continue;
 							drUpdate=oDsUpdateProject.Tables["REMOVE_TRANS_TYPE_MAIL_TMPL"].NewRow();
 							drUpdate["PROCESS_ID"]=1;
 							drUpdate["ORDER_TRANS_TYPE_MAIL_TMPL_ID"]= oDtMailTemplate.Rows[iTemIndex]["ORDER_TRANS_TYPE_MAIL_TMPL_ID"];

@@ -239,9 +239,6 @@ namespace Nucleus_GateWay
 			if (oStep.sTable == "ORDER_CUSTOM_PROPERTY" && cDatabase.ToInt(Value(oValues, "OBJECT_ID")) <= 0 && Value(oValues, "OBJECT_TYPE").ToString() == ((int)ObjectType.ProjectEdit).ToString())
 				oValues["OBJECT_ID"] = oValues["ORDER_ID"];
 
-			// A removal that names no row (a key the caller never had) removes nothing.
-			if (oStep.cOp == 'R' && !oStep.asKeys.Any(oValues.ContainsKey))
-				return;
 			if (oStep.cOp != 'A')
 			{
 				foreach (string sKey in oStep.asKeys)
