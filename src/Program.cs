@@ -24,7 +24,24 @@ namespace WorkOrder
 			Application.EnableVisualStyles();
 			Application.SetCompatibleTextRenderingDefault(false);
 			Tools oTools = CreateTools();
-			Application.Run(new frmOrder(ref oTools));
+			Form oStart = StartForm(args, ref oTools);
+			if (oStart != null)
+				Application.Run(oStart);
+		}
+
+		/// <summary>
+		/// The window the start opens: frmOrder, or with the arguments "--timelog PROJECT_NO" the time-log
+		/// activities of that project, as the shell opens them (null when no project has that number).
+		/// </summary>
+		public static Form StartForm(string[] args, ref Tools oTools)
+		{
+			if (args.Length < 2 || args[0] != "--timelog")
+				return new frmOrder(ref oTools);
+			int iOrderId = WBizLogic.LibData.ToInt(WBizLogic.LibData.Scalar(oTools, "SELECT ORDER_ID FROM ORDER_MASTER WHERE ORDER_NO = @ORDER_NO", "@ORDER_NO", args[1]));
+			if (iOrderId > 0)
+				return new frmTimeLogActivity(ref iOrderId, ref oTools);
+			MessageBox.Show("No project has the number " + args[1] + ".", oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+			return null;
 		}
 	}
 }

@@ -12,7 +12,7 @@ namespace WorkOrder
     public partial class frmConfigurePersonalFlder : Form
     {
         private Shared.Tools oTools;
-        private DataSet oDsPeronalFolder = new DataSet();
+        internal DataSet oDsPeronalFolder = new DataSet();
         private int iProjectId = -1;
         private int iFlderId = -1;
         private bool bApply = false;
@@ -100,7 +100,7 @@ namespace WorkOrder
         /// WorkOrder Level
         /// Fill grid with personal folders
         /// </summary>
-        private void FillPersonalFolder()
+        internal void FillPersonalFolder()
         {
             string[] sSQL = new string[1];
             string sMessage = string.Empty;

@@ -814,7 +814,7 @@ namespace WorkOrder
 
         private void tbWrenchDrive_Enter(object sender, EventArgs e)
         {
-
+            EnableWrenchDriveRootPath();
         }
     }
 }

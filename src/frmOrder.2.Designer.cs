@@ -28,7 +28,6 @@ namespace WorkOrder
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmOrder));
             this.nudAgeingDays.Maximum = new decimal(new int[] {999, 0, 0, 0});
             this.nudAgeingDays.Name = "nudAgeingDays";
-            this.nudAgeingDays.ValueChanged += new System.EventHandler(this.nudPercentageWork_ValueChanged);
             this.nudAgeingDays.Validating += new System.ComponentModel.CancelEventHandler(this.nudAgeingDays_Validating);
             this.lblCostPerHr.ForeColor = System.Drawing.SystemColors.ControlText;
             resources.ApplyResources(this.lblCostPerHr, "lblCostPerHr");

@@ -433,8 +433,9 @@ namespace WorkOrder
                             }//end
 
                             #region Wrench Drive
-                            // Checked again because the Wrench Drive tab can be put back during
-                            // detail loading. Remove does nothing if the tab is already gone.
+                            // Checked again because the Wrench Drive tab is put back for an opened
+                            // order (FillGeneralSettings). Remove does nothing if the tab is already gone.
+                            FillGeneralSettings();
                             if (oTools.IntegrateWrenchDrive != 1)
                                 tcWO.TabPages.Remove(tbWrenchDrive);
                             #endregion

@@ -14,8 +14,7 @@ namespace WorkOrder
         /// </summary>
         private Shared.Tools                   oTools                = null;
         /// <summary>
-        /// Result for the caller: 1 once OK has been pressed, 0 after Cancel, -1 if neither button
-        /// was used.
+        /// Result for the caller: 1 once OK has saved, 0 after Cancel, -1 if neither happened.
         /// </summary>
         public  int                            iSuccess              = -1;
         private int                            iOrderId              = -1;
@@ -134,7 +133,7 @@ namespace WorkOrder
         {
             try
             {
-                if(oDsActivites == null)
+                if(oDsActivites == null || oDsActivites.Tables.Count == 0)
                 {
                     GetData();
                 }
@@ -187,9 +186,6 @@ namespace WorkOrder
             int[]                                       iServiceId      = new int[1];
             try
             {
-                // Set before the save is attempted, so it is already 1 when the save fails and the
-                // form stays open.
-                iSuccess                                                = 1;
                 oProject                                                = new Nucleus_GateWay.cProject(ref oTools);
                 iServiceId[0]                                           = 25; // Time Management
                 if (oProject.GetSchemaUpdateProject(ref oDsSave, iServiceId, ref sErrorMsg) !=
@@ -253,6 +249,7 @@ namespace WorkOrder
                 }
                 // The form closes only after a successful save; on an error the message is shown
                 // and the user's ticks are kept.
+                iSuccess                                                = 1;
                 Close();
 
             }

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Globalization;
+using System.Linq;
 using System.Windows.Forms;
 using WBizLogic;
 
@@ -10,7 +11,8 @@ namespace CustomProperties
 	/// Custom characteristics: the classes linked to an object type and key
 	/// (CUSTOM_OBJ_TYPE_CLASS_LINK), their characteristics (CUSTOM_CLASS_CHAR_MSTR, CUSTOM_CHAR_MSTR:
 	/// DATA_TYPE 0 integer, 1 text, 2 decimal, 3 date; LOV_TYPE 1 = values from CUSTOM_LOV_MSTR) and
-	/// the values objects hold (CUSTOM_CHAR_VALUES).
+	/// the values objects hold (ORDER_CUSTOM_PROPERTY, by FIELD_NAME: the table the update gateway
+	/// writes an order's values to).
 	/// </summary>
 	public class Custom
 	{
@@ -89,16 +91,20 @@ namespace CustomProperties
 				DataTable oDt = Characteristics(oTools, iObjectType, iObjTypeId);
 				if (oDt.Rows.Count == 0)
 					return 0;
-				DataTable oDtStored = iObjectId > 0 ? LibData.Query(oTools, "SELECT CLASS_ID, CHAR_ID, CHAR_VALUE FROM CUSTOM_CHAR_VALUES WHERE OBJECT_TYPE = @OBJECT_TYPE AND OBJECT_ID = @OBJECT_ID AND REV_NO = @REV_NO",
-					"@OBJECT_TYPE", iObjectType, "@OBJECT_ID", iObjectId, "@REV_NO", iRevNo) : null;
-				DataTable oDtGiven = oDsValues != null && oDsValues.Tables.Count > 0 && oDsValues.Tables[0].Columns.Contains("CHAR_VALUE") ? oDsValues.Tables[0] : oDtStored;
+				// Stored values: one row per characteristic, or per picked list value (its LOV_ID).
+				DataTable oDtStored = iObjectId > 0 ? LibData.Query(oTools, "SELECT P.CHAR_FIELD, COALESCE(L.LOV_DISPLAY, P.CHAR_VALUE) AS CHAR_VALUE FROM ORDER_CUSTOM_PROPERTY P " +
+					"LEFT JOIN CUSTOM_LOV_MSTR L ON L.LOV_ID = P.LOV_ID WHERE P.OBJECT_TYPE = @OBJECT_TYPE AND P.OBJECT_ID = @OBJECT_ID",
+					"@OBJECT_TYPE", iObjectType, "@OBJECT_ID", iObjectId) : null;
+				bool bGiven = oDsValues != null && oDsValues.Tables.Count > 0 && oDsValues.Tables[0].Columns.Contains("CHAR_VALUE");
+				DataTable oDtGiven = bGiven ? oDsValues.Tables[0] : oDtStored;
 				if (oDtGiven != null)
 				{
 					foreach (DataRow oRow in oDt.Rows)
 					{
-						DataRow[] aoGiven = oDtGiven.Select("CLASS_ID = " + LibData.ToInt(oRow["CLASS_ID"]) + " AND CHAR_ID = " + LibData.ToInt(oRow["CHAR_ID"]));
+						DataRow[] aoGiven = oDtGiven.Select(bGiven ? "CLASS_ID = " + LibData.ToInt(oRow["CLASS_ID"]) + " AND CHAR_ID = " + LibData.ToInt(oRow["CHAR_ID"])
+							: "CHAR_FIELD = '" + oRow["FIELD_NAME"].ToString().Replace("'", "''") + "'");
 						if (aoGiven.Length > 0)
-							oRow["CHAR_VALUE"] = aoGiven[0]["CHAR_VALUE"].ToString();
+							oRow["CHAR_VALUE"] = string.Join(",", aoGiven.Select(o => o["CHAR_VALUE"].ToString()).Where(s => s.Length > 0));
 					}
 				}
 				if (iLoadOnly != 1)
@@ -148,19 +154,19 @@ namespace CustomProperties
 			return 1;
 		}
 
-		/// <summary>Stores the values (CHAR_VALUE) of an object's revision (0 document, 1 task), replacing the ones it had.</summary>
+		/// <summary>Stores the values (CHAR_VALUE) of an object (0 document, 1 task), replacing the ones it had (all revisions share them).</summary>
 		public int SaveCustomChar(int iItemId, int iObjectType, int iRevNo, ref DataSet oDsValues, ref string sErrMsg, bool bValidate)
 		{
 			try
 			{
 				if (bValidate && !Validate(oTools, oDsValues.Tables[0], "CHAR_VALUE", ref sErrMsg))
 					return -1;
-				LibData.Execute(oTools, "DELETE FROM CUSTOM_CHAR_VALUES WHERE OBJECT_TYPE = @OBJECT_TYPE AND OBJECT_ID = @OBJECT_ID AND REV_NO = @REV_NO",
-					"@OBJECT_TYPE", iObjectType, "@OBJECT_ID", iItemId, "@REV_NO", iRevNo);
+				LibData.Execute(oTools, "DELETE FROM ORDER_CUSTOM_PROPERTY WHERE OBJECT_TYPE = @OBJECT_TYPE AND OBJECT_ID = @OBJECT_ID",
+					"@OBJECT_TYPE", iObjectType, "@OBJECT_ID", iItemId);
 				foreach (DataRow oRow in oDsValues.Tables[0].Rows)
 				{
-					LibData.Execute(oTools, "INSERT INTO CUSTOM_CHAR_VALUES (OBJECT_TYPE, OBJECT_ID, REV_NO, CLASS_ID, CHAR_ID, CHAR_VALUE) VALUES (@OBJECT_TYPE, @OBJECT_ID, @REV_NO, @CLASS_ID, @CHAR_ID, @CHAR_VALUE)",
-						"@OBJECT_TYPE", iObjectType, "@OBJECT_ID", iItemId, "@REV_NO", iRevNo, "@CLASS_ID", oRow["CLASS_ID"], "@CHAR_ID", oRow["CHAR_ID"], "@CHAR_VALUE", oRow["CHAR_VALUE"].ToString());
+					LibData.Execute(oTools, "INSERT INTO ORDER_CUSTOM_PROPERTY (OBJECT_ID, OBJECT_TYPE, CHAR_FIELD, CHAR_VALUE) VALUES (@OBJECT_ID, @OBJECT_TYPE, @CHAR_FIELD, @CHAR_VALUE)",
+						"@OBJECT_ID", iItemId, "@OBJECT_TYPE", iObjectType, "@CHAR_FIELD", oRow["FIELD_NAME"], "@CHAR_VALUE", oRow["CHAR_VALUE"].ToString());
 				}
 				return 1;
 			}

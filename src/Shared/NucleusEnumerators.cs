@@ -256,9 +256,10 @@ namespace Shared
 			CAT_ID_BY_ORDER_ID = 11
 		}
 
+		/// <summary>PERSONAL_FOLDER.OBJECT_TYPE of a folder of projects (0 and 1 are document and task folders).</summary>
 		public enum FolderType
 		{
-			WorkOrderProjects = 1
+			WorkOrderProjects = 5
 		}
 
 		/// <summary>DATA_TYPE of a custom characteristic: 0 whole number, 1 text, 2 decimal, 3 date.</summary>
