@@ -454,11 +454,13 @@ namespace WorkOrder
             public DataSet oDsCharacters;
 
             private frmOrder oOrder;
+            private int iOrderId;
             private DataGridView dgvValues = new DataGridView();
 
             public frmCustom(frmOrder oOwner, DataSet oDsValues)
             {
                 oOrder = oOwner;
+                iOrderId = oOwner.iSharedOrderId;
                 oDsCharacters = oDsValues;
                 TopLevel = false;
                 FormBorderStyle = FormBorderStyle.None;
@@ -486,11 +488,17 @@ namespace WorkOrder
                 Controls.Add(dgvValues);
             }
 
-            /// <summary>Commits the value being typed, so that oDsCharacters holds what the grid shows.</summary>
+            /// <summary>
+            /// Commits the value being typed, so that oDsCharacters holds what the grid shows; once the
+            /// window holds another order (a new one), the panel has nothing to hand on.
+            /// </summary>
             public void RefreshDataSet()
             {
                 dgvValues.EndEdit();
-                BindingContext[oDsCharacters.Tables[0]].EndCurrentEdit();
+                if (oDsCharacters != null)
+                    BindingContext[oDsCharacters.Tables[0]].EndCurrentEdit();
+                if (oOrder.iSharedOrderId != iOrderId)
+                    oDsCharacters = null;
             }
 
             private DataRow Row(int iRow)

@@ -304,6 +304,12 @@ namespace WorkOrder.Tests
 				Select(tcWO, "tpcustomProperties");
 				oPanel = Get<Form>(oForm, "oFrmCustom");
 				Assert.Equal("Acme,Globex", string.Join(",", Get<DataSet>(oPanel, "oDsCharacters").Tables[0].Rows[0]["CHAR_VALUE"].ToString().Split(',').OrderBy(o => o)));
+
+				// A new project does not take the values of the one shown before.
+				Click(oForm, "tssNewProject_Click");
+				Get<TextBox>(oForm, "txtOrderNo").Text = sNo + "N";
+				Assert.Empty(Answering(() => Click(oForm, "btnSave_Click")));
+				Assert.Empty(Query("SELECT * FROM ORDER_CUSTOM_PROPERTY WHERE OBJECT_TYPE = 5 AND OBJECT_ID = " + Order(sNo + "N")["ORDER_ID"]).Rows);
 			}
 		}
 
