@@ -13,8 +13,9 @@ client() { mariadb --socket="$sock" -uroot "$@"; }
 
 if client -e 'select 1' >/dev/null 2>&1; then
 	[ "$fresh" = "--fresh" ] || exit 0
+	pid=$(cat "$data/mysqld.pid" 2>/dev/null || true)
 	client -e 'shutdown' || true
-	while client -e 'select 1' >/dev/null 2>&1; do sleep 0.2; done
+	while client -e 'select 1' >/dev/null 2>&1 || { [ -n "$pid" ] && kill -0 "$pid" 2>/dev/null; }; do sleep 0.2; done
 fi
 [ "$fresh" = "--fresh" ] && rm -rf "$data"
 new=0

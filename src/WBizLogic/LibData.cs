@@ -20,16 +20,21 @@ namespace WBizLogic
 			using (DbCommand oCmd = Command(oTools, sSql, aoParams))
 			using (DbDataReader oReader = oCmd.ExecuteReader())
 			{
-				oDt.Load(oReader);
+				// Rows are copied one by one: DataTable.Load would key the table on the key columns the
+				// reader reports and merge rows that share a partly selected key.
+				for (int i = 0; i < oReader.FieldCount; i++)
+				{
+					string sName = oReader.GetName(i);
+					oDt.Columns.Add(oDt.Columns.Contains(sName) ? sName + i : sName, oReader.GetFieldType(i));
+				}
+				object[] aoValues = new object[oReader.FieldCount];
+				while (oReader.Read())
+				{
+					oReader.GetValues(aoValues);
+					oDt.Rows.Add(aoValues);
+				}
 			}
-			// The callers edit and extend what they get back, as they do with the data layer's tables.
-			oDt.Constraints.Clear();
-			foreach (DataColumn oCol in oDt.Columns)
-			{
-				oCol.ReadOnly = false;
-				oCol.AllowDBNull = true;
-				oCol.MaxLength = -1;
-			}
+			oDt.AcceptChanges();
 			return oDt;
 		}
 
