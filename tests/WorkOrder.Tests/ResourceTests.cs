@@ -16,10 +16,10 @@ namespace WorkOrder.Tests
 	{
 		public static IEnumerable<object[]> Forms()
 		{
-			return new[] { "Reopen", "frmAddBoard", "frmConfiguremail", "frmCopyOrder",
+			return new[] { "Reopen", "frmAddBoard", "frmConfigurePersonalFlder", "frmConfiguremail", "frmCopyOrder",
 				"frmDistributionListOrder", "frmDocNumGen", "frmExternalResources", "frmImportArea", "frmImportPlanningTemplates",
-				"frmOrder", "frmPartDetails", "frmProjectAreaAndResources", "frmResourcePool",
-				"frmRuleOfCredit", "frmRuleProperties", "frmRuleSetMaster", "frmTransDetails", "frmUserGroups" }
+				"frmOrder", "frmPartDetails", "frmPersonalFolderView", "frmProjectAreaAndResources", "frmResourcePool",
+				"frmRuleOfCredit", "frmRuleProperties", "frmRuleSetMaster", "frmTimeLogActivity", "frmTransDetails", "frmUserGroups" }
 				.Select(s => new object[] { s });
 		}
 
