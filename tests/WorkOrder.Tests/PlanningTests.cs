@@ -482,7 +482,8 @@ namespace WorkOrder.Tests
 		/// <summary>The main window as the start opens it, on the order (looked up by its number), with a tab shown.</summary>
 		private static frmOrder Open(int iId, string sTab = "tpPlanningTemplate")
 		{
-			Tools oTools = Program.CreateTools();
+			// One connection for the window and the checks, as the program has one (the pool is shared by all tests).
+			Tools oTools = oDb;
 			frmOrder oForm = new frmOrder(ref oTools);
 			oForm.Show();
 			Application.DoEvents();
