@@ -104,6 +104,22 @@ namespace WorkOrder.Tests
 				DataRow oDrShown = Grid(oForm).Select("RULE_ID = " + oDtRule.Rows[0]["RULE_ID"])[0];
 				Assert.Equal("B", oDrShown["APP_STAT_CODE"]);
 				Assert.Equal("2", oDrShown["USER_REV_NO"]);
+
+				// Save and stay keeps the dialog open for the next rule; the window shows the saved one even when the dialog is then cancelled.
+				Assert.Empty(Answering(() => Click(oForm, "btnAddRule_Click"), oDialog =>
+				{
+					Answering(() => Click(oDialog, "btnAddProperty_Click"), oProperties =>
+					{
+						Get<DataSet>(oProperties, "oDsRuleDetails").Tables[0].Select("ATTRIBUTE_FIELD_NAME = 'USER_REV_NO_VALUE'")[0]["ICHK"] = 1;
+						Click(oProperties, "btnOK_Click");
+					});
+					Get<DataSet>(oDialog, "oDsTempData").Tables[0].Rows[0]["ATTRIBUTE_VALUE"] = "5";
+					Get<TextBox>(oDialog, "txtRuleName").Text = "Second";
+					Answering(() => Click(oDialog, "btnSave_Click"), oMessage => oMessage.DialogResult = DialogResult.OK);
+					Assert.Equal(string.Empty, Get<TextBox>(oDialog, "txtRuleName").Text);
+					Click(oDialog, "btnCancel_Click");
+				}));
+				Assert.Equal("Second", Grid(oForm).Select("RULE_SET_ID = " + iSetId + " AND USER_REV_NO = '5'")[0]["RULE_DESCRIPTION"]);
 			}
 		}
 
