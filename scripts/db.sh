@@ -25,7 +25,7 @@ if [ ! -d "$data/mysql" ]; then
 	mariadb-install-db --no-defaults --datadir="$data" --user="$(id -un)" --auth-root-authentication-method=normal >"$data.install.log" 2>&1
 fi
 mariadbd --no-defaults --datadir="$data" --socket="$sock" --pid-file="$data/mysqld.pid" --port="$port" \
-	--bind-address=127.0.0.1 --user="$(id -un)" --lower-case-table-names=1 \
+	--bind-address=127.0.0.1 --user="$(id -un)" --max-connections=1000 --lower-case-table-names=1 \
 	--sql-mode=NO_BACKSLASH_ESCAPES,NO_ENGINE_SUBSTITUTION \
 	--character-set-server=utf8mb4 --collation-server=utf8mb4_general_ci \
 	--log-error="$data.err.log" >/dev/null 2>&1 &

@@ -11,6 +11,14 @@ namespace WorkOrder
 	/// </summary>
 	public static class Program
 	{
+		private static Tools oSession;
+
+		/// <summary>The signed-in session's data layer, for the libraries that are not handed one.</summary>
+		public static Tools Session
+		{
+			get { return oSession ?? (oSession = CreateTools()); }
+		}
+
 		public static Tools CreateTools()
 		{
 			ConnectionStringSettings oNative = ConfigurationManager.ConnectionStrings["Native"];
@@ -23,7 +31,7 @@ namespace WorkOrder
 		{
 			Application.EnableVisualStyles();
 			Application.SetCompatibleTextRenderingDefault(false);
-			Tools oTools = CreateTools();
+			Tools oTools = Session;
 			Form oStart = StartForm(args, ref oTools);
 			if (oStart != null)
 				Application.Run(oStart);

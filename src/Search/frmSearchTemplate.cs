@@ -20,7 +20,7 @@ namespace Search
 			Tools oTools = null;
 			try
 			{
-				oTools = WorkOrder.Program.CreateTools();
+				oTools = WorkOrder.Program.Session;
 				ShowRows(Query(oTools, "SELECT TEMPLATE_ID, TEMPLATE_NAME FROM DOC_TEMPLATE_MSTR ORDER BY TEMPLATE_NAME"), false);
 			}
 			catch (Exception ex)

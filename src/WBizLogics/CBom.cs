@@ -10,7 +10,7 @@ namespace WBizLogics
 		{
 			try
 			{
-				object oKey = LibData.Scalar(WorkOrder.Program.CreateTools(), "SELECT GENO_KEY FROM BOM_CATEGORY_MSTR WHERE BOM_CATEGORY_ID = @BOM_CATEGORY_ID",
+				object oKey = LibData.Scalar(WorkOrder.Program.Session, "SELECT GENO_KEY FROM BOM_CATEGORY_MSTR WHERE BOM_CATEGORY_ID = @BOM_CATEGORY_ID",
 					"@BOM_CATEGORY_ID", (int)eCategory);
 				if (oKey == null)
 				{

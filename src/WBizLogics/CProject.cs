@@ -14,7 +14,7 @@ namespace WBizLogics
 
 		private Shared.Tools Session
 		{
-			get { return oTools ?? (oTools = WorkOrder.Program.CreateTools()); }
+			get { return oTools ?? (oTools = WorkOrder.Program.Session); }
 		}
 
 		/// <summary>The user groups assigned to the project: USER_GROUP_ID, GROUP_DESC.</summary>
