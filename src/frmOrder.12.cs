@@ -128,6 +128,7 @@ namespace WorkOrder
                 txtNotes.Text = oRow["REMARKS"].ToString();
                 txtCurrencySymbol.Text = oRow["CURRENCY_SYMBOL"].ToString();
                 txtProjRevNo.Text = oRow["LAST_REV_NO"].ToString();
+                txtPrjctStatus.Text = oRow["ORDER_STATUS"].ToString();
 
                 iFlagStartDate = oRow["START_DATE"] == DBNull.Value ? 0 : 1;
                 if (iFlagStartDate == 1) dtpStartDate.Value = Convert.ToDateTime(oRow["START_DATE"]);
@@ -274,15 +275,16 @@ namespace WorkOrder
             tcWO.Enabled = true;
             btnDeleteOrder.Enabled = true;
             nbrRemove.Enabled = true;
-            btnComplete.Enabled = true;
-            nbrComplete.Enabled = true;
-            nbrArchive.Enabled = true;
+            // Open orders can be approved and completed; completed ones archived or re-opened.
+            btnComplete.Enabled = txtPrjctStatus.Text == "Open" || txtPrjctStatus.Text == "Approved";
+            nbrComplete.Enabled = btnComplete.Enabled;
+            nbrArchive.Enabled = txtPrjctStatus.Text == "Completed";
             nbrReopenHistory.Enabled = true;
-            tsbApprove.Enabled = true;
+            tsbApprove.Enabled = txtPrjctStatus.Text == "Open";
             btnShowWbs.Enabled = true;
             nbrShowWBS.Enabled = true;
             nbrSendToPFolder.Enabled = true;
-            btnOpen.Visible = PROJECT_ENQUIRY == 0;
+            btnOpen.Visible = PROJECT_ENQUIRY == 0 && !btnComplete.Enabled;
         }
 
         /// <summary>An enquiry has no work breakdown, approval, revisions or archive.</summary>
@@ -610,6 +612,7 @@ namespace WorkOrder
                     + " VALUES (@ORDER_ID, @REV_SERIES_ID, @INT_REV_NO, @LOGIN, @NOW, @REASON)",
                     "@ORDER_ID", iSharedOrderId, "@REV_SERIES_ID", LibData.ToInt(txtRevisionSeries.Tag) > 0 ? txtRevisionSeries.Tag : null,
                     "@INT_REV_NO", iNextRev, "@LOGIN", oTools.LoginName, "@NOW", DateTime.Now, "@REASON", oReopen.sReason.Replace("''", "'"));
+                LibData.Execute(oTools, "UPDATE ORDER_MASTER SET ORDER_STATUS = 'Open' WHERE ORDER_ID = @ORDER_ID", "@ORDER_ID", iSharedOrderId);
                 LoadOrder(iSharedOrderId);
             }
             catch (Exception ex)
@@ -622,10 +625,41 @@ namespace WorkOrder
 
         private void tsbApprove_Click(object sender, EventArgs e)
         {
+            SetOrderStatus("Approved", "tsbApprove_Click");
         }
 
         private void btnComplete_Click_1(object sender, EventArgs e)
         {
+            SetOrderStatus("Completed", "btnComplete_Click_1");
+        }
+
+        /// <summary>Gives the order a new status (ORDER_MASTER.ORDER_STATUS) once the user agrees, and reloads it.</summary>
+        private void SetOrderStatus(string sStatus, string sSource)
+        {
+            string sErr = string.Empty;
+            try
+            {
+                if (iSharedOrderId <= 0)
+                    return;
+                if (!oTools.LoginName.ToUpper().Equals("ADMIN")
+                    && !oCSecurity.SM_CheckSecurity(Nucleus_Objects.Nucleus_WorkorderMaster, iSharedOrderId, oTools.LoginName, WSecurity.CSecurity.SecurityAccess.Save, ref sErr))
+                {
+                    MessageBox.Show(sErr, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    return;
+                }
+                if (MessageBox.Show(this, "Do you want to set " + sSharedOrderNo + " to " + sStatus + "?", oTools.ApplicationName,
+                    MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) != DialogResult.Yes)
+                    return;
+                LibData.Execute(oTools, "UPDATE ORDER_MASTER SET ORDER_STATUS = @ORDER_STATUS WHERE ORDER_ID = @ORDER_ID",
+                    "@ORDER_STATUS", sStatus, "@ORDER_ID", iSharedOrderId);
+                LoadOrder(iSharedOrderId);
+            }
+            catch (Exception ex)
+            {
+                try { oTools.ErrorLog(ex.ToString(), ex.Message, sSource, this.Name, "WorkOrder"); }
+                catch { }
+                MessageBox.Show(ex.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         /// <summary>Lists the order's work breakdowns.</summary>
@@ -712,6 +746,7 @@ namespace WorkOrder
 
         private void nbrArchive_LinkClicked(object sender, DevExpress.XtraNavBar.NavBarLinkEventArgs e)
         {
+            SetOrderStatus("Archived", "nbrArchive_LinkClicked");
         }
 
         /// <summary>Shows the order's re-open history.</summary>

@@ -566,7 +566,7 @@ namespace Nucleus_GateWay
 					Dictionary<string, object> oValues = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
 					if (oProperties.Contains(ProjectProperties.PJT_SETTINGS))
 						foreach (DataColumn oCol in oDtSource.Columns)
-							if (!new[] { "MAIL_ID", "MAIL_PASSWORD", "AREA_RELEASED", "ORDER_SHORT_DESCRIPTION" }.Contains(oCol.ColumnName))
+							if (!new[] { "MAIL_ID", "MAIL_PASSWORD", "AREA_RELEASED", "ORDER_STATUS", "ORDER_SHORT_DESCRIPTION" }.Contains(oCol.ColumnName))
 								oValues[oCol.ColumnName] = oDtSource.Rows[0][oCol];
 					foreach (KeyValuePair<string, object> oPair in Values(oMain, null))
 						oValues[oPair.Key] = oPair.Value;

@@ -223,6 +223,37 @@ namespace WorkOrder.Tests
 		}
 
 		[Fact]
+		public void ApproveCompleteArchiveAndReopenMoveTheOrderThroughItsStatuses()
+		{
+			string sNo = NewNumber();
+			Insert(sNo, "");
+			using (frmOrder oForm = Open())
+			{
+				Answering(() => Lookup(oForm, sNo));
+				Assert.False(Get<ToolStripButton>(oForm, "btnOpen").Available);
+				Answering(() => Click(oForm, "tsbApprove_Click"), oDialog => oDialog.DialogResult = DialogResult.Yes);
+				Assert.Equal("Approved", Order(sNo)["ORDER_STATUS"]);
+				Assert.False(Get<ToolStripButton>(oForm, "tsbApprove").Enabled);
+
+				Answering(() => Click(oForm, "btnComplete_Click_1"), oDialog => oDialog.DialogResult = DialogResult.Yes);
+				Assert.Equal("Completed", Get<TextBox>(oForm, "txtPrjctStatus").Text);
+				Assert.False(Get<ToolStripButton>(oForm, "btnComplete").Enabled);
+				Assert.True(Get<ToolStripButton>(oForm, "btnOpen").Available);
+
+				Answering(() => Click(oForm, "nbrArchive_LinkClicked", null), oDialog => oDialog.DialogResult = DialogResult.Yes);
+				Assert.Equal("Archived", Order(sNo)["ORDER_STATUS"]);
+
+				Answering(() => Click(oForm, "btnOpen_Click_1"), oDialog =>
+				{
+					Get<TextBox>(oDialog, "txtReason").Text = "More work";
+					Click(oDialog, "btnSave_Click");
+				});
+				Assert.Equal("Open", Order(sNo)["ORDER_STATUS"]);
+				Assert.True(Get<ToolStripButton>(oForm, "btnComplete").Enabled);
+			}
+		}
+
+		[Fact]
 		public void CreateFromAnExistingProjectOpensTheCopy()
 		{
 			string sNo = NewNumber();
