@@ -247,6 +247,8 @@ namespace WorkOrder
             btnSave.Enabled = bEdit;
             btnEdit.Enabled = !bEdit && iSharedOrderId > 0;
             btnOpenForEdit.Enabled = btnEdit.Enabled;
+            // The server link follows the block box and the edit state.
+            chkBlockManualReplica_CheckStateChanged(this, EventArgs.Empty);
         }
 
         /// <summary>Nothing is open: only a new order or a look-up by number can follow.</summary>
@@ -441,6 +443,7 @@ namespace WorkOrder
                 iSharedOrderId = iOrder_ID = 0;
                 iProjectId = -1;
                 sSharedOrderNo = string.Empty;
+                sTemplateList = sSelTemplateList = null;
                 lstLoadedTabs.Clear();
                 oDtTransmittalLinkedLCS = null;
                 oDsProjectTeam = null;
