@@ -507,6 +507,7 @@ namespace WorkOrder
                         }
                     }
                     txtGroupCode.Text = oDsPartSearch.Tables[0].Rows[0]["GROUP_CODE"].ToString();
+                    btnCustomDetailSystem.Enabled = true;
                     txtGroupDescription.Text = oDsPartSearch.Tables[0].Rows[0]["GROUP_DESC"].ToString();
                     txtSystemIdentifier.Text = oDsPartSearch.Tables[0].Rows[0]["IDENTIFIER_CODE"].ToString();
                     txtPartGeno.Text = oDsPartSearch.Tables[0].Rows[0]["GENEALOGY_STRING"].ToString();

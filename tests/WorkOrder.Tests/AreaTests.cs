@@ -30,17 +30,24 @@ namespace WorkOrder.Tests
 				Assert.Empty(Answering(() => Click(oForm, "btnAddSystem_Click"), oPart =>
 				{
 					Click(oPart, "btnSearchPartGroup_Click");
+					Click(oPart, "btnCustomDetailSystem_Click");
 					Click(oPart, "btnSearchPart_Click");
 					Get<NumericUpDown>(oPart, "nudQuantity").Value = 3;
 					Click(oPart, "btnWFSelect_Click");
 					Click(oPart, "btnOK_Click");
-				}, oPick => PickRow(oPick, "GROUP_CODE", "PUMPS"), oPick => PickRow(oPick, "PART_NO", "P-100"),
+				}, oPick => PickRow(oPick, "GROUP_CODE", "PUMPS"), oProperties =>
+				{
+					DataGridView dgvValues = Controls(oProperties).OfType<DataGridView>().First();
+					((DataRowView)dgvValues.Rows[0].DataBoundItem).Row["CHAR_VALUE"] = "North";
+					Controls(oProperties).OfType<Button>().First(o => o.Text == "OK").PerformClick();
+				}, oPick => PickRow(oPick, "PART_NO", "P-100"),
 					oPick => PickRow(oPick, "WF_TEAM_NAME", "Task Approval")));
 
 				DataRow oRow = Query("SELECT * FROM ORDER_SYSTEM WHERE ORDER_ID = " + iId + " AND SYSTEM_CODE = 'PUMPS'").Rows[0];
 				Assert.Equal(1, Convert.ToInt32(oRow["PART_ID"]));
 				Assert.Equal(3, Convert.ToInt32(oRow["QTY"]));
 				Assert.Equal(2, Convert.ToInt32(oRow["WF_TEAM_ID"]));
+				Assert.Equal("North", Query("SELECT CHAR_VALUE FROM ORDER_CUSTOM_PROPERTY WHERE OBJECT_TYPE = 7 AND OBJECT_ID = 1 AND CHAR_FIELD = 'CHAR_2'").Rows[0][0]);
 				DevExpress.XtraGrid.Views.Grid.GridView gvSystem = Get<DevExpress.XtraGrid.Views.Grid.GridView>(oForm, "gvSystem");
 				Assert.Equal(2, gvSystem.RowCount);
 				Assert.Equal("PUMPS", gvSystem.GetFocusedDataRow()["SYSTEM_CODE"]);
@@ -235,7 +242,7 @@ namespace WorkOrder.Tests
 				DevExpress.XtraTreeList.TreeList xtlArea = Get<DevExpress.XtraTreeList.TreeList>(oForm, "xtlArea");
 				xtlArea.Nodes.FirstNode.Expanded = true;
 				Focus(oForm, iSub);
-				Answering(() => Click(oForm, "btnAreaProp_Click"), oArea => Click(oArea, "btnCancel_Click"));
+				Answering(() => Click(oForm, "btnAreaProp_Click"), oArea => oArea.DialogResult = DialogResult.Cancel);
 
 				Assert.True(xtlArea.Nodes.FirstNode.Expanded);
 				Assert.False(xtlArea.Nodes.LastNode.Expanded);
@@ -279,8 +286,8 @@ namespace WorkOrder.Tests
 				Assert.Empty(Answering(() => Click(oForm, "btnImportArea_Click"), oImport =>
 				{
 					Click(oImport, "linkGentemplate_LinkClicked", new LinkLabelLinkClickedEventArgs(null));
-					oImport.Close();
-				}, oSave => ChooseFile(oSave, sFile), oDone => oDone.Close()));
+					oImport.DialogResult = DialogResult.Cancel;
+				}, oSave => ChooseFile(oSave, sFile), oDone => oDone.DialogResult = DialogResult.Cancel));
 				string sProperty = string.Empty;
 				new AppLink.ExcelInterface().GetCustomPropertyValueZALRANEX(sFile, "ORDER_ID", ref sProperty);
 				Assert.Equal("AREA_" + iId, sProperty);
@@ -335,7 +342,7 @@ namespace WorkOrder.Tests
 					Click(oImport, "btnSelectProject_Click");
 					Click(oImport, "btnImport_Click");
 					sComment = ((DataTable)Get<DevExpress.XtraGrid.GridControl>(oImport, "grdctrlArea").DataSource).Select("AREA_CODE = 'U1'")[0]["ERROR_MESSAGE"].ToString();
-					oImport.Close();
+					oImport.DialogResult = DialogResult.Cancel;
 				}, oOpen => ChooseFile(oOpen, sFile), oUnderSelected => oUnderSelected.DialogResult = DialogResult.No));
 
 				Assert.Contains(WMsg.MsgManager.GetMessage("M_9433"), sComment);
@@ -356,7 +363,7 @@ namespace WorkOrder.Tests
 				{
 					Get<RadioButton>(oImport, "rbImportExcel").Checked = true;
 					Click(oImport, "btnSelectProject_Click");
-					oImport.Close();
+					oImport.DialogResult = DialogResult.Cancel;
 				}, oOpen => ChooseFile(oOpen, sFile), oMessage =>
 				{
 					sShown = oMessage.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(oMessage).ToString();
@@ -426,7 +433,7 @@ namespace WorkOrder.Tests
 					xtlLI.FocusedNode["ITEM_NAME"] = "Item 1b";
 					Click(oDocNumGen, "riTemplate_ButtonClick");
 					Click(oDocNumGen, "button1_Click");
-					oDocNumGen.Close();
+					if (oDocNumGen.Visible) oDocNumGen.DialogResult = DialogResult.Cancel;
 				}, oPick => PickRow(oPick, "TEMPLATE_NAME", "Document number"), oMessage => oMessage.DialogResult = DialogResult.OK));
 
 				DataRow oRow = Query("SELECT ITEM_NAME, DOC_NUM_TEMPLATE_ID FROM ORDER_TYPE WHERE ORDER_ID = " + iId).Rows[0];
@@ -455,7 +462,7 @@ namespace WorkOrder.Tests
 				Assert.Empty(Answering(() => Click(oForm, "btnTempProperty_Click"), oGrid =>
 				{
 					iShown = Controls(oGrid).OfType<DataGridView>().First().Rows.Count;
-					oGrid.Close();
+					oGrid.DialogResult = DialogResult.Cancel;
 				}));
 				Assert.Equal(1, iShown);
 
