@@ -26,8 +26,9 @@ namespace WorkOrder
                     return 0;
                 DataTable oDtTeam = LibData.Query(oTools, "SELECT OR1.LOGIN_NAME, UM.USER_NAME, OR1.EDIT_PROJECT, OR1.EDIT_WBS, OR1.ALLOW_TIMELOG, OR1.BUDGETED_DURATION,"
                     + " OR1.BUDGETED_DURATION AS B_DURATION_ORG, 0 AS S_DURATION, 0 AS A_DURATION, OR1.CALENDAR_ID, CM.CALENDAR_NAME, OR1.COST_PER_HOUR, UM.ORIGIN_CODE,"
-                    + " '' AS POSITION_CODE, '' AS POSITION_NAME, '' AS GROUP_DESC, 0.00 AS ROLE_B_DURATION_HR, 0.00 AS DIFFERENCE FROM ORDER_RESOURCES OR1"
+                    + " OR1.POSITION_CODE, PM.POSITION_NAME, '' AS GROUP_DESC, 0.00 AS ROLE_B_DURATION_HR, 0.00 AS DIFFERENCE FROM ORDER_RESOURCES OR1"
                     + " LEFT OUTER JOIN USER_MSTR UM ON UM.LOGIN_NAME = OR1.LOGIN_NAME LEFT OUTER JOIN CALENDAR_MSTR CM ON CM.CALENDAR_ID = OR1.CALENDAR_ID"
+                    + " LEFT OUTER JOIN POSITION_MSTR PM ON PM.POSITION_CODE = OR1.POSITION_CODE"
                     + " WHERE OR1.ORDER_ID = @ORDER_ID ORDER BY UM.USER_NAME, OR1.LOGIN_NAME", "@ORDER_ID", iSharedOrderId);
                 DataTable oDtRoles = LibData.Query(oTools, "SELECT G.ORDER_ID, G.USER_GROUP_ID, G.LOGIN_NAME, UG.GROUP_DESC, G.BUDGETED_DURATION FROM ORDER_RES_GROUP G"
                     + " INNER JOIN USER_GROUP_MSTR UG ON UG.GROUP_CODE = G.USER_GROUP_ID WHERE G.ORDER_ID = @ORDER_ID ORDER BY UG.GROUP_DESC", "@ORDER_ID", iSharedOrderId);
@@ -128,9 +129,43 @@ namespace WorkOrder
             return oMember;
         }
 
-        /// <summary>No position is kept for an order's members (no table or column holds one, nor UpdateOrder's change set).</summary>
+        /// <summary>
+        /// Gives the focused member a position (POSITION_MSTR) picked from the list. The save's change set has no
+        /// position, so it is stored at once in ORDER_RESOURCES.POSITION_CODE and the team reloaded.
+        /// </summary>
         private void btnAddPosition_Click(object sender, EventArgs e)
         {
+            try
+            {
+                DataRow oMember = FocusedTeamMember();
+                if (oMember == null)
+                    return;
+                using (Search.frmGridDialog oPick = new Search.frmGridDialog())
+                {
+                    oPick.Text = "Select Position";
+                    oPick.ShowRows(Search.frmGridDialog.Query(oTools, "SELECT POSITION_CODE, POSITION_NAME FROM POSITION_MSTR ORDER BY POSITION_NAME"), false);
+                    if (oPick.ShowDialog(this) != DialogResult.OK)
+                        return;
+                    DataTable oDtChosen = oPick.ChosenRows();
+                    if (oDtChosen.Rows.Count > 0)
+                        SetPosition(oMember, oDtChosen.Rows[0]["POSITION_CODE"]);
+                }
+            }
+            catch (Exception ex)
+            {
+                try { oTools.ErrorLog(ex.ToString(), ex.Message, "btnAddPosition_Click", this.Name, "WorkOrder"); }
+                catch { }
+                MessageBox.Show(ex.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+
+        /// <summary>Stores the member's position (DBNull for none) and reloads the team.</summary>
+        private void SetPosition(DataRow oMember, object oPositionCode)
+        {
+            string sErr = string.Empty;
+            LibData.Execute(oTools, "UPDATE ORDER_RESOURCES SET POSITION_CODE = @POSITION_CODE WHERE ORDER_ID = @ORDER_ID AND LOGIN_NAME = @LOGIN_NAME",
+                "@POSITION_CODE", oPositionCode, "@ORDER_ID", iSharedOrderId, "@LOGIN_NAME", oMember["LOGIN_NAME"]);
+            FillProjectTeam(ref sErr);
         }
 
         /// <summary>Adds users to the team: the user picker, ticked with the members; the newly ticked join.</summary>
@@ -272,8 +307,21 @@ namespace WorkOrder
             }
         }
 
+        /// <summary>Takes the focused member's position away.</summary>
         private void btnRmovePosition_Click(object sender, EventArgs e)
         {
+            try
+            {
+                DataRow oMember = FocusedTeamMember();
+                if (oMember != null)
+                    SetPosition(oMember, DBNull.Value);
+            }
+            catch (Exception ex)
+            {
+                try { oTools.ErrorLog(ex.ToString(), ex.Message, "btnRmovePosition_Click", this.Name, "WorkOrder"); }
+                catch { }
+                MessageBox.Show(ex.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         /// <summary>

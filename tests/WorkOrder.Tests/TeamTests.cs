@@ -117,6 +117,27 @@ namespace WorkOrder.Tests
 		}
 
 		[Fact]
+		public void APositionIsGivenToTheFocusedMemberAndTakenAway()
+		{
+			string sNo = NewNumber();
+			int iId = OrderWithTeam(sNo);
+			string sStored = "SELECT POSITION_CODE FROM ORDER_RESOURCES WHERE ORDER_ID = " + iId + " AND LOGIN_NAME = 'JSMITH'";
+			using (frmOrder oForm = Open())
+			{
+				Answering(() => Lookup(oForm, sNo));
+				Focus(oForm, "JSMITH");
+				Assert.Empty(Answering(() => Click(oForm, "btnAddPosition_Click"), oDialog => PickRow(oDialog, "POSITION_NAME", "Lead Engineer")));
+				Assert.Equal("LE", Query(sStored).Rows[0][0]);
+				Assert.Equal("Lead Engineer", Member(oForm, "JSMITH")["POSITION_NAME"]);
+
+				Focus(oForm, "JSMITH");
+				Assert.Empty(Answering(() => Click(oForm, "btnRmovePosition_Click")));
+				Assert.Equal(DBNull.Value, Query(sStored).Rows[0][0]);
+				Assert.Equal(DBNull.Value, Member(oForm, "JSMITH")["POSITION_NAME"]);
+			}
+		}
+
+		[Fact]
 		public void TheResourcePoolGivesRolesAndKeepsEachMembersBudget()
 		{
 			string sNo = NewNumber();
