@@ -26,7 +26,7 @@ namespace WorkOrder
                     return 0;
                 DataTable oDtTeam = LibData.Query(oTools, "SELECT OR1.LOGIN_NAME, UM.USER_NAME, OR1.EDIT_PROJECT, OR1.EDIT_WBS, OR1.ALLOW_TIMELOG, OR1.BUDGETED_DURATION,"
                     + " OR1.BUDGETED_DURATION AS B_DURATION_ORG, 0 AS S_DURATION, 0 AS A_DURATION, OR1.CALENDAR_ID, CM.CALENDAR_NAME, OR1.COST_PER_HOUR, UM.ORIGIN_CODE,"
-                    + " OR1.POSITION_CODE, PM.POSITION_NAME, '' AS GROUP_DESC, 0.00 AS ROLE_B_DURATION_HR, 0.00 AS DIFFERENCE FROM ORDER_RESOURCES OR1"
+                    + " OR1.POSITION_CODE, PM.POSITION_NAME, OR1.IS_APPROVER, '' AS GROUP_DESC, 0.00 AS ROLE_B_DURATION_HR, 0.00 AS DIFFERENCE FROM ORDER_RESOURCES OR1"
                     + " LEFT OUTER JOIN USER_MSTR UM ON UM.LOGIN_NAME = OR1.LOGIN_NAME LEFT OUTER JOIN CALENDAR_MSTR CM ON CM.CALENDAR_ID = OR1.CALENDAR_ID"
                     + " LEFT OUTER JOIN POSITION_MSTR PM ON PM.POSITION_CODE = OR1.POSITION_CODE"
                     + " WHERE OR1.ORDER_ID = @ORDER_ID ORDER BY UM.USER_NAME, OR1.LOGIN_NAME", "@ORDER_ID", iSharedOrderId);
@@ -199,9 +199,28 @@ namespace WorkOrder
             }
         }
 
-        /// <summary>No approver is kept for an order's team (no table or column holds one).</summary>
+        /// <summary>
+        /// Makes the focused member the team's approver (ORDER_RESOURCES.IS_APPROVER, one per order; his row is drawn
+        /// in blue). The save's change set has no approver, so it is stored at once and the team reloaded.
+        /// </summary>
         private void btnApprover_Click(object sender, EventArgs e)
         {
+            string sErr = string.Empty;
+            try
+            {
+                DataRow oMember = FocusedTeamMember();
+                if (oMember == null)
+                    return;
+                LibData.Execute(oTools, "UPDATE ORDER_RESOURCES SET IS_APPROVER = CASE WHEN LOGIN_NAME = @LOGIN_NAME THEN 1 ELSE 0 END WHERE ORDER_ID = @ORDER_ID",
+                    "@LOGIN_NAME", oMember["LOGIN_NAME"], "@ORDER_ID", iSharedOrderId);
+                FillProjectTeam(ref sErr);
+            }
+            catch (Exception ex)
+            {
+                try { oTools.ErrorLog(ex.ToString(), ex.Message, "btnApprover_Click", this.Name, "WorkOrder"); }
+                catch { }
+                MessageBox.Show(ex.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         /// <summary>Adds the users of a discipline (USER_MSTR.DISPLN_CODE) to the team.</summary>
@@ -405,8 +424,12 @@ namespace WorkOrder
         {
         }
 
+        /// <summary>The team's approver is drawn in blue.</summary>
         private void gvPrjTeam_RowStyle(object sender, DevExpress.XtraGrid.Views.Grid.RowStyleEventArgs e)
         {
+            DataRow oMember = gvPrjTeam.GetDataRow(e.RowHandle);
+            if (oMember != null && LibData.ToInt(oMember["IS_APPROVER"]) == 1)
+                e.Appearance.ForeColor = System.Drawing.Color.Blue;
         }
 
         /// <summary>The duration basis is read from the radios themselves by UpdateOrder (ACT_DUR_BASED_ON).</summary>
