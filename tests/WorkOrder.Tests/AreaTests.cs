@@ -1,13 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Data.Common;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraTreeList.Nodes;
-using Shared;
 using Xunit;
+using static WorkOrder.Tests.Ui;
 
 namespace WorkOrder.Tests
 {
@@ -22,9 +21,9 @@ namespace WorkOrder.Tests
 		[Fact]
 		public void SystemAddedInTheDialogIsStoredAndListed()
 		{
-			int iId = Insert(NewNumber());
+			int iId = Insert(NewNumber("A"));
 			Exec("INSERT INTO ORDER_SYSTEM (ORDER_ID, SYSTEM_CODE, QTY) VALUES (" + iId + ", 'VALVES', 1)");
-			using (frmOrder oForm = OpenOrder(iId, "tpSystems"))
+			using (frmOrder oForm = Open(iId, "tpSystems"))
 			{
 				Assert.Equal(1, Get<DevExpress.XtraGrid.Views.Grid.GridView>(oForm, "gvSystem").RowCount);
 				Assert.Empty(Answering(() => Click(oForm, "btnAddSystem_Click"), oPart =>
@@ -57,11 +56,11 @@ namespace WorkOrder.Tests
 		[Fact]
 		public void SystemDetailsEditTheLineItsVendorsAndItsResources()
 		{
-			int iId = Insert(NewNumber());
+			int iId = Insert(NewNumber("A"));
 			Exec("INSERT INTO ORDER_SYSTEM (ORDER_ID, SYSTEM_CODE, PART_ID, QTY) VALUES (" + iId + ", 'PUMPS', 1, 2)");
 			Exec("INSERT INTO ORDER_RES_GROUP (ORDER_ID, USER_GROUP_ID, LOGIN_NAME) VALUES (" + iId + ", 2, 'JSMITH')");
 			int iSysId = Convert.ToInt32(Query("SELECT ORD_SYS_ID FROM ORDER_SYSTEM WHERE ORDER_ID = " + iId).Rows[0][0]);
-			using (frmOrder oForm = OpenOrder(iId, "tpSystems"))
+			using (frmOrder oForm = Open(iId, "tpSystems"))
 			{
 				Get<DevExpress.XtraGrid.Views.Grid.GridView>(oForm, "gvSystem").FocusedRowHandle = 0;
 				string sPart = null;
@@ -91,9 +90,9 @@ namespace WorkOrder.Tests
 		[Fact]
 		public void RemoveDeletesTheFocusedSystemOfASortedGrid()
 		{
-			int iId = Insert(NewNumber());
+			int iId = Insert(NewNumber("A"));
 			Exec("INSERT INTO ORDER_SYSTEM (ORDER_ID, SYSTEM_CODE, QTY) VALUES (" + iId + ", 'PUMPS', 1), (" + iId + ", 'VALVES', 1)");
-			using (frmOrder oForm = OpenOrder(iId, "tpSystems"))
+			using (frmOrder oForm = Open(iId, "tpSystems"))
 			{
 				DevExpress.XtraGrid.Views.Grid.GridView gvSystem = Get<DevExpress.XtraGrid.Views.Grid.GridView>(oForm, "gvSystem");
 				gvSystem.SortInfo.AddRange(new[] { new DevExpress.XtraGrid.Columns.GridColumnSortInfo(gvSystem.Columns["SYSTEM_CODE"], DevExpress.Data.ColumnSortOrder.Descending) });
@@ -111,8 +110,8 @@ namespace WorkOrder.Tests
 		[Fact]
 		public void AreaAndSubAreaAddedInTheDialogAreStoredAndShown()
 		{
-			int iId = Insert(NewNumber());
-			using (frmOrder oForm = OpenOrder(iId, "tpArea"))
+			int iId = Insert(NewNumber("A"));
+			using (frmOrder oForm = Open(iId, "tpArea"))
 			{
 				Assert.Empty(Answering(() => Click(oForm, "btnAreaAdd_Click"), oArea =>
 				{
@@ -141,10 +140,10 @@ namespace WorkOrder.Tests
 		[Fact]
 		public void AreaPropertiesAreSaved()
 		{
-			int iId = Insert(NewNumber());
+			int iId = Insert(NewNumber("A"));
 			int iParent = Area(iId, "P", 0, 1), iChild = Area(iId, "C", iParent, 2);
 			Exec("INSERT INTO ORDER_RES_GROUP (ORDER_ID, USER_GROUP_ID, LOGIN_NAME) VALUES (" + iId + ", 2, 'JSMITH')");
-			using (frmOrder oForm = OpenOrder(iId, "tpArea"))
+			using (frmOrder oForm = Open(iId, "tpArea"))
 			{
 				Focus(oForm, iParent);
 				Assert.Empty(Answering(() => Click(oForm, "btnAreaProp_Click"), oArea =>
@@ -177,11 +176,11 @@ namespace WorkOrder.Tests
 		[Fact]
 		public void RemovingAnAreaWithSubAreasRemovesThemAfterTheUserAgrees()
 		{
-			int iId = Insert(NewNumber());
+			int iId = Insert(NewNumber("A"));
 			int iParent = Area(iId, "P", 0, 1);
 			Area(iId, "C", iParent, 2);
 			Area(iId, "Q", 0, 3);
-			using (frmOrder oForm = OpenOrder(iId, "tpArea"))
+			using (frmOrder oForm = Open(iId, "tpArea"))
 			{
 				Focus(oForm, iParent);
 				Answering(() => Click(oForm, "btnAreaRemove_Click"), oMessage => oMessage.DialogResult = DialogResult.No);
@@ -196,8 +195,8 @@ namespace WorkOrder.Tests
 		[Fact]
 		public void ReleasedAreasCannotBeChangedUntilRevoked()
 		{
-			int iId = Insert(NewNumber());
-			using (frmOrder oForm = OpenOrder(iId, "tpArea"))
+			int iId = Insert(NewNumber("A"));
+			using (frmOrder oForm = Open(iId, "tpArea"))
 			{
 				Assert.Empty(Answering(() => Click(oForm, "btnReleaseArea_Click"), oMessage => oMessage.DialogResult = DialogResult.OK));
 				Assert.Equal(1, Convert.ToInt32(Query("SELECT AREA_RELEASED FROM ORDER_MASTER WHERE ORDER_ID = " + iId).Rows[0][0]));
@@ -211,9 +210,9 @@ namespace WorkOrder.Tests
 		[Fact]
 		public void MovingAnAreaChangesItsPlaceAmongItsSiblingsAndIsStored()
 		{
-			int iId = Insert(NewNumber());
+			int iId = Insert(NewNumber("A"));
 			int iFirst = Area(iId, "F", 0, 1), iSub = Area(iId, "F1", iFirst, 2), iSecond = Area(iId, "S", 0, 3);
-			using (frmOrder oForm = OpenOrder(iId, "tpArea"))
+			using (frmOrder oForm = Open(iId, "tpArea"))
 			{
 				DevExpress.XtraTreeList.TreeList xtlArea = Get<DevExpress.XtraTreeList.TreeList>(oForm, "xtlArea");
 				Focus(oForm, iSecond);
@@ -234,10 +233,10 @@ namespace WorkOrder.Tests
 		[Fact]
 		public void ExpandedAreasAndTheFocusedOneStayAfterAChange()
 		{
-			int iId = Insert(NewNumber());
+			int iId = Insert(NewNumber("A"));
 			int iFirst = Area(iId, "F", 0, 1), iSub = Area(iId, "F1", iFirst, 2), iSecond = Area(iId, "S", 0, 3);
 			Area(iId, "S1", iSecond, 4);
-			using (frmOrder oForm = OpenOrder(iId, "tpArea"))
+			using (frmOrder oForm = Open(iId, "tpArea"))
 			{
 				DevExpress.XtraTreeList.TreeList xtlArea = Get<DevExpress.XtraTreeList.TreeList>(oForm, "xtlArea");
 				xtlArea.Nodes.FirstNode.Expanded = true;
@@ -253,13 +252,13 @@ namespace WorkOrder.Tests
 		[Fact]
 		public void AreasOfAnotherProjectAreImportedWithTheirResources()
 		{
-			int iSource = Insert(NewNumber()), iId = Insert(NewNumber());
+			int iSource = Insert(NewNumber("A")), iId = Insert(NewNumber("A"));
 			int iParent = Area(iSource, "P", 0, 1);
 			Area(iSource, "C", iParent, 2);
 			Exec("INSERT INTO ORDER_AREA_RESOURCES (ORDER_ID, ORD_AREA_ID, USER_GROUP_ID, LOGIN_NAME, RESOURCE_TYPE) VALUES (" + iSource + ", " + iParent + ", 2, 'JSMITH', 0)");
 			Exec("INSERT INTO ORDER_RESOURCES (ORDER_ID, LOGIN_NAME) VALUES (" + iId + ", 'JSMITH')");
 			string sSourceNo = Query("SELECT ORDER_NO FROM ORDER_MASTER WHERE ORDER_ID = " + iSource).Rows[0][0].ToString();
-			using (frmOrder oForm = OpenOrder(iId, "tpArea"))
+			using (frmOrder oForm = Open(iId, "tpArea"))
 			{
 				Assert.Empty(Answering(() => Click(oForm, "btnImportArea_Click"), oImport =>
 				{
@@ -279,9 +278,9 @@ namespace WorkOrder.Tests
 		[Fact]
 		public void TheAreaTemplateIsWrittenAndItsFilledInRowsAreImported()
 		{
-			int iId = Insert(NewNumber());
-			string sFile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), NewNumber() + ".xlsx");
-			using (frmOrder oForm = OpenOrder(iId, "tpArea"))
+			int iId = Insert(NewNumber("A"));
+			string sFile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), NewNumber("A") + ".xlsx");
+			using (frmOrder oForm = Open(iId, "tpArea"))
 			{
 				Assert.Empty(Answering(() => Click(oForm, "btnImportArea_Click"), oImport =>
 				{
@@ -321,9 +320,9 @@ namespace WorkOrder.Tests
 		[Fact]
 		public void AWorkbookRowWithAnUnknownTeamAmongKnownOnesIsReportedAndNothingImported()
 		{
-			int iId = Insert(NewNumber());
+			int iId = Insert(NewNumber("A"));
 			Exec("INSERT INTO ORDER_AREA (ORDER_ID, PARENT_ORD_AREA_ID, AREA_CODE, AREA_DESCRIPTION) VALUES (" + iId + ", 0, 'Z', 'Existing')");
-			string sFile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), NewNumber() + ".xlsx"), sErr = string.Empty;
+			string sFile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), NewNumber("A") + ".xlsx"), sErr = string.Empty;
 			new AppLink.ExcelInterface().GenerateAreaExcelTemplateZALRANEX("Hierarchy*,Area Code*,Description*,Weightage,Workflow", "AREA_" + iId, "x", null, ref sFile, ref sErr);
 			using (ClosedXML.Excel.XLWorkbook oWb = new ClosedXML.Excel.XLWorkbook(sFile))
 			{
@@ -333,7 +332,7 @@ namespace WorkOrder.Tests
 						oWb.Worksheet(1).Cell(i + 2, j + 1).Value = aasRows[i][j];
 				oWb.Save();
 			}
-			using (frmOrder oForm = OpenOrder(iId, "tpArea"))
+			using (frmOrder oForm = Open(iId, "tpArea"))
 			{
 				string sComment = null;
 				Assert.Empty(Answering(() => Click(oForm, "btnImportArea_Click"), oImport =>
@@ -353,10 +352,10 @@ namespace WorkOrder.Tests
 		[Fact]
 		public void AWorkbookNotMadeForAreasIsRefusedWithAMessage()
 		{
-			int iId = Insert(NewNumber());
-			string sFile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), NewNumber() + ".xlsx"), sErr = string.Empty;
+			int iId = Insert(NewNumber("A"));
+			string sFile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), NewNumber("A") + ".xlsx"), sErr = string.Empty;
 			new AppLink.ExcelInterface().GenerateAreaExcelTemplateZALRANEX("Hierarchy*,Area Code*,Description*,Weightage,Workflow", "AREA", "x", null, ref sFile, ref sErr);
-			using (frmOrder oForm = OpenOrder(iId, "tpArea"))
+			using (frmOrder oForm = Open(iId, "tpArea"))
 			{
 				string sShown = null;
 				Assert.Empty(Answering(() => Click(oForm, "btnImportArea_Click"), oImport =>
@@ -379,8 +378,8 @@ namespace WorkOrder.Tests
 		[Fact]
 		public void ATypeLinePickedAndSavedIsStored()
 		{
-			int iId = Insert(NewNumber());
-			using (frmOrder oForm = OpenOrder(iId, "tpProjectSites"))
+			int iId = Insert(NewNumber("A"));
+			using (frmOrder oForm = Open(iId, "tpProjectSites"))
 			{
 				Click(oForm, "btnEdit_Click");
 				DevExpress.XtraGrid.Views.Grid.GridView gvProjectType = Get<DevExpress.XtraGrid.Views.Grid.GridView>(oForm, "gvProjectType");
@@ -400,9 +399,9 @@ namespace WorkOrder.Tests
 		[Fact]
 		public void AnEditedStoredTypeLineIsSavedAndARemovedOneDeleted()
 		{
-			int iId = Insert(NewNumber());
+			int iId = Insert(NewNumber("A"));
 			Exec("INSERT INTO ORDER_TYPE (ORDER_ID, ORDER_TYPE_ID, ITEM_NAME, SITE_NAME) VALUES (" + iId + ", 1, 'Item 1', 'Site 1'), (" + iId + ", 3, 'Item 3', 'Site 3')");
-			using (frmOrder oForm = OpenOrder(iId, "tpProjectSites"))
+			using (frmOrder oForm = Open(iId, "tpProjectSites"))
 			{
 				Click(oForm, "btnEdit_Click");
 				DevExpress.XtraGrid.Views.Grid.GridView gvProjectType = Get<DevExpress.XtraGrid.Views.Grid.GridView>(oForm, "gvProjectType");
@@ -422,9 +421,9 @@ namespace WorkOrder.Tests
 		[Fact]
 		public void DocumentNumberingTemplatesOfTheTypeLinesAreSaved()
 		{
-			int iId = Insert(NewNumber());
+			int iId = Insert(NewNumber("A"));
 			Exec("INSERT INTO ORDER_TYPE (ORDER_ID, ORDER_TYPE_ID, ITEM_NAME, SITE_NAME) VALUES (" + iId + ", 1, 'Item 1', 'Site 1')");
-			using (frmOrder oForm = OpenOrder(iId, "tpProjectSites"))
+			using (frmOrder oForm = Open(iId, "tpProjectSites"))
 			{
 				Assert.Empty(Answering(() => Click(oForm, "btnAdvanced_Click_1"), oDocNumGen =>
 				{
@@ -448,8 +447,8 @@ namespace WorkOrder.Tests
 		[Fact]
 		public void TemplatesAreAssignedShownAndRemoved()
 		{
-			int iId = Insert(NewNumber());
-			using (frmOrder oForm = OpenOrder(iId, "tpTemplate"))
+			int iId = Insert(NewNumber("A"));
+			using (frmOrder oForm = Open(iId, "tpTemplate"))
 			{
 				DevExpress.XtraTreeList.TreeList xtlTemplates = Get<DevExpress.XtraTreeList.TreeList>(oForm, "xtlTemplates");
 				Assert.Empty(Answering(() => Click(oForm, "btnAssignTemplate_Click"), oPick => PickRow(oPick, "TEMPLATE_NAME", "Report template")));
@@ -474,39 +473,6 @@ namespace WorkOrder.Tests
 		#endregion Templates
 
 		#region Helpers
-		private static string NewNumber()
-		{
-			return "A-" + Guid.NewGuid().ToString("N").Substring(0, 10).ToUpper();
-		}
-
-		/// <summary>The window as the start opens it, the order looked up by its number and the tab shown.</summary>
-		private static frmOrder OpenOrder(int iId, string sPage)
-		{
-			Tools oTools = Program.CreateTools();
-			frmOrder oForm = new frmOrder(ref oTools);
-			oForm.Show();
-			Application.DoEvents();
-			Get<TextBox>(oForm, "txtOrderNo").Text = Query("SELECT ORDER_NO FROM ORDER_MASTER WHERE ORDER_ID = " + iId).Rows[0][0].ToString();
-			Assert.Empty(Answering(() => Click(oForm, "txtOrderNo_KeyDown", new KeyEventArgs(Keys.Enter))));
-			TabControl tcWO = Get<TabControl>(oForm, "tcWO");
-			foreach (TabPage tpPage in tcWO.TabPages)
-				if (tpPage.Name == sPage)
-					tcWO.SelectedTab = tpPage;
-			Application.DoEvents();
-			return oForm;
-		}
-
-		private static T Get<T>(object oForm, string sField)
-		{
-			return (T)oForm.GetType().GetField(sField, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(oForm);
-		}
-
-		private static void Click(object oForm, string sHandler, EventArgs e = null)
-		{
-			MethodInfo oMethod = oForm.GetType().GetMethod(sHandler, BindingFlags.Instance | BindingFlags.NonPublic);
-			oMethod.Invoke(oForm, new object[] { oForm, e ?? (oMethod.GetParameters()[1].ParameterType == typeof(EventArgs) ? EventArgs.Empty : null) });
-		}
-
 		/// <summary>Focuses the row of the dialog's list whose column holds the value, and presses OK.</summary>
 		private static void PickRow(Form oDialog, string sColumn, string sValue)
 		{
@@ -530,58 +496,6 @@ namespace WorkOrder.Tests
 			}
 		}
 
-		/// <summary>
-		/// Runs the action; each modal window it opens on this thread is handed to the next step. A
-		/// window with no step left (an unexpected message) is closed and returned.
-		/// </summary>
-		private static List<Form> Answering(Action oAction, params Action<Form>[] aoSteps)
-		{
-			List<Form> lstUnexpected = new List<Form>();
-			Queue<Action<Form>> oSteps = new Queue<Action<Form>>(aoSteps);
-			HashSet<Form> oSeen = new HashSet<Form>();
-			Exception oFailure = null;
-			using (Timer oTimer = new Timer { Interval = 50 })
-			{
-				oTimer.Tick += (oSender, e) =>
-				{
-					foreach (Form oOpen in Application.OpenForms)
-					{
-						if (!oOpen.Modal || oOpen.InvokeRequired || !oOpen.Visible || oSeen.Contains(oOpen))
-							continue;
-						oSeen.Add(oOpen);
-						if (oSteps.Count > 0)
-						{
-							// Run from the message loop, not inside the tick, so that the timer ticks again for the dialogs the step opens.
-							Form oDialog = oOpen;
-							Action<Form> oStep = oSteps.Dequeue();
-							oDialog.BeginInvoke((MethodInvoker)(() =>
-							{
-								try { oStep(oDialog); }
-								catch (Exception ex)
-								{
-									oFailure = oFailure ?? new Exception(oDialog.GetType().Name + " '" + oDialog.Text + "'", ex);
-									oDialog.DialogResult = DialogResult.Cancel;
-								}
-							}));
-						}
-						else
-						{
-							lstUnexpected.Add(oOpen);
-							oOpen.DialogResult = DialogResult.Cancel;
-						}
-						break;
-					}
-				};
-				oTimer.Start();
-				oAction();
-				oTimer.Stop();
-			}
-			if (oFailure != null)
-				throw new Exception("A dialog step failed.", oFailure);
-			Assert.Empty(oSteps);
-			return lstUnexpected;
-		}
-
 		/// <summary>Focuses and selects the area's node.</summary>
 		private static void Focus(frmOrder oForm, int iAreaId)
 		{
@@ -601,14 +515,6 @@ namespace WorkOrder.Tests
 			return -1;
 		}
 
-		/// <summary>Answers the file dialog (under Mono a form whose owner is the dialog) with the file: typed in and confirmed.</summary>
-		private static void ChooseFile(Form oDialog, string sFile)
-		{
-			object oFileDialog = oDialog.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(oDialog);
-			((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(oFileDialog)).Text = sFile;
-			((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(oFileDialog)).PerformClick();
-		}
-
 		private static int Area(int iOrderId, string sCode, int iParent, int iSlNo)
 		{
 			Exec("INSERT INTO ORDER_AREA (ORDER_ID, PARENT_ORD_AREA_ID, AREA_CODE, AREA_DESCRIPTION, SL_NO) VALUES (" + iOrderId + ", " + iParent + ", '" + sCode + "', 'Area " + sCode + "', " + iSlNo + ")");
@@ -618,35 +524,6 @@ namespace WorkOrder.Tests
 		private static int Count(string sFromWhere)
 		{
 			return Convert.ToInt32(Query("SELECT COUNT(*) FROM " + sFromWhere).Rows[0][0]);
-		}
-
-		private static int Insert(string sNo)
-		{
-			Exec("INSERT INTO ORDER_MASTER (ORDER_NO, ORDER_DESCRIPTION) VALUES ('" + sNo + "', 'Order " + sNo + "')");
-			return Convert.ToInt32(Query("SELECT ORDER_ID FROM ORDER_MASTER WHERE ORDER_NO = '" + sNo + "'").Rows[0][0]);
-		}
-
-		private static readonly Tools oDb = Program.CreateTools();
-
-		private static DataTable Query(string sSql)
-		{
-			using (DbCommand oCmd = oDb.Native.CreateCommand())
-			{
-				oCmd.CommandText = sSql;
-				DataTable oDt = new DataTable();
-				using (DbDataReader oReader = oCmd.ExecuteReader())
-					oDt.Load(oReader);
-				return oDt;
-			}
-		}
-
-		private static void Exec(string sSql)
-		{
-			using (DbCommand oCmd = oDb.Native.CreateCommand())
-			{
-				oCmd.CommandText = sSql;
-				oCmd.ExecuteNonQuery();
-			}
 		}
 		#endregion Helpers
 	}

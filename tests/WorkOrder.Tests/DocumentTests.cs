@@ -1,8 +1,6 @@
 using System;
-using System.Collections.Generic;
 using System.Configuration;
 using System.Data;
-using System.Data.Common;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -11,6 +9,7 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraTreeList;
 using Shared;
 using Xunit;
+using static WorkOrder.Tests.Ui;
 
 namespace WorkOrder.Tests
 {
@@ -621,21 +620,6 @@ namespace WorkOrder.Tests
 		private static readonly Action<Form> Yes = oDialog => oDialog.DialogResult = DialogResult.Yes;
 		private static readonly Action<Form> Close = oDialog => oDialog.Close();
 
-		/// <summary>The window as the start opens it, with the order looked up by its number and the tab shown.</summary>
-		private static frmOrder Open(int iId, string sTab)
-		{
-			Tools oTools = Program.CreateTools();
-			frmOrder oForm = new frmOrder(ref oTools);
-			oForm.Show();
-			Application.DoEvents();
-			Get<TextBox>(oForm, "txtOrderNo").Text = Query("SELECT ORDER_NO FROM ORDER_MASTER WHERE ORDER_ID = " + iId).Rows[0][0].ToString();
-			Assert.Empty(Answering(() => Click(oForm, "txtOrderNo_KeyDown", new KeyEventArgs(Keys.Enter))));
-			TabControl tcWO = Get<TabControl>(oForm, "tcWO");
-			tcWO.SelectedTab = tcWO.TabPages[sTab];
-			Application.DoEvents();
-			return oForm;
-		}
-
 		/// <summary>The other order window open on the order (opened by a go-to), closed after it is read.</summary>
 		private static frmOrder Window(int iId)
 		{
@@ -664,22 +648,6 @@ namespace WorkOrder.Tests
 
 		private static void Focus(GridView gvView, int iDocId) { Focus(gvView, "IDOC_ID", iDocId); }
 
-		/// <summary>The rows a grid dialog shows.</summary>
-		private static DataTable Shown(Form oDialog)
-		{
-			return (DataTable)Get<DataGridView>(oDialog, "dgvRows").DataSource;
-		}
-
-		/// <summary>Picks the row of a search dialog whose column holds the value, and confirms.</summary>
-		private static void PickRow(Form oDialog, string sColumn, string sValue)
-		{
-			DataGridView dgvRows = Get<DataGridView>(oDialog, "dgvRows");
-			foreach (DataGridViewRow oRow in dgvRows.Rows)
-				if (oRow.Cells[sColumn].Value.ToString() == sValue)
-					dgvRows.CurrentCell = oRow.Cells[sColumn];
-			oDialog.DialogResult = DialogResult.OK;
-		}
-
 		/// <summary>Selects the row of a pick list whose column holds the value, and confirms.</summary>
 		private static void PickList(Form oDialog, string sColumn, object oValue)
 		{
@@ -705,69 +673,10 @@ namespace WorkOrder.Tests
 			oDialog.DialogResult = DialogResult.OK;
 		}
 
-		private static T Get<T>(object oForm, string sField)
-		{
-			return (T)oForm.GetType().GetField(sField, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(oForm);
-		}
-
-		private static void Click(object oForm, string sHandler, EventArgs e = null)
-		{
-			MethodInfo oMethod = oForm.GetType().GetMethod(sHandler, BindingFlags.Instance | BindingFlags.NonPublic);
-			oMethod.Invoke(oForm, new object[] { oForm, e ?? EventArgs.Empty });
-		}
-
 		private static object Call(object oForm, string sMethod, params object[] aoArgs)
 		{
 			MethodInfo oMethod = oForm.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic).First(m => m.Name == sMethod && m.GetParameters().Length == aoArgs.Length);
 			return oMethod.Invoke(oForm, aoArgs);
-		}
-
-		/// <summary>
-		/// Runs the action; each modal window it opens on this thread is handed to the next step. A window with
-		/// no step left (an unexpected message) is closed and returned. A null step ends the steps that may not come.
-		/// </summary>
-		private static List<Form> Answering(Action oAction, params Action<Form>[] aoSteps)
-		{
-			List<Form> lstUnexpected = new List<Form>();
-			Queue<Action<Form>> oSteps = new Queue<Action<Form>>(aoSteps.TakeWhile(o => o != null));
-			bool bOptional = aoSteps.Contains(null);
-			HashSet<Form> oSeen = new HashSet<Form>();
-			Exception oFailure = null;
-			DateTime dtGiveUp = DateTime.Now.AddSeconds(30);
-			using (Timer oTimer = new Timer { Interval = 50 })
-			{
-				oTimer.Tick += (oSender, e) =>
-				{
-					foreach (Form oOpen in Application.OpenForms.Cast<Form>().ToList())
-					{
-						bool bTimedOut = DateTime.Now >= dtGiveUp;
-						if (!oOpen.Modal || oOpen.InvokeRequired || !oOpen.Visible || (oSeen.Contains(oOpen) && !bTimedOut))
-							continue;
-						oSeen.Add(oOpen);
-						if (bTimedOut)
-							oFailure = oFailure ?? new TimeoutException("The window '" + oOpen.Text + "' stayed open.");
-						if (oSteps.Count > 0 && oFailure == null)
-						{
-							try { oSteps.Dequeue()(oOpen); }
-							catch (Exception ex) { oFailure = ex; oOpen.DialogResult = DialogResult.Cancel; }
-						}
-						else
-						{
-							lstUnexpected.Add(oOpen);
-							oOpen.DialogResult = DialogResult.Cancel;
-						}
-						break;
-					}
-				};
-				oTimer.Start();
-				oAction();
-				oTimer.Stop();
-			}
-			if (oFailure != null)
-				throw new Exception("A dialog step failed", oFailure);
-			if (!bOptional)
-				Assert.Empty(oSteps);
-			return lstUnexpected;
 		}
 
 		private static string Folder()
@@ -827,36 +736,10 @@ namespace WorkOrder.Tests
 			return iDoc;
 		}
 
+		/// <summary>A saved order with a new number and the columns set as given; returns its id.</summary>
 		private static int Insert(string sSet)
 		{
-			string sNo = "D-" + Guid.NewGuid().ToString("N").Substring(0, 10).ToUpper();
-			Exec("INSERT INTO ORDER_MASTER (ORDER_NO, ORDER_DESCRIPTION) VALUES ('" + sNo + "', 'Order " + sNo + "')");
-			if (sSet.Length > 0)
-				Exec("UPDATE ORDER_MASTER SET " + sSet + " WHERE ORDER_NO = '" + sNo + "'");
-			return Convert.ToInt32(Query("SELECT ORDER_ID FROM ORDER_MASTER WHERE ORDER_NO = '" + sNo + "'").Rows[0][0]);
-		}
-
-		private static readonly Tools oDb = Program.CreateTools();
-
-		private static DataTable Query(string sSql)
-		{
-			using (DbCommand oCmd = oDb.Native.CreateCommand())
-			{
-				oCmd.CommandText = sSql;
-				DataTable oDt = new DataTable();
-				using (DbDataReader oReader = oCmd.ExecuteReader())
-					oDt.Load(oReader);
-				return oDt;
-			}
-		}
-
-		private static void Exec(string sSql)
-		{
-			using (DbCommand oCmd = oDb.Native.CreateCommand())
-			{
-				oCmd.CommandText = sSql;
-				oCmd.ExecuteNonQuery();
-			}
+			return Ui.Insert(NewNumber("D"), sSet);
 		}
 		#endregion Helpers
 	}

@@ -1,13 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Data.Common;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Shared;
 using Xunit;
+using static WorkOrder.Tests.Ui;
 
 namespace WorkOrder.Tests
 {
@@ -22,7 +22,7 @@ namespace WorkOrder.Tests
 		[Fact]
 		public void GeneralSettingsAreSavedWithTheOrderAndShownAgain()
 		{
-			string sNo = NewNumber();
+			string sNo = NewNumber("G");
 			Insert(sNo, "CALENDAR_ID = 1, DOC_REV_SERIES_ID = 1");
 			using (frmOrder oForm = Open(sNo))
 			{
@@ -66,7 +66,7 @@ namespace WorkOrder.Tests
 		[Fact]
 		public void NumbersOutsideTheirLimitsAreRefused()
 		{
-			string sNo = NewNumber();
+			string sNo = NewNumber("G");
 			Insert(sNo, "");
 			using (frmOrder oForm = Open(sNo))
 			{
@@ -91,7 +91,7 @@ namespace WorkOrder.Tests
 		[Fact]
 		public void NumberingTemplatesPickedReplaceTheOrdersOwn()
 		{
-			string sNo = NewNumber();
+			string sNo = NewNumber("G");
 			int iId = Insert(sNo, "");
 			Exec("INSERT INTO ORDER_DOC_NUM_TEMPLATES (ORDER_ID, DOC_NUM_TEMPLATE_ID) VALUES (" + iId + ", 1)");
 			using (frmOrder oForm = Open(sNo))
@@ -122,7 +122,7 @@ namespace WorkOrder.Tests
 		[Fact]
 		public void ReplicationServersAreAssignedWhileManualReplicationIsAllowed()
 		{
-			string sNo = NewNumber();
+			string sNo = NewNumber("G");
 			int iId = Insert(sNo, "");
 			using (frmOrder oForm = Open(sNo))
 			{
@@ -156,7 +156,7 @@ namespace WorkOrder.Tests
 		[Fact]
 		public void RevisionSeriesStepsAreCustomised()
 		{
-			string sNo = NewNumber();
+			string sNo = NewNumber("G");
 			int iSeries = 900 + new Random().Next(99);
 			Exec("DELETE FROM REV_SERIES_DTL_MSTR WHERE REV_SERIES_ID = " + iSeries);
 			Exec("DELETE FROM REV_SERIES_HDR_MST WHERE REV_SERIES_ID = " + iSeries);
@@ -182,7 +182,7 @@ namespace WorkOrder.Tests
 		[Fact]
 		public void PersonalFoldersAreConfiguredListedAndViewedWithTheirItems()
 		{
-			string sNo = NewNumber();
+			string sNo = NewNumber("G");
 			int iId = Insert(sNo, "");
 			Exec("INSERT INTO DOC_INFO (ORDER_ID, DOC_NO, DOC_TITLE, GENO_KEY) VALUES (" + iId + ", '" + sNo + "-D1', 'Plan', 2)");
 			int iDoc = Convert.ToInt32(Query("SELECT IDOC_ID FROM DOC_INFO WHERE DOC_NO = '" + sNo + "-D1'").Rows[0][0]);
@@ -226,7 +226,7 @@ namespace WorkOrder.Tests
 		[Fact]
 		public void SendToPersonalFolderOffersTheProjectFolders()
 		{
-			string sNo = NewNumber();
+			string sNo = NewNumber("G");
 			int iId = Insert(sNo, "");
 			using (frmOrder oForm = Open(sNo))
 			{
@@ -245,7 +245,7 @@ namespace WorkOrder.Tests
 		[Fact]
 		public void DriveRootPathIsConfiguredAndLockedOnceDocumentsAreFiled()
 		{
-			string sNo = NewNumber();
+			string sNo = NewNumber("G");
 			int iId = Insert(sNo, "");
 			string sRoot = Path.Combine(Path.GetTempPath(), "drive-" + sNo);
 			using (frmOrder oForm = Open(sNo))
@@ -280,7 +280,7 @@ namespace WorkOrder.Tests
 		[Fact]
 		public void CustomPropertiesAreEditedInTheirPanelAndSavedWithTheOrder()
 		{
-			string sNo = NewNumber();
+			string sNo = NewNumber("G");
 			int iId = Insert(sNo, "GENO_KEY = 6");
 			using (frmOrder oForm = Open(sNo))
 			{
@@ -316,7 +316,7 @@ namespace WorkOrder.Tests
 		[Fact]
 		public void TimeLogActivitiesOfTheProjectTheStartOpensAreSaved()
 		{
-			string sNo = NewNumber();
+			string sNo = NewNumber("G");
 			int iId = Insert(sNo, "");
 			Exec("INSERT INTO ORDER_TIMELOG_ACTIVITY (ORDER_ID, ACTIVITY_ID) VALUES (" + iId + ", 2)");
 			using (Form oForm = StartTimeLog(sNo))
@@ -338,7 +338,7 @@ namespace WorkOrder.Tests
 		[Fact]
 		public void AFailedTimeLogSaveIsReportedAndKeepsTheForm()
 		{
-			string sNo = NewNumber();
+			string sNo = NewNumber("G");
 			int iId = Insert(sNo, "");
 			using (Form oForm = StartTimeLog(sNo))
 			{
@@ -353,11 +353,6 @@ namespace WorkOrder.Tests
 		}
 
 		#region Helpers
-		private static string NewNumber()
-		{
-			return "G-" + Guid.NewGuid().ToString("N").Substring(0, 10).ToUpper();
-		}
-
 		/// <summary>The window as the start opens it, with the order of that number opened (as the number box does).</summary>
 		private static frmOrder Open(string sNo)
 		{
@@ -379,87 +374,6 @@ namespace WorkOrder.Tests
 			return oForm;
 		}
 
-		private static void Select(TabControl tcTabs, string sPage)
-		{
-			tcTabs.SelectedTab = tcTabs.TabPages.Cast<TabPage>().First(o => o.Name == sPage);
-			Application.DoEvents();
-		}
-
-		private static T Get<T>(object oForm, string sField)
-		{
-			return (T)oForm.GetType().GetField(sField, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(oForm);
-		}
-
-		private static void Click(object oForm, string sHandler, EventArgs e = null)
-		{
-			MethodInfo oMethod = oForm.GetType().GetMethod(sHandler, BindingFlags.Instance | BindingFlags.NonPublic);
-			oMethod.Invoke(oForm, new object[] { oForm, e ?? (oMethod.GetParameters()[1].ParameterType == typeof(EventArgs) ? EventArgs.Empty : null) });
-		}
-
-		private static DataTable Shown(Form oDialog)
-		{
-			return (DataTable)Get<DataGridView>(oDialog, "dgvRows").DataSource;
-		}
-
-		/// <summary>Focuses the row of the search dialog whose column holds the value, and confirms.</summary>
-		private static void PickRow(Form oDialog, string sColumn, string sValue)
-		{
-			DataGridView dgvRows = Get<DataGridView>(oDialog, "dgvRows");
-			dgvRows.CurrentCell = dgvRows.Rows.Cast<DataGridViewRow>().First(o => o.Cells[sColumn].Value.ToString() == sValue).Cells[sColumn];
-			oDialog.DialogResult = DialogResult.OK;
-		}
-
-		/// <summary>Ticks the row of the dialog whose column holds the value, and confirms.</summary>
-		private static void TickRow(Form oDialog, string sColumn, string sValue)
-		{
-			Shown(oDialog).Rows.Cast<DataRow>().First(o => o[sColumn].ToString() == sValue)["SELECTED"] = true;
-			oDialog.DialogResult = DialogResult.OK;
-		}
-
-		/// <summary>
-		/// Runs the action; each modal window it opens on this thread is handed to the next step. A
-		/// window with no step left (an unexpected message) is closed and returned.
-		/// </summary>
-		private static List<Form> Answering(Action oAction, params Action<Form>[] aoSteps)
-		{
-			List<Form> lstUnexpected = new List<Form>();
-			Queue<Action<Form>> oSteps = new Queue<Action<Form>>(aoSteps);
-			HashSet<Form> oSeen = new HashSet<Form>();
-			using (Timer oTimer = new Timer { Interval = 50 })
-			{
-				oTimer.Tick += (oSender, e) =>
-				{
-					foreach (Form oOpen in Application.OpenForms)
-					{
-						if (!oOpen.Modal || oOpen.InvokeRequired || !oOpen.Visible || oSeen.Contains(oOpen))
-							continue;
-						oSeen.Add(oOpen);
-						if (oSteps.Count > 0)
-							oOpen.BeginInvoke(oSteps.Dequeue(), oOpen);
-						else
-						{
-							lstUnexpected.Add(oOpen);
-							oOpen.DialogResult = DialogResult.Cancel;
-						}
-						break;
-					}
-				};
-				oTimer.Start();
-				oAction();
-				oTimer.Stop();
-			}
-			Assert.Empty(oSteps);
-			return lstUnexpected;
-		}
-
-		private static int Insert(string sNo, string sSet)
-		{
-			Exec("INSERT INTO ORDER_MASTER (ORDER_NO, ORDER_DESCRIPTION) VALUES ('" + sNo + "', 'Order " + sNo + "')");
-			if (sSet.Length > 0)
-				Exec("UPDATE ORDER_MASTER SET " + sSet + " WHERE ORDER_NO = '" + sNo + "'");
-			return Convert.ToInt32(Order(sNo)["ORDER_ID"]);
-		}
-
 		private static DataRow Order(string sNo)
 		{
 			return Query("SELECT * FROM ORDER_MASTER WHERE ORDER_NO = '" + sNo + "'").Rows[0];
@@ -468,29 +382,6 @@ namespace WorkOrder.Tests
 		private static int[] Templates(int iId)
 		{
 			return Query("SELECT DOC_NUM_TEMPLATE_ID FROM ORDER_DOC_NUM_TEMPLATES WHERE ORDER_ID = " + iId).Rows.Cast<DataRow>().Select(o => Convert.ToInt32(o[0])).ToArray();
-		}
-
-		private static readonly Tools oDb = Program.CreateTools();
-
-		private static DataTable Query(string sSql)
-		{
-			using (DbCommand oCmd = oDb.Native.CreateCommand())
-			{
-				oCmd.CommandText = sSql;
-				DataTable oDt = new DataTable();
-				using (DbDataReader oReader = oCmd.ExecuteReader())
-					oDt.Load(oReader);
-				return oDt;
-			}
-		}
-
-		private static void Exec(string sSql)
-		{
-			using (DbCommand oCmd = oDb.Native.CreateCommand())
-			{
-				oCmd.CommandText = sSql;
-				oCmd.ExecuteNonQuery();
-			}
 		}
 		#endregion Helpers
 	}

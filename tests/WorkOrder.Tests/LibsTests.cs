@@ -4,6 +4,7 @@ using System.IO;
 using ClosedXML.Excel;
 using Shared;
 using Xunit;
+using static WorkOrder.Tests.Ui;
 
 namespace WorkOrder.Tests
 {
@@ -65,18 +66,6 @@ namespace WorkOrder.Tests
 			}
 			oDsBlocks.Tables[0].Rows[0]["START_SERIAL_NO"] = 9;
 			Assert.Equal((int)NucleusEnumerators.MethodReturnCodes.Success, oNumGen.ValidateStartNumberForAutoGenBlocks(ref oDsBlocks, ref oDsInvalid, ref sMsg));
-		}
-
-		private static void Exec(Tools oTools, params string[] asSql)
-		{
-			foreach (string sSql in asSql)
-			{
-				using (System.Data.Common.DbCommand oCmd = oTools.Native.CreateCommand())
-				{
-					oCmd.CommandText = sSql;
-					oCmd.ExecuteNonQuery();
-				}
-			}
 		}
 
 		[Fact]

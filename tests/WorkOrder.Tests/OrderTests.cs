@@ -1,11 +1,8 @@
 using System;
-using System.Collections.Generic;
 using System.Data;
-using System.Data.Common;
-using System.Reflection;
 using System.Windows.Forms;
-using Shared;
 using Xunit;
+using static WorkOrder.Tests.Ui;
 
 namespace WorkOrder.Tests
 {
@@ -18,7 +15,7 @@ namespace WorkOrder.Tests
 		[Fact]
 		public void NewProjectIsSavedAsAnOrderAndShownWithOneId()
 		{
-			string sNo = NewNumber();
+			string sNo = NewNumber("T");
 			using (frmOrder oForm = Open())
 			{
 				Click(oForm, "tssNewProject_Click");
@@ -43,7 +40,7 @@ namespace WorkOrder.Tests
 		[Fact]
 		public void TypingANumberOpensThatOrderAndAnUnknownNumberOpensNothing()
 		{
-			string sNo = NewNumber();
+			string sNo = NewNumber("T");
 			int iId = Insert(sNo, "CUSTOMER = 'ACME', PROJECT_MANAGER = 'JSMITH', GENO_KEY = 6, START_DATE = '2024-03-05', END_DATE = '2024-12-31'");
 			using (frmOrder oForm = Open())
 			{
@@ -66,7 +63,7 @@ namespace WorkOrder.Tests
 		[Fact]
 		public void EditedHeaderIsSaved()
 		{
-			string sNo = NewNumber();
+			string sNo = NewNumber("T");
 			Insert(sNo, "PROJECT_MANAGER = 'JSMITH', GENO_KEY = 6, START_DATE = '2024-03-05'");
 			using (frmOrder oForm = Open())
 			{
@@ -102,7 +99,7 @@ namespace WorkOrder.Tests
 		[Fact]
 		public void EndDateBeforeStartDateIsNotSaved()
 		{
-			string sNo = NewNumber();
+			string sNo = NewNumber("T");
 			Insert(sNo, "START_DATE = '2024-03-05'");
 			using (frmOrder oForm = Open())
 			{
@@ -121,7 +118,7 @@ namespace WorkOrder.Tests
 		[Fact]
 		public void DeleteRemovesTheOrderAfterTheUserAgrees()
 		{
-			string sNo = NewNumber();
+			string sNo = NewNumber("T");
 			Insert(sNo, "");
 			using (frmOrder oForm = Open())
 			{
@@ -138,7 +135,7 @@ namespace WorkOrder.Tests
 		[Fact]
 		public void ClearEmptiesTheWindow()
 		{
-			string sNo = NewNumber();
+			string sNo = NewNumber("T");
 			Insert(sNo, "");
 			using (frmOrder oForm = Open())
 			{
@@ -159,7 +156,7 @@ namespace WorkOrder.Tests
 			using (frmOrder oForm = Open())
 			{
 				Click(oForm, "tssNewProject_Click");
-				Get<TextBox>(oForm, "txtOrderNo").Text = NewNumber();
+				Get<TextBox>(oForm, "txtOrderNo").Text = NewNumber("T");
 				Answering(() => Click(oForm, "btnClose_Click"), oDialog => oDialog.DialogResult = DialogResult.Cancel);
 				Assert.True(oForm.Visible);
 
@@ -171,7 +168,7 @@ namespace WorkOrder.Tests
 		[Fact]
 		public void ATabLoadsItsDataOnTheFirstVisitOnly()
 		{
-			string sNo = NewNumber();
+			string sNo = NewNumber("T");
 			int iId = Insert(sNo, "");
 			Exec("INSERT INTO ORDER_TYPE (ORDER_ID, ORDER_TYPE_ID, ITEM_NAME, SITE_NAME) VALUES (" + iId + ", 1, 'Item 1', 'Site 1')");
 			using (frmOrder oForm = Open())
@@ -191,7 +188,7 @@ namespace WorkOrder.Tests
 		[Fact]
 		public void ReopenKeepsTheReasonAndTheHistoryShowsIt()
 		{
-			string sNo = NewNumber();
+			string sNo = NewNumber("T");
 			int iId = Insert(sNo, "");
 			using (frmOrder oForm = Open())
 			{
@@ -225,7 +222,7 @@ namespace WorkOrder.Tests
 		[Fact]
 		public void ApproveCompleteArchiveAndReopenMoveTheOrderThroughItsStatuses()
 		{
-			string sNo = NewNumber();
+			string sNo = NewNumber("T");
 			Insert(sNo, "");
 			using (frmOrder oForm = Open())
 			{
@@ -256,7 +253,7 @@ namespace WorkOrder.Tests
 		[Fact]
 		public void CreateFromAnExistingProjectOpensTheCopy()
 		{
-			string sNo = NewNumber();
+			string sNo = NewNumber("T");
 			int iId = Insert(sNo, "");
 			using (frmOrder oForm = Open())
 			{
@@ -275,128 +272,10 @@ namespace WorkOrder.Tests
 		}
 
 		#region Helpers
-		private static string NewNumber()
-		{
-			return "T-" + Guid.NewGuid().ToString("N").Substring(0, 10).ToUpper();
-		}
-
-		/// <summary>The window as the start opens it (a new project), shown.</summary>
-		private static frmOrder Open()
-		{
-			Tools oTools = Program.CreateTools();
-			frmOrder oForm = new frmOrder(ref oTools);
-			oForm.Show();
-			Application.DoEvents();
-			return oForm;
-		}
-
-		private static void Lookup(frmOrder oForm, string sNo)
-		{
-			Get<TextBox>(oForm, "txtOrderNo").Text = sNo;
-			Click(oForm, "txtOrderNo_KeyDown", new KeyEventArgs(Keys.Enter));
-		}
-
-		private static void Select(TabControl tcTabs, string sPage)
-		{
-			foreach (TabPage tpPage in tcTabs.TabPages)
-				if (tpPage.Name == sPage)
-					tcTabs.SelectedTab = tpPage;
-			Application.DoEvents();
-		}
-
-		private static T Get<T>(object oForm, string sField)
-		{
-			return (T)oForm.GetType().GetField(sField, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(oForm);
-		}
-
-		private static void Click(object oForm, string sHandler, EventArgs e = null)
-		{
-			MethodInfo oMethod = oForm.GetType().GetMethod(sHandler, BindingFlags.Instance | BindingFlags.NonPublic);
-			oMethod.Invoke(oForm, new object[] { oForm, e ?? (oMethod.GetParameters()[1].ParameterType == typeof(EventArgs) ? EventArgs.Empty : null) });
-		}
-
-		/// <summary>Picks the row of the search dialog whose column holds the value, and confirms.</summary>
-		private static void PickRow(Form oDialog, string sColumn, string sValue)
-		{
-			DataGridView dgvRows = Get<DataGridView>(oDialog, "dgvRows");
-			foreach (DataGridViewRow oRow in dgvRows.Rows)
-				if (oRow.Cells[sColumn].Value.ToString() == sValue)
-					dgvRows.CurrentCell = oRow.Cells[sColumn];
-			oDialog.DialogResult = DialogResult.OK;
-		}
-
-		/// <summary>
-		/// Runs the action; each modal window it opens on this thread is handed to the next step. A
-		/// window with no step left (an unexpected message) is closed and returned.
-		/// </summary>
-		private static List<Form> Answering(Action oAction, params Action<Form>[] aoSteps)
-		{
-			List<Form> lstUnexpected = new List<Form>();
-			Queue<Action<Form>> oSteps = new Queue<Action<Form>>(aoSteps);
-			HashSet<Form> oSeen = new HashSet<Form>();
-			using (Timer oTimer = new Timer { Interval = 50 })
-			{
-				oTimer.Tick += (oSender, e) =>
-				{
-					foreach (Form oOpen in Application.OpenForms)
-					{
-						if (!oOpen.Modal || oOpen.InvokeRequired || !oOpen.Visible || oSeen.Contains(oOpen))
-							continue;
-						oSeen.Add(oOpen);
-						// The step runs after this tick returns, so that the windows it opens get their turn.
-						if (oSteps.Count > 0)
-							oOpen.BeginInvoke(oSteps.Dequeue(), oOpen);
-						else
-						{
-							lstUnexpected.Add(oOpen);
-							oOpen.DialogResult = DialogResult.Cancel;
-						}
-						break;
-					}
-				};
-				oTimer.Start();
-				oAction();
-				oTimer.Stop();
-			}
-			Assert.Empty(oSteps);
-			return lstUnexpected;
-		}
-
-		private static int Insert(string sNo, string sSet)
-		{
-			Exec("INSERT INTO ORDER_MASTER (ORDER_NO, ORDER_DESCRIPTION) VALUES ('" + sNo + "', 'Order " + sNo + "')");
-			if (sSet.Length > 0)
-				Exec("UPDATE ORDER_MASTER SET " + sSet + " WHERE ORDER_NO = '" + sNo + "'");
-			return Convert.ToInt32(Order(sNo)["ORDER_ID"]);
-		}
-
 		private static DataRow Order(string sNo)
 		{
 			DataTable oDt = Query("SELECT * FROM ORDER_MASTER WHERE ORDER_NO = '" + sNo + "'");
 			return oDt.Rows.Count > 0 ? oDt.Rows[0] : null;
-		}
-
-		private static readonly Tools oDb = Program.CreateTools();
-
-		private static DataTable Query(string sSql)
-		{
-			using (DbCommand oCmd = oDb.Native.CreateCommand())
-			{
-				oCmd.CommandText = sSql;
-				DataTable oDt = new DataTable();
-				using (DbDataReader oReader = oCmd.ExecuteReader())
-					oDt.Load(oReader);
-				return oDt;
-			}
-		}
-
-		private static void Exec(string sSql)
-		{
-			using (DbCommand oCmd = oDb.Native.CreateCommand())
-			{
-				oCmd.CommandText = sSql;
-				oCmd.ExecuteNonQuery();
-			}
 		}
 		#endregion Helpers
 	}

@@ -1,12 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Data.Common;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Shared;
 using Xunit;
+using static WorkOrder.Tests.Ui;
 
 namespace WorkOrder.Tests
 {
@@ -490,9 +490,7 @@ namespace WorkOrder.Tests
 		/// <summary>A new saved order; returns its id.</summary>
 		private static int NewOrder()
 		{
-			string sNo = "P-" + Guid.NewGuid().ToString("N").Substring(0, 10).ToUpper();
-			Exec("INSERT INTO ORDER_MASTER (ORDER_NO, ORDER_DESCRIPTION) VALUES ('" + sNo + "', 'Order " + sNo + "')");
-			return Convert.ToInt32(Query("SELECT ORDER_ID FROM ORDER_MASTER WHERE ORDER_NO = '" + sNo + "'").Rows[0][0]);
+			return Insert(NewNumber("P"));
 		}
 
 		/// <summary>The main window as the start opens it, on the order (looked up by its number), with a tab shown.</summary>
@@ -505,11 +503,7 @@ namespace WorkOrder.Tests
 			Application.DoEvents();
 			Get<TextBox>(oForm, "txtOrderNo").Text = Query("SELECT ORDER_NO FROM ORDER_MASTER WHERE ORDER_ID = " + iId).Rows[0][0].ToString();
 			Assert.Empty(Answering(() => Click(oForm, "txtOrderNo_KeyDown", new KeyEventArgs(Keys.Enter))));
-			TabControl tcWO = Get<TabControl>(oForm, "tcWO");
-			foreach (TabPage tpPage in tcWO.TabPages)
-				if (tpPage.Name == sTab)
-					tcWO.SelectedTab = tpPage;
-			Application.DoEvents();
+			Select(Get<TabControl>(oForm, "tcWO"), sTab);
 			return oForm;
 		}
 
@@ -539,24 +533,6 @@ namespace WorkOrder.Tests
 			Assert.Fail("No row has " + sColumn + " = " + oValue);
 		}
 
-		/// <summary>Picks the row of the search dialog whose column holds the value, and confirms.</summary>
-		private static void PickRow(Form oDialog, string sColumn, string sValue)
-		{
-			DataGridView dgvRows = Get<DataGridView>(oDialog, "dgvRows");
-			foreach (DataGridViewRow oRow in dgvRows.Rows)
-				if (oRow.Cells[sColumn].Value.ToString() == sValue)
-					dgvRows.CurrentCell = oRow.Cells[sColumn];
-			oDialog.DialogResult = DialogResult.OK;
-		}
-
-		/// <summary>Answers the file dialog (under Mono a form whose owner field is the dialog): the file's name typed, then Open or Save.</summary>
-		private static void ChooseFile(Form oDialog, string sFile)
-		{
-			FileDialog oFileDialog = (FileDialog)oDialog.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(oDialog);
-			((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(oFileDialog)).Text = sFile;
-			((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(oFileDialog)).PerformClick();
-		}
-
 		/// <summary>Ticks exactly the rows of the code dialog whose column holds one of the codes, and confirms.</summary>
 		private static void Tick(Form oCodes, string sColumn, params string[] asCodes)
 		{
@@ -579,17 +555,6 @@ namespace WorkOrder.Tests
 		private static DataTable Grid(frmOrder oForm)
 		{
 			return (DataTable)Get<DevExpress.XtraGrid.GridControl>(oForm, "grdRuleOfCredit").DataSource;
-		}
-
-		private static T Get<T>(object oForm, string sField)
-		{
-			return (T)oForm.GetType().GetField(sField, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(oForm);
-		}
-
-		private static void Click(object oForm, string sHandler, EventArgs e = null)
-		{
-			MethodInfo oMethod = oForm.GetType().GetMethod(sHandler, BindingFlags.Instance | BindingFlags.NonPublic);
-			oMethod.Invoke(oForm, new object[] { oForm, e ?? (oMethod.GetParameters()[1].ParameterType == typeof(EventArgs) ? EventArgs.Empty : null) });
 		}
 
 		/// <summary>
@@ -660,29 +625,6 @@ namespace WorkOrder.Tests
 			foreach (Control oChild in oControl.Controls)
 				sText += (oChild is Label ? oChild.Text + " " : string.Empty) + Texts(oChild);
 			return sText;
-		}
-
-		private static readonly Tools oDb = Program.CreateTools();
-
-		private static DataTable Query(string sSql)
-		{
-			using (DbCommand oCmd = oDb.Native.CreateCommand())
-			{
-				oCmd.CommandText = sSql;
-				DataTable oDt = new DataTable();
-				using (DbDataReader oReader = oCmd.ExecuteReader())
-					oDt.Load(oReader);
-				return oDt;
-			}
-		}
-
-		private static void Exec(string sSql)
-		{
-			using (DbCommand oCmd = oDb.Native.CreateCommand())
-			{
-				oCmd.CommandText = sSql;
-				oCmd.ExecuteNonQuery();
-			}
 		}
 		#endregion Helpers
 	}

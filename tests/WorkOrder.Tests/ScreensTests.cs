@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Shared;
 using Xunit;
+using static WorkOrder.Tests.Ui;
 
 namespace WorkOrder.Tests
 {
@@ -355,18 +356,6 @@ namespace WorkOrder.Tests
 				if (oFailure != null)
 				{
 					throw new Exception("The dialog's driver failed", oFailure);
-				}
-			}
-		}
-
-		private static void Exec(Tools oTools, params string[] asSql)
-		{
-			foreach (string sSql in asSql)
-			{
-				using (System.Data.Common.DbCommand oCmd = oTools.Native.CreateCommand())
-				{
-					oCmd.CommandText = sSql;
-					oCmd.ExecuteNonQuery();
 				}
 			}
 		}

@@ -1,7 +1,5 @@
 using System;
-using System.Collections.Generic;
 using System.Data;
-using System.Data.Common;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -9,8 +7,8 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
-using Shared;
 using Xunit;
+using static WorkOrder.Tests.Ui;
 
 namespace WorkOrder.Tests
 {
@@ -24,7 +22,7 @@ namespace WorkOrder.Tests
 		[Fact]
 		public void TheTeamTabShowsTheMembersWithTheirRoles()
 		{
-			string sNo = NewNumber();
+			string sNo = NewNumber("T");
 			int iId = OrderWithTeam(sNo);
 			using (frmOrder oForm = Open())
 			{
@@ -50,7 +48,7 @@ namespace WorkOrder.Tests
 		[Fact]
 		public void RightsCalendarAndDurationBasisAreStoredBySave()
 		{
-			string sNo = NewNumber();
+			string sNo = NewNumber("T");
 			int iId = OrderWithTeam(sNo);
 			using (frmOrder oForm = Open())
 			{
@@ -77,7 +75,7 @@ namespace WorkOrder.Tests
 		[Fact]
 		public void UsersJoinTheTeamFromThePickerAndByDiscipline()
 		{
-			string sNo = NewNumber();
+			string sNo = NewNumber("T");
 			int iId = OrderWithTeam(sNo);
 			string sPicked = NewUser("");
 			string sCivil = NewUser("CIV");
@@ -98,7 +96,7 @@ namespace WorkOrder.Tests
 		[Fact]
 		public void RemoveTakesTheMemberAndHisRolesOffAfterTheUserAgrees()
 		{
-			string sNo = NewNumber();
+			string sNo = NewNumber("T");
 			int iId = OrderWithTeam(sNo);
 			using (frmOrder oForm = Open())
 			{
@@ -119,7 +117,7 @@ namespace WorkOrder.Tests
 		[Fact]
 		public void APositionIsGivenToTheFocusedMemberAndTakenAway()
 		{
-			string sNo = NewNumber();
+			string sNo = NewNumber("T");
 			int iId = OrderWithTeam(sNo);
 			string sStored = "SELECT POSITION_CODE FROM ORDER_RESOURCES WHERE ORDER_ID = " + iId + " AND LOGIN_NAME = 'JSMITH'";
 			using (frmOrder oForm = Open())
@@ -140,7 +138,7 @@ namespace WorkOrder.Tests
 		[Fact]
 		public void TheResourcePoolGivesRolesAndKeepsEachMembersBudget()
 		{
-			string sNo = NewNumber();
+			string sNo = NewNumber("T");
 			int iId = OrderWithTeam(sNo);
 			Exec("INSERT INTO ORDER_RES_GROUP (ORDER_ID, USER_GROUP_ID, LOGIN_NAME, BUDGETED_DURATION) VALUES (" + iId + ", 2, 'ADMIN', 10)");
 			using (frmOrder oForm = Open())
@@ -165,7 +163,7 @@ namespace WorkOrder.Tests
 		[Fact]
 		public void AMembersGroupsAndBudgetAreSavedFromUserGroups()
 		{
-			string sNo = NewNumber();
+			string sNo = NewNumber("T");
 			int iId = OrderWithTeam(sNo);
 			using (frmOrder oForm = Open())
 			{
@@ -193,7 +191,7 @@ namespace WorkOrder.Tests
 		[Fact]
 		public void AUserGroupsSaveThatFailsKeepsTheDialogOpenAndTheTeamAsItWas()
 		{
-			string sNo = NewNumber();
+			string sNo = NewNumber("T");
 			int iId = OrderWithTeam(sNo);
 			using (frmOrder oForm = Open())
 			{
@@ -215,7 +213,7 @@ namespace WorkOrder.Tests
 		[Fact]
 		public void RefreshWorkflowTellsItIsDone()
 		{
-			string sNo = NewNumber();
+			string sNo = NewNumber("T");
 			OrderWithTeam(sNo);
 			using (frmOrder oForm = Open())
 			{
@@ -229,7 +227,7 @@ namespace WorkOrder.Tests
 		[Fact]
 		public void ViewResourcesAreAddedAndRemovedAndAllResourcesIsSaved()
 		{
-			string sNo = NewNumber();
+			string sNo = NewNumber("T");
 			int iId = OrderWithTeam(sNo);
 			string sViewer = NewUser("", "O'V");
 			Exec("INSERT INTO ORDER_VIEW_RESOURCES (ORDER_ID, LOGIN_NAME) VALUES (" + iId + ", 'JSMITH')");
@@ -261,7 +259,7 @@ namespace WorkOrder.Tests
 		[Fact]
 		public void ExternalResourcesAreAddedEditedAndRemoved()
 		{
-			string sNo = NewNumber();
+			string sNo = NewNumber("T");
 			int iId = OrderWithTeam(sNo);
 			Exec("INSERT INTO ORDER_RESOURCES_EXTERNAL (ORDER_ID, EMAIL_NAME, EMAIL_ADDRESS, DESIGNATION, COMPANY) VALUES (" + iId + ", 'Ann Lee', 'ann@client.example', 'Reviewer', 'Client')");
 			using (frmOrder oForm = Open())
@@ -319,11 +317,6 @@ namespace WorkOrder.Tests
 			return sLogin;
 		}
 
-		private static string NewNumber()
-		{
-			return "T-" + Guid.NewGuid().ToString("N").Substring(0, 10).ToUpper();
-		}
-
 		private static DataView Team(frmOrder oForm)
 		{
 			return (DataView)Get<GridControl>(oForm, "grdPrjTeam").DataSource;
@@ -368,118 +361,10 @@ namespace WorkOrder.Tests
 				.Where(o => o.FieldType == typeof(string)).Select(o => o.GetValue(oMessage)));
 		}
 
-		/// <summary>The window as the start opens it (a new project), shown.</summary>
-		private static frmOrder Open()
-		{
-			Tools oTools = Program.CreateTools();
-			frmOrder oForm = new frmOrder(ref oTools);
-			oForm.Show();
-			Application.DoEvents();
-			return oForm;
-		}
-
-		private static void Lookup(frmOrder oForm, string sNo)
-		{
-			Get<TextBox>(oForm, "txtOrderNo").Text = sNo;
-			Click(oForm, "txtOrderNo_KeyDown", new KeyEventArgs(Keys.Enter));
-		}
-
-		private static void Select(TabControl tcTabs, string sPage)
-		{
-			tcTabs.SelectedTab = tcTabs.TabPages.Cast<TabPage>().First(o => o.Name == sPage);
-			Application.DoEvents();
-		}
-
-		private static T Get<T>(object oForm, string sField)
-		{
-			return (T)oForm.GetType().GetField(sField, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(oForm);
-		}
-
-		private static void Click(object oForm, string sHandler, EventArgs e = null)
-		{
-			MethodInfo oMethod = oForm.GetType().GetMethod(sHandler, BindingFlags.Instance | BindingFlags.NonPublic);
-			oMethod.Invoke(oForm, new object[] { oForm, e ?? (oMethod.GetParameters()[1].ParameterType == typeof(EventArgs) ? EventArgs.Empty : null) });
-		}
-
 		/// <summary>Clicks once the step has returned, so that the message the click opens comes up in the dialog's own loop.</summary>
 		private static void Later(Form oDialog, string sHandler)
 		{
 			oDialog.BeginInvoke(new Action(() => Click(oDialog, sHandler)));
-		}
-
-		/// <summary>Focuses the row of the search dialog whose column holds the value, and confirms.</summary>
-		private static void PickRow(Form oDialog, string sColumn, string sValue)
-		{
-			DataGridView dgvRows = Get<DataGridView>(oDialog, "dgvRows");
-			dgvRows.CurrentCell = dgvRows.Rows.Cast<DataGridViewRow>().First(o => o.Cells[sColumn].Value.ToString() == sValue).Cells[sColumn];
-			oDialog.DialogResult = DialogResult.OK;
-		}
-
-		/// <summary>Ticks the row of the picker whose column holds the value, and confirms.</summary>
-		private static void TickRow(Form oDialog, string sColumn, string sValue)
-		{
-			DataTable oDtRows = (DataTable)Get<DataGridView>(oDialog, "dgvRows").DataSource;
-			oDtRows.Rows.Cast<DataRow>().First(o => o[sColumn].ToString() == sValue)["SELECTED"] = true;
-			oDialog.DialogResult = DialogResult.OK;
-		}
-
-		/// <summary>
-		/// Runs the action; each modal window it opens on this thread is handed to the next step. A
-		/// window with no step left (an unexpected message) is closed and returned.
-		/// </summary>
-		private static List<Form> Answering(Action oAction, params Action<Form>[] aoSteps)
-		{
-			List<Form> lstUnexpected = new List<Form>();
-			Queue<Action<Form>> oSteps = new Queue<Action<Form>>(aoSteps);
-			HashSet<Form> oSeen = new HashSet<Form>();
-			using (Timer oTimer = new Timer { Interval = 50 })
-			{
-				oTimer.Tick += (oSender, e) =>
-				{
-					foreach (Form oOpen in Application.OpenForms)
-					{
-						if (!oOpen.Modal || oOpen.InvokeRequired || !oOpen.Visible || oSeen.Contains(oOpen))
-							continue;
-						oSeen.Add(oOpen);
-						if (oSteps.Count > 0)
-							oSteps.Dequeue()(oOpen);
-						else
-						{
-							lstUnexpected.Add(oOpen);
-							oOpen.DialogResult = DialogResult.Cancel;
-						}
-						break;
-					}
-				};
-				oTimer.Start();
-				oAction();
-				oTimer.Stop();
-			}
-			Assert.Empty(oSteps);
-			return lstUnexpected;
-		}
-
-		private static readonly Tools oDb = Program.CreateTools();
-
-		private static DataTable Query(string sSql)
-		{
-			using (DbCommand oCmd = oDb.Native.CreateCommand())
-			{
-				oCmd.CommandText = sSql;
-				DataTable oDt = new DataTable();
-				using (DbDataReader oReader = oCmd.ExecuteReader())
-					oDt.Load(oReader);
-				return oDt;
-			}
-		}
-
-		private static void Exec(string sSql)
-		{
-			using (DbCommand oCmd = oDb.Native.CreateCommand())
-			{
-				oCmd.CommandText = sSql;
-				oCmd.ExecuteNonQuery();
-			}
 		}
 		#endregion Helpers
 	}

@@ -1,11 +1,9 @@
 using System;
-using System.Collections.Generic;
 using System.Data;
-using System.Data.Common;
 using System.Reflection;
 using System.Windows.Forms;
-using Shared;
 using Xunit;
+using static WorkOrder.Tests.Ui;
 
 namespace WorkOrder.Tests
 {
@@ -18,7 +16,7 @@ namespace WorkOrder.Tests
 		[Fact]
 		public void TransmittalTypeIsAddedWithNumberingDistributionAndLinkedStatuses()
 		{
-			int iId = Insert("");
+			int iId = Insert(NewNumber("T"));
 			Exec("INSERT INTO ORDER_LCS (ORDER_ID, STATUS_CODE) VALUES (" + iId + ", 'WIP'), (" + iId + ", 'IFR')");
 			using (frmOrder oForm = Open(iId, "tpTransmittal"))
 			{
@@ -183,7 +181,7 @@ namespace WorkOrder.Tests
 		[Fact]
 		public void BoardIsAddedWithItsMembers()
 		{
-			int iId = Insert("");
+			int iId = Insert(NewNumber("T"));
 			using (frmOrder oForm = Open(iId, "tpBoards"))
 			{
 				int iPermanent = -1, iInvitees = -1;
@@ -208,7 +206,7 @@ namespace WorkOrder.Tests
 		[Fact]
 		public void BoardDetailsChangeItsNextSerialNumber()
 		{
-			int iId = Insert("");
+			int iId = Insert(NewNumber("T"));
 			string sBoard = InsertBoard(iId);
 			Exec("INSERT INTO ORDER_MOM_BOARD (ORDER_ID, BOARD_CODE, NEXT_SERIAL_NO) VALUES (" + iId + ", 'BRD1', 3)");
 			using (frmOrder oForm = Open(iId, "tpBoards"))
@@ -231,7 +229,7 @@ namespace WorkOrder.Tests
 		[Fact]
 		public void DefaultBoardIsSetAndABoardRemoved()
 		{
-			int iId = Insert("");
+			int iId = Insert(NewNumber("T"));
 			string sBoard = InsertBoard(iId);
 			Exec("INSERT INTO ORDER_MOM_BOARD (ORDER_ID, BOARD_CODE, IS_DEFAULT) VALUES (" + iId + ", 'BRD1', 1)");
 			using (frmOrder oForm = Open(iId, "tpBoards"))
@@ -254,7 +252,7 @@ namespace WorkOrder.Tests
 		[Fact]
 		public void LifeCycleStatusesAreAddedGivenARevisionSeriesAndRemoved()
 		{
-			int iId = Insert("");
+			int iId = Insert(NewNumber("T"));
 			using (frmOrder oForm = Open(iId, "tpLCS"))
 			{
 				Assert.False(Get<Button>(oForm, "btnLcsEdit").Enabled);
@@ -289,51 +287,17 @@ namespace WorkOrder.Tests
 		/// <summary>An order with the statuses WIP and IFR and the type TR (template 2, PDF) linked to both.</summary>
 		private static int InsertWithType()
 		{
-			int iId = Insert("");
+			int iId = Insert(NewNumber("T"));
 			Exec("INSERT INTO ORDER_LCS (ORDER_ID, STATUS_CODE) VALUES (" + iId + ", 'WIP'), (" + iId + ", 'IFR')");
 			Exec("INSERT INTO ORDER_TRANSMITTAL_TYPES (ORDER_ID, TRANS_TYPE_CODE, NUM_TEMPLATE_ID, CONVERT_RPT_TO_PDF) VALUES (" + iId + ", 'TR', 2, 1)");
 			Exec("INSERT INTO ORDER_TRANS_TYPE_LCS (ORDER_ID, TRANS_TYPE_CODE, STATUS_CODE) VALUES (" + iId + ", 'TR', 'IFR'), (" + iId + ", 'TR', 'WIP')");
 			return iId;
 		}
 
-		/// <summary>The window as the start opens it, with the order looked up by its number and the tab shown.</summary>
-		private static frmOrder Open(int iId, string sTab)
-		{
-			Tools oTools = Program.CreateTools();
-			frmOrder oForm = new frmOrder(ref oTools);
-			oForm.Show();
-			Application.DoEvents();
-			Get<TextBox>(oForm, "txtOrderNo").Text = Query("SELECT ORDER_NO FROM ORDER_MASTER WHERE ORDER_ID = " + iId).Rows[0][0].ToString();
-			Assert.Empty(Answering(() => Click(oForm, "txtOrderNo_KeyDown", new KeyEventArgs(Keys.Enter))));
-			TabControl tcWO = Get<TabControl>(oForm, "tcWO");
-			foreach (TabPage tpPage in tcWO.TabPages)
-				if (tpPage.Name == sTab)
-					tcWO.SelectedTab = tpPage;
-			Application.DoEvents();
-			return oForm;
-		}
-
 		private static DataTable Rows(object oForm, string sGrid)
 		{
 			object oSource = Get<DevExpress.XtraGrid.GridControl>(oForm, sGrid).DataSource;
 			return oSource is DataView ? ((DataView)oSource).ToTable() : (DataTable)oSource;
-		}
-
-		private static T Get<T>(object oForm, string sField)
-		{
-			for (Type oType = oForm.GetType(); oType != null; oType = oType.BaseType)
-			{
-				FieldInfo oField = oType.GetField(sField, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-				if (oField != null)
-					return (T)oField.GetValue(oForm);
-			}
-			throw new ArgumentException(sField);
-		}
-
-		private static void Click(object oForm, string sHandler, EventArgs e = null)
-		{
-			MethodInfo oMethod = oForm.GetType().GetMethod(sHandler, BindingFlags.Instance | BindingFlags.NonPublic);
-			oMethod.Invoke(oForm, new object[] { oForm, e ?? (oMethod.GetParameters()[1].ParameterType == typeof(EventArgs) ? EventArgs.Empty : null) });
 		}
 
 		/// <summary>Focuses the row of a pick list whose column holds the value, and confirms.</summary>
@@ -356,77 +320,6 @@ namespace WorkOrder.Tests
 			foreach (DataRow oRow in Get<DataTable>(oDialog, "oDtRows").Rows)
 				oRow["SELECTED"] = Array.IndexOf(asValues, oRow[sColumn].ToString()) >= 0;
 			oDialog.DialogResult = DialogResult.OK;
-		}
-
-		/// <summary>
-		/// Runs the action; each modal window it opens on this thread is handed to the next step. A
-		/// window with no step left (an unexpected message) is closed and returned.
-		/// </summary>
-		private static List<Form> Answering(Action oAction, params Action<Form>[] aoSteps)
-		{
-			List<Form> lstUnexpected = new List<Form>();
-			Queue<Action<Form>> oSteps = new Queue<Action<Form>>(aoSteps);
-			HashSet<Form> oSeen = new HashSet<Form>();
-			using (Timer oTimer = new Timer { Interval = 50 })
-			{
-				oTimer.Tick += (oSender, e) =>
-				{
-					foreach (Form oOpen in Application.OpenForms)
-					{
-						if (!oOpen.Modal || oOpen.InvokeRequired || !oOpen.Visible || oSeen.Contains(oOpen))
-							continue;
-						oSeen.Add(oOpen);
-						// The step runs after the tick, so that the windows it opens are answered by the next ticks.
-						if (oSteps.Count > 0)
-						{
-							Action<Form> oStep = oSteps.Dequeue();
-							Form oWindow = oOpen;
-							oOpen.BeginInvoke((Action)(() => oStep(oWindow)));
-						}
-						else
-						{
-							lstUnexpected.Add(oOpen);
-							oOpen.DialogResult = DialogResult.Cancel;
-						}
-						break;
-					}
-				};
-				oTimer.Start();
-				oAction();
-				oTimer.Stop();
-			}
-			Assert.Empty(oSteps);
-			return lstUnexpected;
-		}
-
-		private static int Insert(string sSet)
-		{
-			string sNo = "T-" + Guid.NewGuid().ToString("N").Substring(0, 10).ToUpper();
-			Exec("INSERT INTO ORDER_MASTER (ORDER_NO, ORDER_DESCRIPTION) VALUES ('" + sNo + "', 'Order " + sNo + "')");
-			return Convert.ToInt32(Query("SELECT ORDER_ID FROM ORDER_MASTER WHERE ORDER_NO = '" + sNo + "'").Rows[0][0]);
-		}
-
-		private static readonly Tools oDb = Program.CreateTools();
-
-		private static DataTable Query(string sSql)
-		{
-			using (DbCommand oCmd = oDb.Native.CreateCommand())
-			{
-				oCmd.CommandText = sSql;
-				DataTable oDt = new DataTable();
-				using (DbDataReader oReader = oCmd.ExecuteReader())
-					oDt.Load(oReader);
-				return oDt;
-			}
-		}
-
-		private static void Exec(string sSql)
-		{
-			using (DbCommand oCmd = oDb.Native.CreateCommand())
-			{
-				oCmd.CommandText = sSql;
-				oCmd.ExecuteNonQuery();
-			}
 		}
 		#endregion Helpers
 	}
