@@ -9,4 +9,7 @@ dotnet build tests/WorkOrder.Tests/WorkOrder.Tests.csproj -nologo -v q
 if [ -n "${DB_PORT:-}" ]; then
 	sed -i "s/Port=[0-9]*/Port=$DB_PORT/" tests/WorkOrder.Tests/bin/Debug/net48/WorkOrder.Tests.dll.config
 fi
+# Mono's file dialog remembers its last folder in ~/.mono/mwf_config; once a run leaves it as "/tmp\", the next
+# run's dialogs refuse the paths the tests type. Each run starts without that memory.
+rm -f "$HOME/.mono/mwf_config"
 xvfb-run -a dotnet test tests/WorkOrder.Tests/WorkOrder.Tests.csproj --no-build "$@"

@@ -136,6 +136,27 @@ namespace WorkOrder.Tests
 		}
 
 		[Fact]
+		public void TheApproverIsTheLastMemberMadeApprover()
+		{
+			string sNo = NewNumber("T");
+			int iId = OrderWithTeam(sNo);
+			string sApprovers = "SELECT LOGIN_NAME FROM ORDER_RESOURCES WHERE IS_APPROVER = 1 AND ORDER_ID = " + iId;
+			using (frmOrder oForm = Open())
+			{
+				Answering(() => Lookup(oForm, sNo));
+				Focus(oForm, "JSMITH");
+				Assert.Empty(Answering(() => Click(oForm, "btnApprover_Click")));
+				Assert.Equal("JSMITH", ((DataRow)Assert.Single(Query(sApprovers).Rows))[0]);
+				Assert.Equal(1, Convert.ToInt32(Member(oForm, "JSMITH")["IS_APPROVER"]));
+
+				Focus(oForm, "ADMIN");
+				Assert.Empty(Answering(() => Click(oForm, "btnApprover_Click")));
+				Assert.Equal("ADMIN", ((DataRow)Assert.Single(Query(sApprovers).Rows))[0]);
+				Assert.Equal(0, Convert.ToInt32(Member(oForm, "JSMITH")["IS_APPROVER"]));
+			}
+		}
+
+		[Fact]
 		public void TheResourcePoolGivesRolesAndKeepsEachMembersBudget()
 		{
 			string sNo = NewNumber("T");
