@@ -38,17 +38,8 @@ namespace Document
 			dgvTypes.Columns.Add(new DataGridViewCheckBoxColumn { HeaderText = "Allow Linking", DataPropertyName = asFlags[0] });
 			dgvTypes.Columns.Add(new DataGridViewCheckBoxColumn { HeaderText = "Cross-reference Mandatory", DataPropertyName = asFlags[1] });
 			dgvTypes.Columns.Add(new DataGridViewCheckBoxColumn { HeaderText = "Process Automatically", DataPropertyName = asFlags[2] });
-			Panel pnlButtons = new Panel { Dock = DockStyle.Bottom, Height = 36, Width = ClientSize.Width };
-			Button btnOK = new Button { Text = "OK", Anchor = AnchorStyles.Right | AnchorStyles.Bottom };
-			Button btnCancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Anchor = AnchorStyles.Right | AnchorStyles.Bottom };
-			btnOK.SetBounds(ClientSize.Width - 170, 6, 75, 24);
-			btnCancel.SetBounds(ClientSize.Width - 88, 6, 75, 24);
-			btnOK.Click += btnOK_Click;
-			pnlButtons.Controls.Add(btnOK);
-			pnlButtons.Controls.Add(btnCancel);
 			Controls.Add(dgvTypes);
-			Controls.Add(pnlButtons);
-			CancelButton = btnCancel;
+			LibData.AddOkCancel(this, btnOK_Click);
 			Load += frmLinkFileTypes_Load;
 		}
 

@@ -40,17 +40,8 @@ namespace LevelManager
 			dgvTypes.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Document Type", DataPropertyName = "DOC_TYPE_DESC", ReadOnly = true });
 			dgvTypes.Columns.Add(new DataGridViewCheckBoxColumn { HeaderText = "Distribute", DataPropertyName = "DISTRIBUTE" });
 			dgvTypes.Columns.Add(new DataGridViewCheckBoxColumn { HeaderText = "Reference Document Needed", DataPropertyName = "NEED_REF_DOC" });
-			Panel pnlButtons = new Panel { Dock = DockStyle.Bottom, Height = 36, Width = ClientSize.Width };
-			Button btnOK = new Button { Text = "OK", Anchor = AnchorStyles.Right | AnchorStyles.Bottom };
-			Button btnCancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Anchor = AnchorStyles.Right | AnchorStyles.Bottom };
-			btnOK.SetBounds(ClientSize.Width - 170, 6, 75, 24);
-			btnCancel.SetBounds(ClientSize.Width - 88, 6, 75, 24);
-			btnOK.Click += btnOK_Click;
-			pnlButtons.Controls.Add(btnOK);
-			pnlButtons.Controls.Add(btnCancel);
 			Controls.Add(dgvTypes);
-			Controls.Add(pnlButtons);
-			CancelButton = btnCancel;
+			LibData.AddOkCancel(this, btnOK_Click);
 			Load += frmDistributionOptions_Load;
 		}
 

@@ -38,17 +38,8 @@ namespace Masters
 			dgvOperations.AllowUserToDeleteRows = false;
 			dgvOperations.AutoGenerateColumns = false;
 			dgvOperations.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
-			Panel pnlButtons = new Panel { Dock = DockStyle.Bottom, Height = 36, Width = ClientSize.Width };
-			Button btnOK = new Button { Text = "OK", Anchor = AnchorStyles.Right | AnchorStyles.Bottom };
-			Button btnCancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Anchor = AnchorStyles.Right | AnchorStyles.Bottom };
-			btnOK.SetBounds(ClientSize.Width - 170, 6, 75, 24);
-			btnCancel.SetBounds(ClientSize.Width - 88, 6, 75, 24);
-			btnOK.Click += btnOK_Click;
-			pnlButtons.Controls.Add(btnOK);
-			pnlButtons.Controls.Add(btnCancel);
 			Controls.Add(dgvOperations);
-			Controls.Add(pnlButtons);
-			CancelButton = btnCancel;
+			LibData.AddOkCancel(this, btnOK_Click);
 			Load += frmMailTemplateConfiguration_Load;
 		}
 

@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
+using WBizLogic;
 
 namespace NumberGenerator
 {
@@ -45,17 +46,8 @@ namespace NumberGenerator
 					oCol.Visible = oCol.DataPropertyName == "BLOCK_NAME" || oCol.DataPropertyName == "FIELD_SIZE" || oCol.DataPropertyName == "LAST_SERIAL_NO" || !oCol.ReadOnly;
 				}
 			};
-			Panel pnlButtons = new Panel { Dock = DockStyle.Bottom, Height = 36, Width = ClientSize.Width };
-			Button btnOK = new Button { Text = "OK", Anchor = AnchorStyles.Right | AnchorStyles.Bottom };
-			Button btnCancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Anchor = AnchorStyles.Right | AnchorStyles.Bottom };
-			btnOK.SetBounds(ClientSize.Width - 170, 6, 75, 24);
-			btnCancel.SetBounds(ClientSize.Width - 88, 6, 75, 24);
-			btnOK.Click += btnOK_Click;
-			pnlButtons.Controls.Add(btnOK);
-			pnlButtons.Controls.Add(btnCancel);
 			Controls.Add(dgvBlocks);
-			Controls.Add(pnlButtons);
-			CancelButton = btnCancel;
+			LibData.AddOkCancel(this, btnOK_Click);
 		}
 
 		private void btnOK_Click(object sender, EventArgs e)

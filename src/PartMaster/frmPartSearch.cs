@@ -47,19 +47,10 @@ namespace PartMaster
 			dgvParts.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
 			dgvParts.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
 			dgvParts.CellDoubleClick += delegate (object sender, DataGridViewCellEventArgs e) { if (e.RowIndex >= 0) Pick(); };
-			Panel pnlButtons = new Panel { Dock = DockStyle.Bottom, Height = 36, Width = ClientSize.Width };
-			Button btnOK = new Button { Text = "OK", Anchor = AnchorStyles.Right | AnchorStyles.Bottom };
-			Button btnCancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Anchor = AnchorStyles.Right | AnchorStyles.Bottom };
-			btnOK.SetBounds(ClientSize.Width - 170, 6, 75, 24);
-			btnCancel.SetBounds(ClientSize.Width - 88, 6, 75, 24);
-			btnOK.Click += delegate { Pick(); };
-			pnlButtons.Controls.Add(btnOK);
-			pnlButtons.Controls.Add(btnCancel);
 			Controls.Add(dgvParts);
 			Controls.Add(pnlTop);
-			Controls.Add(pnlButtons);
+			LibData.AddOkCancel(this, delegate { Pick(); });
 			AcceptButton = btnSearch;
-			CancelButton = btnCancel;
 			Load += delegate { Search(); };
 		}
 

@@ -80,6 +80,22 @@ namespace WBizLogic
 			}
 			return oCmd;
 		}
+
+		/// <summary>Docks the OK/Cancel bar of a dialog built in code at its bottom (after its other controls); OK runs oOk. Returns OK.</summary>
+		internal static Button AddOkCancel(Form oForm, EventHandler oOk)
+		{
+			Panel pnlButtons = new Panel { Dock = DockStyle.Bottom, Height = 36, Width = oForm.ClientSize.Width };
+			Button btnOK = new Button { Text = "OK", Anchor = AnchorStyles.Right | AnchorStyles.Bottom };
+			Button btnCancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Anchor = AnchorStyles.Right | AnchorStyles.Bottom };
+			btnOK.SetBounds(oForm.ClientSize.Width - 170, 6, 75, 24);
+			btnCancel.SetBounds(oForm.ClientSize.Width - 88, 6, 75, 24);
+			btnOK.Click += oOk;
+			pnlButtons.Controls.Add(btnOK);
+			pnlButtons.Controls.Add(btnCancel);
+			oForm.Controls.Add(pnlButtons);
+			oForm.CancelButton = btnCancel;
+			return btnOK;
+		}
 	}
 
 	/// <summary>
@@ -119,18 +135,8 @@ namespace WBizLogic
 				}
 			};
 			dgvRows.CellDoubleClick += delegate (object sender, DataGridViewCellEventArgs e) { if (e.RowIndex >= 0 && !bEditAll) Accept(); };
-			Button btnOK = new Button { Text = "OK", Anchor = AnchorStyles.Right | AnchorStyles.Bottom };
-			Button btnCancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Anchor = AnchorStyles.Right | AnchorStyles.Bottom };
-			Panel pnlButtons = new Panel { Dock = DockStyle.Bottom, Height = 36, Width = ClientSize.Width };
-			btnOK.SetBounds(ClientSize.Width - 170, 6, 75, 24);
-			btnCancel.SetBounds(ClientSize.Width - 88, 6, 75, 24);
-			btnOK.Click += delegate { Accept(); };
-			pnlButtons.Controls.Add(btnOK);
-			pnlButtons.Controls.Add(btnCancel);
 			Controls.Add(dgvRows);
-			Controls.Add(pnlButtons);
-			AcceptButton = btnOK;
-			CancelButton = btnCancel;
+			AcceptButton = LibData.AddOkCancel(this, delegate { Accept(); });
 		}
 
 		private void Accept()
