@@ -142,6 +142,7 @@ namespace WBizLogic
 		private void Accept()
 		{
 			dgvRows.EndEdit();
+			BindingContext[oDtRows].EndCurrentEdit();
 			Result = oDtRows.Clone();
 			if (bEditAll)
 			{

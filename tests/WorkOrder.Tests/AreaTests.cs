@@ -37,8 +37,8 @@ namespace WorkOrder.Tests
 				}, oPick => PickRow(oPick, "GROUP_CODE", "PUMPS"), oProperties =>
 				{
 					DataGridView dgvValues = Controls(oProperties).OfType<DataGridView>().First();
-					((DataRowView)dgvValues.Rows[0].DataBoundItem).Row["CHAR_VALUE"] = "North";
-					Controls(oProperties).OfType<Button>().First(o => o.Text == "OK").PerformClick();
+					TypeIntoCell(dgvValues, 0, "CHAR_VALUE", "North");
+					PressOk(oProperties);
 				}, oPick => PickRow(oPick, "PART_NO", "P-100"),
 					oPick => PickRow(oPick, "WF_TEAM_NAME", "Task Approval")));
 

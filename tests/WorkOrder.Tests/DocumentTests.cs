@@ -657,13 +657,13 @@ namespace WorkOrder.Tests
 			Call(oDialog, "Accept");
 		}
 
-		/// <summary>Types the values (column, value, ...) into the pick list's one row, and confirms.</summary>
+		/// <summary>Types the values (column, value, ...) into the pick list's one row, and presses OK with the row still current.</summary>
 		private static void EditList(Form oDialog, params object[] aoValues)
 		{
 			DataGridView dgvRows = Get<DataGridView>(oDialog, "dgvRows");
 			for (int i = 0; i < aoValues.Length; i += 2)
-				((DataRowView)dgvRows.Rows[0].DataBoundItem).Row[(string)aoValues[i]] = aoValues[i + 1];
-			Call(oDialog, "Accept");
+				TypeIntoCell(dgvRows, 0, (string)aoValues[i], aoValues[i + 1]);
+			PressOk(oDialog);
 		}
 
 		/// <summary>Answers a folder dialog (the window of a FolderBrowserDialog) with the folder.</summary>

@@ -169,8 +169,8 @@ namespace WorkOrder.Tests
 				Assert.Empty(Answering(() => Click(oForm, "llblCustomizeRevisionSeriesSettings_LinkClicked", null), oDialog =>
 				{
 					DataGridView dgvRows = Get<DataGridView>(oDialog, "dgvRows");
-					((DataRowView)dgvRows.Rows[1].DataBoundItem).Row["EXTERNAL_REV_NO"] = "C1";
-					oDialog.GetType().GetMethod("Accept", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(oDialog, null);
+					TypeIntoCell(dgvRows, 1, "EXTERNAL_REV_NO", "C1");
+					PressOk(oDialog);
 				}));
 				Assert.Equal("C1", Query("SELECT EXTERNAL_REV_NO FROM REV_SERIES_DTL_MSTR WHERE REV_SERIES_ID = " + iSeries + " AND INTERNAL_REV_NO = 1").Rows[0][0]);
 

@@ -190,6 +190,28 @@ namespace WorkOrder.Tests
 			oDialog.DialogResult = DialogResult.OK;
 		}
 
+		/// <summary>Types the value into the grid's cell as a user does: the cell made current and edited, the row left current.</summary>
+		internal static void TypeIntoCell(DataGridView dgvRows, int iRow, string sColumn, object oValue)
+		{
+			dgvRows.CurrentCell = dgvRows.Rows[iRow].Cells[sColumn];
+			dgvRows.BeginEdit(true);
+			dgvRows.EditingControl.Text = oValue.ToString();
+		}
+
+		/// <summary>Presses the dialog's OK button.</summary>
+		internal static void PressOk(Control oDialog)
+		{
+			foreach (Control oChild in oDialog.Controls)
+			{
+				if (oChild is Button && oChild.Text == "OK")
+				{
+					((Button)oChild).PerformClick();
+					return;
+				}
+				PressOk(oChild);
+			}
+		}
+
 		/// <summary>Ticks the row of the dialog whose column holds the value, and confirms.</summary>
 		internal static void TickRow(Form oDialog, string sColumn, string sValue)
 		{
