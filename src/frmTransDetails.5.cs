@@ -88,10 +88,10 @@ namespace WorkOrder
                                             oDsAdd.AcceptChanges();
                                         }
                                     }
-                                    else
+                                    else if (dataRows == null || dataRows.Length == 0)
                                     {
-                                        // If no group on the form is missing from the saved list,
-                                        // every group on the form is queued for adding.
+                                        // If nothing is saved for this list yet, every group on
+                                        // the form is queued for adding.
                                         for (int i = 0; i < oDsGroup.Tables[0].Rows.Count; i++)
                                         {
                                             dr = null;

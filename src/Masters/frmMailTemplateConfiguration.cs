@@ -9,8 +9,8 @@ namespace Masters
 	/// <summary>
 	/// Which mail template (MAIL_TEMPLATE_MSTR) each mail operation (MAIL_OPERATION_MSTR) of a
 	/// transmittal type sends. It starts from the pending choice (oDtMailTemplate) or else the saved
-	/// configuration; on OK oDtMailTemplate holds one row per operation with a template:
-	/// TRANS_TYPE_CODE, MAIL_OPERATION_ID, MAIL_TMPL_ID and the saved link it replaces
+	/// configuration; on OK oDtMailTemplate holds one row per operation with a template or a saved link:
+	/// TRANS_TYPE_CODE, MAIL_OPERATION_ID, MAIL_TMPL_ID (0 for none) and the saved link it replaces
 	/// (ORDER_TRANS_TYPE_MAIL_TMPL_ID).
 	/// </summary>
 	public class frmMailTemplateConfiguration : Form
@@ -60,13 +60,41 @@ namespace Masters
 					oRow["MAIL_TMPL_ID"] = oChosen != null ? LibData.ToInt(oChosen["MAIL_TMPL_ID"]) : 0;
 				}
 				dgvOperations.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Operation", DataPropertyName = "OPERATION_NAME", ReadOnly = true });
-				dgvOperations.Columns.Add(new DataGridViewComboBoxColumn { HeaderText = "Mail Template", DataPropertyName = "MAIL_TMPL_ID", DataSource = IntKeys(oDtTemplates, "MAIL_TMPL_ID"), ValueMember = "MAIL_TMPL_ID", DisplayMember = "DESCRIPTION", ValueType = typeof(int) });
+				dgvOperations.Columns.Add(new DataGridViewComboBoxColumn { CellTemplate = new TemplateCell(), HeaderText = "Mail Template", DataPropertyName = "MAIL_TMPL_ID", DataSource = IntKeys(oDtTemplates, "MAIL_TMPL_ID"), ValueMember = "MAIL_TMPL_ID", DisplayMember = "DESCRIPTION", ValueType = typeof(int) });
 				dgvOperations.DataSource = oDtOperations;
 			}
 			catch (Exception ex)
 			{
 				oTools.ErrorLog(ex.ToString(), ex.Message, "frmMailTemplateConfiguration_Load", Name, "Masters");
 				MessageBox.Show(ex.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+			}
+		}
+
+		/// <summary>
+		/// A template cell that shows the template's description and reads a picked description back as its id
+		/// (Mono's combo cell shows the id and parses the text itself, so no pick was kept).
+		/// </summary>
+		private class TemplateCell : DataGridViewComboBoxCell
+		{
+			protected override object GetFormattedValue(object oValue, int iRow, ref DataGridViewCellStyle oStyle, System.ComponentModel.TypeConverter oValueConverter, System.ComponentModel.TypeConverter oFormattedConverter, DataGridViewDataErrorContexts eContext)
+			{
+				return Other(oValue, ValueMember, DisplayMember) ?? base.GetFormattedValue(oValue, iRow, ref oStyle, oValueConverter, oFormattedConverter, eContext);
+			}
+
+			public override object ParseFormattedValue(object oFormatted, DataGridViewCellStyle oStyle, System.ComponentModel.TypeConverter oFormattedConverter, System.ComponentModel.TypeConverter oValueConverter)
+			{
+				return Other(oFormatted, DisplayMember, ValueMember) ?? base.ParseFormattedValue(oFormatted, oStyle, oFormattedConverter, oValueConverter);
+			}
+
+			/// <summary>The sTo column of the template whose sFrom column holds the value; null when none does.</summary>
+			private object Other(object oValue, string sFrom, string sTo)
+			{
+				foreach (DataRow oTemplate in ((DataTable)DataSource).Rows)
+				{
+					if (oTemplate[sFrom].ToString() == Convert.ToString(oValue))
+						return oTemplate[sTo];
+				}
+				return null;
 			}
 		}
 
@@ -109,9 +137,9 @@ namespace Masters
 				foreach (DataRow oRow in oDtOperations.Rows)
 				{
 					int iTemplateId = LibData.ToInt(oRow["MAIL_TMPL_ID"]);
-					if (iTemplateId <= 0)
-						continue;
 					DataRow oSaved = Find(oDtConfig, oRow["OPERATION_ID"]);
+					if (iTemplateId <= 0 && oSaved == null)
+						continue;
 					oDtResult.Rows.Add(sTransType, oRow["OPERATION_ID"], iTemplateId,
 						oSaved != null && oDtConfig.Columns.Contains("ORDER_TRANS_TYPE_MAIL_TMPL_ID") ? oSaved["ORDER_TRANS_TYPE_MAIL_TMPL_ID"] : DBNull.Value);
 				}

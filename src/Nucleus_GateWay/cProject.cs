@@ -239,6 +239,9 @@ namespace Nucleus_GateWay
 			if (oStep.sTable == "ORDER_CUSTOM_PROPERTY" && cDatabase.ToInt(Value(oValues, "OBJECT_ID")) <= 0 && Value(oValues, "OBJECT_TYPE").ToString() == ((int)ObjectType.ProjectEdit).ToString())
 				oValues["OBJECT_ID"] = oValues["ORDER_ID"];
 
+			// An operation set to no mail template only has its saved link removed.
+			if (oStep.sTable == "ADD_TRANS_TYPE_MAIL_TMPL" && cDatabase.ToInt(Value(oValues, "MAIL_TMPL_ID")) <= 0)
+				return;
 			if (oStep.cOp != 'A')
 			{
 				foreach (string sKey in oStep.asKeys)

@@ -87,11 +87,7 @@ namespace WorkOrder.Tests
 						Click(oDialog, "lnkMailConfig_LinkClicked");
 						Click(oDialog, "btnOK_Click");
 					},
-					oMail =>
-					{
-						Get<DataTable>(oMail, "oDtOperations").Rows[0]["MAIL_TMPL_ID"] = 1;
-						Click(oMail, "btnOK_Click");
-					}));
+					oMail => PickTemplate(oMail, 0, "Standard release")));
 				Assert.True(bShown);
 
 				DataRow oType = Query("SELECT * FROM ORDER_TRANSMITTAL_TYPES WHERE ORDER_ID = " + iId).Rows[0];
@@ -104,6 +100,90 @@ namespace WorkOrder.Tests
 				DataTable oDtLinks = Query("SELECT STATUS_CODE FROM ORDER_TRANS_TYPE_LCS WHERE ORDER_ID = " + iId);
 				Assert.Single(oDtLinks.Rows);
 				Assert.Equal("IFR", oDtLinks.Rows[0][0]);
+			}
+		}
+
+		[Fact]
+		public void SavedDistributionListIsEditedWithoutAddingItsGroupsAgain()
+		{
+			int iId = InsertWithType();
+			using (frmOrder oForm = Open(iId, "tpTransmittal"))
+			{
+				Assert.Empty(Answering(() => Click(oForm, "btnTransDetails_Click"),
+					oDialog =>
+					{
+						Click(oDialog, "btnDistribution_Click");
+						Click(oDialog, "btnOK_Click");
+					},
+					oDistribution =>
+					{
+						Get<ComboBox>(oDistribution, "cboDistList").SelectedValue = 1;
+						Click(oDistribution, "btnAdd_Click");
+						Select(Get<TabControl>(oDistribution, "tabLists"), "tpGroups");
+						Click(oDistribution, "btnAdd_Click");
+						Click(oDistribution, "btnOK_Click");
+					},
+					oUsers => Tick(oUsers, "LOGIN_NAME", "ADMIN", "JSMITH"),
+					oGroups => Tick(oGroups, "GROUP_DESC", "Engineers")));
+				Assert.Equal(2, Query("SELECT * FROM ORDER_TRANS_DISTRIBUTION WHERE ORDER_ID = " + iId).Rows.Count);
+
+				Assert.Empty(Answering(() => Click(oForm, "btnTransDetails_Click"),
+					oDialog =>
+					{
+						Click(oDialog, "btnDistribution_Click");
+						Click(oDialog, "btnOK_Click");
+					},
+					oDistribution =>
+					{
+						DataGridView dgvUsers = Get<DataGridView>(oDistribution, "dgvUsers");
+						dgvUsers.ClearSelection();
+						foreach (DataGridViewRow oRow in dgvUsers.Rows)
+							oRow.Selected = oRow.Cells["LOGIN_NAME"].Value.ToString() == "ADMIN";
+						Click(oDistribution, "btnRemove_Click");
+						Click(oDistribution, "btnOK_Click");
+					}));
+				DataTable oDtUsers = Query("SELECT USER_ID FROM ORDER_TRANS_DISTRIBUTION WHERE ORDER_ID = " + iId);
+				Assert.Single(oDtUsers.Rows);
+				Assert.Equal("JSMITH", oDtUsers.Rows[0][0]);
+				DataTable oDtGroups = Query("SELECT GROUP_CODE, DIST_LIST_ID FROM DISTRIBUTION_LIST_ORDER_GROUP WHERE ORDER_ID = " + iId);
+				Assert.Single(oDtGroups.Rows);
+				Assert.Equal("2", oDtGroups.Rows[0]["GROUP_CODE"].ToString());
+				Assert.Equal(1, Convert.ToInt32(oDtGroups.Rows[0]["DIST_LIST_ID"]));
+			}
+		}
+
+		[Fact]
+		public void MailTemplateSetToNoneIsNoLongerLinked()
+		{
+			int iId = InsertWithType();
+			Exec("INSERT INTO ORDER_TRANS_TYPE_MAIL_TMPL (ORDER_ID, TRANS_TYPE_CODE, OPERATION_ID, MAIL_TMPL_ID) VALUES (" + iId + ", 'TR', 1, 1), (" + iId + ", 'TR', 3, 3)");
+			using (frmOrder oForm = Open(iId, "tpTransmittal"))
+			{
+				Assert.Empty(Answering(() => Click(oForm, "btnTransDetails_Click"),
+					oDialog =>
+					{
+						Click(oDialog, "lnkMailConfig_LinkClicked");
+						Click(oDialog, "btnOK_Click");
+					},
+					oMail => PickTemplate(oMail, 2, "(none)")));
+				DataTable oDtLinks = Query("SELECT OPERATION_ID, MAIL_TMPL_ID FROM ORDER_TRANS_TYPE_MAIL_TMPL WHERE ORDER_ID = " + iId);
+				Assert.Single(oDtLinks.Rows);
+				Assert.Equal(1, Convert.ToInt32(oDtLinks.Rows[0]["OPERATION_ID"]));
+
+				string sShown = null;
+				Assert.Empty(Answering(() => Click(oForm, "btnTransDetails_Click"),
+					oDialog =>
+					{
+						Click(oDialog, "lnkMailConfig_LinkClicked");
+						Click(oDialog, "btnCancel_Click");
+					},
+					oMail =>
+					{
+						DataGridView dgvOperations = Get<DataGridView>(oMail, "dgvOperations");
+						sShown = dgvOperations.Rows[0].Cells[1].FormattedValue + "/" + dgvOperations.Rows[2].Cells[1].FormattedValue;
+						oMail.DialogResult = DialogResult.Cancel;
+					}));
+				Assert.Equal("Standard release/(none)", sShown);
 			}
 		}
 
@@ -312,6 +392,17 @@ namespace WorkOrder.Tests
 				oAccept.Invoke(oDialog, null);
 			else
 				oDialog.DialogResult = DialogResult.OK;
+		}
+
+		/// <summary>Picks the template in the drop-down of the operation's row, and presses OK with the row still current.</summary>
+		private static void PickTemplate(Form oMail, int iRow, string sTemplate)
+		{
+			DataGridView dgvOperations = Get<DataGridView>(oMail, "dgvOperations");
+			dgvOperations.CurrentCell = dgvOperations.Rows[iRow].Cells[1];
+			dgvOperations.BeginEdit(true);
+			ComboBox cboTemplates = (ComboBox)dgvOperations.EditingControl;
+			cboTemplates.SelectedIndex = cboTemplates.FindStringExact(sTemplate);
+			PressOk(oMail);
 		}
 
 		/// <summary>Ticks the rows of a tick list whose column holds one of the values, and confirms.</summary>
