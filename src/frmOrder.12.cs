@@ -412,6 +412,7 @@ namespace WorkOrder
             lstLoadedTabs.Clear();
             oDtTransmittalLinkedLCS = null;
             oDsProjectTeam = null;
+            oDsPtye = null;
             grdPrjTeam.DataSource = null;
             frmOrder_Load(this, EventArgs.Empty);
         }
@@ -455,7 +456,9 @@ namespace WorkOrder
                 tcWO.Enabled = true;
                 EnquiryEnable();
                 nbiCreateFrom.Visible = nbiCreateFrom.Enabled = PROJECT_ENQUIRY == 0;
+                Tag = this.Text;
                 this.Text = PROJECT_ENQUIRY == 0 ? "New Project" : "New Enquiry";
+                Shared.UIOperations.Rename(this.Text, this);
                 txtOrderNo.Focus();
             }
             catch (Exception ex)
@@ -697,7 +700,9 @@ namespace WorkOrder
                 grdPrjTeam.DataSource = null;
                 ShowDefaultProperties();
                 DisableControl();
+                Tag = this.Text;
                 this.Text = "New Project";
+                Shared.UIOperations.Rename(this.Text, this);
             }
             catch (Exception ex)
             {

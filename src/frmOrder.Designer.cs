@@ -1410,7 +1410,7 @@ namespace WorkOrder
 			// 
 			resources.ApplyResources(this.nudDecimalPercentage, "nudDecimalPercentage");
 			this.nudDecimalPercentage.Maximum = new decimal(new int[] {
-            999,
+            15,
             0,
             0,
             0});

@@ -397,6 +397,34 @@ namespace WorkOrder.Tests
 		}
 
 		[Fact]
+		public void ATypeLineIsSentOnceAndOnlyWithItsOwnProject()
+		{
+			int iId = Insert(NewNumber("A"));
+			string sOtherNo = NewNumber("A");
+			int iOther = Insert(sOtherNo);
+			using (frmOrder oForm = Open(iId, "tpProjectSites"))
+			{
+				Click(oForm, "btnEdit_Click");
+				AddTypeLine(oForm, "Construction", "Site works");
+				Assert.Empty(Answering(() => Click(oForm, "btnSave_Click")));
+				Click(oForm, "btnEdit_Click");
+				Get<TextBox>(oForm, "txtDescription").Text = "Saved again";
+				Assert.Empty(Answering(() => Click(oForm, "btnSave_Click")));
+				Assert.Single(Query("SELECT * FROM ORDER_TYPE WHERE ORDER_ID = " + iId).Rows);
+
+				// A line typed and cleared away does not reach the order opened next.
+				Select(Get<TabControl>(oForm, "tcWO"), "tpProjectSites");
+				Click(oForm, "btnEdit_Click");
+				AddTypeLine(oForm, "Procurement", "Not saved");
+				Click(oForm, "btnClear_Click_1");
+				Assert.Empty(Answering(() => Lookup(oForm, sOtherNo)));
+				Click(oForm, "btnEdit_Click");
+				Assert.Empty(Answering(() => Click(oForm, "btnSave_Click")));
+				Assert.Empty(Query("SELECT * FROM ORDER_TYPE WHERE ORDER_ID = " + iOther).Rows);
+			}
+		}
+
+		[Fact]
 		public void AnEditedStoredTypeLineIsSavedAndARemovedOneDeleted()
 		{
 			int iId = Insert(NewNumber("A"));
@@ -505,6 +533,14 @@ namespace WorkOrder.Tests
 			TreeListNode oNode = fAll(xtlArea.Nodes).First(o => Convert.ToInt32(o["ORD_AREA_ID"]) == iAreaId);
 			xtlArea.FocusedNode = oNode;
 			oNode.Selected = true;
+		}
+
+		/// <summary>Adds a type line with the type picked and the item named, as the Project Sites tab's buttons do.</summary>
+		private static void AddTypeLine(frmOrder oForm, string sType, string sItem)
+		{
+			Click(oForm, "btnAddPtype_Click");
+			Assert.Empty(Answering(() => Click(oForm, "rpiPtype_ButtonClick"), oPick => PickRow(oPick, "ORDER_TYPE_DESC", sType)));
+			Get<DevExpress.XtraGrid.Views.Grid.GridView>(oForm, "gvProjectType").GetFocusedDataRow()["ITEM_NAME"] = sItem;
 		}
 
 		private static int Handle(DevExpress.XtraGrid.Views.Grid.GridView gvView, string sColumn, string sValue)

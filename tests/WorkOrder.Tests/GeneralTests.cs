@@ -44,12 +44,12 @@ namespace WorkOrder.Tests
 				Assert.Equal(3, Convert.ToInt32(oRow["DECIMAL_PRECISION"]));
 				Assert.Equal(12.5m, Convert.ToDecimal(oRow["MAN_HOUR_RATE"]));
 				Assert.Equal(7, Convert.ToInt32(oRow["AGING_DAYS"]));
-				Assert.Equal(40.13m, Convert.ToDecimal(oRow["PERCENTAGE_COMPLETED_ORDER"]));
+				Assert.Equal(40.125m, Convert.ToDecimal(oRow["PERCENTAGE_COMPLETED_ORDER"]));
 				Assert.Equal(1, Convert.ToInt32(oRow["ALLOW_DUPLICATE_FILE_NAME"]));
 				Assert.Equal(1, Convert.ToInt32(oRow["COMPLETE_TASK_ON_LINKED_DOC_WF_COMPLETE"]));
 				Assert.Equal("Site six-day week", Get<TextBox>(oForm, "txtProjectCalendar").Text);
 				Assert.Equal("Alphabetic", Get<TextBox>(oForm, "txtRevisionSeries").Text);
-				Assert.Equal(40.13m, Get<NumericUpDown>(oForm, "nudPercentageWork").Value);
+				Assert.Equal("40.125", Get<NumericUpDown>(oForm, "nudPercentageWork").Text);
 				// Ageing days are no percentage of work.
 				Assert.Equal(7, Get<NumericUpDown>(oForm, "nudAgeingDays").Value);
 

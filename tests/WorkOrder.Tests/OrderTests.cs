@@ -147,6 +147,15 @@ namespace WorkOrder.Tests
 				Assert.Equal(0, Get<int>(oForm, "iSharedOrderId"));
 				Assert.False(Get<ToolStripButton>(oForm, "btnEdit").Enabled);
 				Assert.False(Get<ToolStripButton>(oForm, "btnDeleteOrder").Enabled);
+
+				// The same order opens again in this window, after Clear and after New.
+				Assert.Empty(Answering(() => Lookup(oForm, sNo)));
+				Click(oForm, "tssNewProject_Click");
+				Click(oForm, "btnClear_Click_1");
+				Assert.Empty(Answering(() => Lookup(oForm, sNo)));
+				Assert.False(oForm.IsDisposed);
+				Assert.Contains(sNo, oForm.Text);
+				Assert.Equal("Order " + sNo, Get<TextBox>(oForm, "txtDescription").Text);
 			}
 		}
 
