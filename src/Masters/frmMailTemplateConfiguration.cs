@@ -71,11 +71,18 @@ namespace Masters
 		}
 
 		/// <summary>
-		/// A template cell that shows the template's description and reads a picked description back as its id
-		/// (Mono's combo cell shows the id and parses the text itself, so no pick was kept).
+		/// A template cell that shows the template's description, opens its drop-down on it and reads a picked
+		/// description back as its id (Mono's combo cell shows the id, opens on the first entry and parses the
+		/// text itself, so no pick was kept and a cell merely opened was cleared).
 		/// </summary>
 		private class TemplateCell : DataGridViewComboBoxCell
 		{
+			public override void InitializeEditingControl(int iRow, object oFormatted, DataGridViewCellStyle oStyle)
+			{
+				base.InitializeEditingControl(iRow, oFormatted, oStyle);
+				((ComboBox)DataGridView.EditingControl).SelectedValue = GetValue(iRow);
+			}
+
 			protected override object GetFormattedValue(object oValue, int iRow, ref DataGridViewCellStyle oStyle, System.ComponentModel.TypeConverter oValueConverter, System.ComponentModel.TypeConverter oFormattedConverter, DataGridViewDataErrorContexts eContext)
 			{
 				return Other(oValue, ValueMember, DisplayMember) ?? base.GetFormattedValue(oValue, iRow, ref oStyle, oValueConverter, oFormattedConverter, eContext);

@@ -165,7 +165,14 @@ namespace WorkOrder.Tests
 						Click(oDialog, "lnkMailConfig_LinkClicked");
 						Click(oDialog, "btnOK_Click");
 					},
-					oMail => PickTemplate(oMail, 2, "(none)")));
+					oMail =>
+					{
+						// The Release template is only opened and left as it is.
+						DataGridView dgvOperations = Get<DataGridView>(oMail, "dgvOperations");
+						dgvOperations.CurrentCell = dgvOperations.Rows[0].Cells[1];
+						dgvOperations.BeginEdit(true);
+						PickTemplate(oMail, 2, "(none)");
+					}));
 				DataTable oDtLinks = Query("SELECT OPERATION_ID, MAIL_TMPL_ID FROM ORDER_TRANS_TYPE_MAIL_TMPL WHERE ORDER_ID = " + iId);
 				Assert.Single(oDtLinks.Rows);
 				Assert.Equal(1, Convert.ToInt32(oDtLinks.Rows[0]["OPERATION_ID"]));
