@@ -109,12 +109,12 @@ namespace WorkOrder.Tests
 			int iId = InsertWithType();
 			using (frmOrder oForm = Open(iId, "tpTransmittal"))
 			{
-				Assert.Empty(Answering(() => Click(oForm, "btnTransDetails_Click"),
-					oDialog =>
-					{
-						Click(oDialog, "btnDistribution_Click");
-						Click(oDialog, "btnOK_Click");
-					},
+				Action<Form> Distribution = oDialog =>
+				{
+					Click(oDialog, "btnDistribution_Click");
+					Click(oDialog, "btnOK_Click");
+				};
+				Assert.Empty(Answering(() => Click(oForm, "btnTransDetails_Click"), Distribution,
 					oDistribution =>
 					{
 						Get<ComboBox>(oDistribution, "cboDistList").SelectedValue = 1;
@@ -127,12 +127,7 @@ namespace WorkOrder.Tests
 					oGroups => Tick(oGroups, "GROUP_DESC", "Engineers")));
 				Assert.Equal(2, Query("SELECT * FROM ORDER_TRANS_DISTRIBUTION WHERE ORDER_ID = " + iId).Rows.Count);
 
-				Assert.Empty(Answering(() => Click(oForm, "btnTransDetails_Click"),
-					oDialog =>
-					{
-						Click(oDialog, "btnDistribution_Click");
-						Click(oDialog, "btnOK_Click");
-					},
+				Assert.Empty(Answering(() => Click(oForm, "btnTransDetails_Click"), Distribution,
 					oDistribution =>
 					{
 						DataGridView dgvUsers = Get<DataGridView>(oDistribution, "dgvUsers");
