@@ -478,20 +478,24 @@ namespace WorkOrder
         {
         }
 
+        /// <summary>True when the login may save the order (ADMIN always may); otherwise the user is told why.</summary>
+        private bool MaySaveOrder()
+        {
+            string sAccessErr = string.Empty;
+            if (oTools.LoginName.ToUpper().Equals("ADMIN")
+                || oCSecurity.SM_CheckSecurity(Nucleus_Objects.Nucleus_WorkorderMaster, iSharedOrderId, oTools.LoginName, WSecurity.CSecurity.SecurityAccess.Save, ref sAccessErr))
+                return true;
+            MessageBox.Show(sAccessErr, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+            return false;
+        }
+
         /// <summary>Opens the loaded order for editing when the user may save it.</summary>
         private void btnEdit_Click(object sender, EventArgs e)
         {
-            string sAccessErr = string.Empty;
             try
             {
-                if (iSharedOrderId <= 0)
+                if (iSharedOrderId <= 0 || !MaySaveOrder())
                     return;
-                if (!oTools.LoginName.ToUpper().Equals("ADMIN")
-                    && !oCSecurity.SM_CheckSecurity(Nucleus_Objects.Nucleus_WorkorderMaster, iSharedOrderId, oTools.LoginName, WSecurity.CSecurity.SecurityAccess.Save, ref sAccessErr))
-                {
-                    MessageBox.Show(sAccessErr, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
-                    return;
-                }
                 SetEditable(true);
             }
             catch (Exception ex)
@@ -567,17 +571,10 @@ namespace WorkOrder
         /// <summary>Deletes the loaded order after the user confirms.</summary>
         private void btnDeleteOrder_Click_1(object sender, EventArgs e)
         {
-            string sErr = string.Empty;
             try
             {
-                if (iSharedOrderId <= 0)
+                if (iSharedOrderId <= 0 || !MaySaveOrder())
                     return;
-                if (!oTools.LoginName.ToUpper().Equals("ADMIN")
-                    && !oCSecurity.SM_CheckSecurity(Nucleus_Objects.Nucleus_WorkorderMaster, iSharedOrderId, oTools.LoginName, WSecurity.CSecurity.SecurityAccess.Save, ref sErr))
-                {
-                    MessageBox.Show(sErr, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
-                    return;
-                }
                 if (MessageBox.Show(this, oTools.GetMessage("Do you want to delete " + sSharedOrderNo + "?", 2300064, true), oTools.ApplicationName,
                     MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) != DialogResult.Yes)
                     return;
@@ -642,17 +639,10 @@ namespace WorkOrder
         /// <summary>Gives the order a new status (ORDER_MASTER.ORDER_STATUS) once the user agrees, and reloads it.</summary>
         private void SetOrderStatus(string sStatus, string sSource)
         {
-            string sErr = string.Empty;
             try
             {
-                if (iSharedOrderId <= 0)
+                if (iSharedOrderId <= 0 || !MaySaveOrder())
                     return;
-                if (!oTools.LoginName.ToUpper().Equals("ADMIN")
-                    && !oCSecurity.SM_CheckSecurity(Nucleus_Objects.Nucleus_WorkorderMaster, iSharedOrderId, oTools.LoginName, WSecurity.CSecurity.SecurityAccess.Save, ref sErr))
-                {
-                    MessageBox.Show(sErr, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
-                    return;
-                }
                 if (MessageBox.Show(this, "Do you want to set " + sSharedOrderNo + " to " + sStatus + "?", oTools.ApplicationName,
                     MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) != DialogResult.Yes)
                     return;

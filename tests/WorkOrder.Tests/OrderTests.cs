@@ -133,6 +133,31 @@ namespace WorkOrder.Tests
 		}
 
 		[Fact]
+		public void OnlyALoginWithTheSaveRightMayEditOrDeleteTheOrder()
+		{
+			string sNo = NewNumber("T");
+			Insert(sNo, "");
+			foreach (string sLogin in new[] { "GUEST", "JSMITH" })
+			{
+				Shared.Tools oTools = Program.CreateTools();
+				oTools.LoginName = sLogin;
+				using (frmOrder oForm = new frmOrder(ref oTools))
+				{
+					oForm.Show();
+					Assert.Empty(Answering(() => Lookup(oForm, sNo)));
+					bool bMay = sLogin == "JSMITH";
+					Assert.Equal(bMay ? 0 : 1, Answering(() => Click(oForm, "btnEdit_Click")).Count);
+					Assert.Equal(bMay, Get<ToolStripButton>(oForm, "btnSave").Enabled);
+					if (!bMay)
+					{
+						Assert.Single(Answering(() => Click(oForm, "btnDeleteOrder_Click_1")));
+						Assert.NotNull(Order(sNo));
+					}
+				}
+			}
+		}
+
+		[Fact]
 		public void ClearEmptiesTheWindow()
 		{
 			string sNo = NewNumber("T");
