@@ -365,9 +365,18 @@ namespace WorkOrder
             }
         }
 
-        /// <summary>Empties the header and the General and Notes tabs to the values of a new order.</summary>
+        /// <summary>
+        /// Empties the header and the General and Notes tabs to the values of a new order, and the tabs
+        /// that tcWO_SelectedIndexChanged loads (it loads none without an order); Project Sites is left to FillPtype.
+        /// </summary>
         private void ShowDefaultProperties()
         {
+            txtPrjctStatus.Text = string.Empty;
+            ForgetOrderShownBefore();
+            grdPrjTeam.DataSource = grdSystem.DataSource = grdTypeMaster.DataSource = grdAppStatusCode.DataSource = gcISCMapping.DataSource
+                = grdBoard.DataSource = gdcDoc.DataSource = gcCorrespondence.DataSource = xtlRO.DataSource = xtlRefO.DataSource = xtlArea.DataSource
+                = grdRuleOfCredit.DataSource = grdLCS.DataSource = xtlTemplates.DataSource = grdLineItems.DataSource = gcPVResource.DataSource
+                = grdExternalResources.DataSource = null;
             txtOrderNo.Text = string.Empty;
             txtDescription.Text = string.Empty;
             txtShortDesc.Text = string.Empty;
@@ -444,11 +453,9 @@ namespace WorkOrder
                 iSharedOrderId = iOrder_ID = 0;
                 iProjectId = -1;
                 sSharedOrderNo = string.Empty;
-                sTemplateList = sSelTemplateList = null;
                 lstLoadedTabs.Clear();
                 oDtTransmittalLinkedLCS = null;
                 oDsProjectTeam = null;
-                grdPrjTeam.DataSource = null;
                 ShowDefaultProperties();
                 FillPtype(ref sErr);
                 DisableControl();
@@ -678,6 +685,7 @@ namespace WorkOrder
         /// <summary>Empties the window; nothing is open afterwards.</summary>
         private void btnClear_Click_1(object sender, EventArgs e)
         {
+            string sErr = string.Empty;
             try
             {
                 iSharedOrderId = iOrder_ID = 0;
@@ -687,8 +695,8 @@ namespace WorkOrder
                 lstLoadedTabs.Clear();
                 oDtTransmittalLinkedLCS = null;
                 oDsProjectTeam = null;
-                grdPrjTeam.DataSource = null;
                 ShowDefaultProperties();
+                FillPtype(ref sErr);
                 DisableControl();
                 Tag = this.Text;
                 this.Text = "New Project";

@@ -20,6 +20,17 @@ namespace WorkOrder
         /// </summary>
         private void FillGeneralSettings()
         {
+            ForgetOrderShownBefore();
+            if (oTools.IntegrateWrenchDrive == 1 && !tcWO.TabPages.Contains(tbWrenchDrive))
+                tcWO.TabPages.Insert(tcWO.TabPages.IndexOf(tpProjectViewResource) + 1, tbWrenchDrive);
+            if (iProjectCalendar > 0)
+                txtProjectCalendar.Text = Convert.ToString(LibData.Scalar(oTools, "SELECT CALENDAR_NAME FROM CALENDAR_MSTR WHERE CALENDAR_ID = @CALENDAR_ID", "@CALENDAR_ID", iProjectCalendar));
+            SetNumber(nudPercentageWork, nUpPercetageCompletion.Value);
+        }
+
+        /// <summary>Nothing kept from the order shown before: numbering templates picked, its custom properties, its drive root path.</summary>
+        private void ForgetOrderShownBefore()
+        {
             sTemplateList = sSelTemplateList = null;
             iVisitedCustomPropertiesTab = 0;
             oDSCustomProject = null;
@@ -29,11 +40,6 @@ namespace WorkOrder
             iVisitedWrenchDrive = 0;
             bDocAddedintoWrenchDrive = false;
             txtRootPath.Text = string.Empty;
-            if (oTools.IntegrateWrenchDrive == 1 && !tcWO.TabPages.Contains(tbWrenchDrive))
-                tcWO.TabPages.Insert(tcWO.TabPages.IndexOf(tpProjectViewResource) + 1, tbWrenchDrive);
-            if (iProjectCalendar > 0)
-                txtProjectCalendar.Text = Convert.ToString(LibData.Scalar(oTools, "SELECT CALENDAR_NAME FROM CALENDAR_MSTR WHERE CALENDAR_ID = @CALENDAR_ID", "@CALENDAR_ID", iProjectCalendar));
-            SetNumber(nudPercentageWork, nUpPercetageCompletion.Value);
         }
 
         /// <summary>True when the order is saved; else the user is told to save it first.</summary>

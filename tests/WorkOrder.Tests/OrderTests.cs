@@ -161,19 +161,41 @@ namespace WorkOrder.Tests
 		public void ClearEmptiesTheWindow()
 		{
 			string sNo = NewNumber("T");
-			Insert(sNo, "");
+			int iId = Insert(sNo, "");
+			Exec("INSERT INTO ORDER_SYSTEM (ORDER_ID, SYSTEM_CODE, QTY) VALUES (" + iId + ", 'PUMPS', 1)");
+			Exec("INSERT INTO ORDER_AREA (ORDER_ID, PARENT_ORD_AREA_ID, AREA_CODE, AREA_DESCRIPTION) VALUES (" + iId + ", 0, 'A1', 'Main building')");
+			Exec("INSERT INTO ORDER_LCS (ORDER_ID, STATUS_CODE) VALUES (" + iId + ", 'WIP')");
+			string[] asTabs = { "tpSystems", "tpArea", "tpLCS" }, asGrids = { "grdSystem", "xtlArea", "grdLCS" };
 			using (frmOrder oForm = Open())
 			{
+				TabControl tcWO = Get<TabControl>(oForm, "tcWO");
+				// The rows the tab's grid shows, after showing the tab.
+				Func<int, int> fnRowsShown = i =>
+				{
+					Select(tcWO, asTabs[i]);
+					object oSource = Get<Control>(oForm, asGrids[i]).GetType().GetProperty("DataSource").GetValue(Get<Control>(oForm, asGrids[i]));
+					return oSource is DataView ? ((DataView)oSource).Count : oSource is DataTable ? ((DataTable)oSource).Rows.Count : 0;
+				};
 				Answering(() => Lookup(oForm, sNo));
-				Click(oForm, "btnClear_Click_1");
+				Assert.All(new[] { 0, 1, 2 }, i => Assert.Equal(1, fnRowsShown(i)));
+				Assert.Equal("Open", Get<TextBox>(oForm, "txtPrjctStatus").Text);
+				Click(oForm, "tssNewProject_Click");
+				Assert.All(new[] { 0, 1, 2 }, i => Assert.Equal(0, fnRowsShown(i)));
+				Assert.Equal(string.Empty, Get<TextBox>(oForm, "txtPrjctStatus").Text);
 
+				Click(oForm, "btnClear_Click_1");
+				Answering(() => Lookup(oForm, sNo));
+				Assert.Equal(1, fnRowsShown(2));
+				Click(oForm, "btnClear_Click_1");
+				Assert.Equal(0, fnRowsShown(2));
+				Assert.Equal(string.Empty, Get<TextBox>(oForm, "txtPrjctStatus").Text);
 				Assert.Equal(string.Empty, Get<TextBox>(oForm, "txtOrderNo").Text);
 				Assert.Equal(string.Empty, Get<TextBox>(oForm, "txtDescription").Text);
 				Assert.Equal(0, Get<int>(oForm, "iSharedOrderId"));
 				Assert.False(Get<ToolStripButton>(oForm, "btnEdit").Enabled);
 				Assert.False(Get<ToolStripButton>(oForm, "btnDeleteOrder").Enabled);
 
-				// The same order opens again in this window, after Clear and after New.
+				// The same order opens again in this window, after Clear and after New, with all its rows.
 				Assert.Empty(Answering(() => Lookup(oForm, sNo)));
 				Click(oForm, "tssNewProject_Click");
 				Click(oForm, "btnClear_Click_1");
@@ -181,6 +203,7 @@ namespace WorkOrder.Tests
 				Assert.False(oForm.IsDisposed);
 				Assert.Contains(sNo, oForm.Text);
 				Assert.Equal("Order " + sNo, Get<TextBox>(oForm, "txtDescription").Text);
+				Assert.All(new[] { 0, 1, 2 }, i => Assert.Equal(1, fnRowsShown(i)));
 			}
 		}
 
