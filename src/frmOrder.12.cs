@@ -377,6 +377,7 @@ namespace WorkOrder
                 = grdBoard.DataSource = gdcDoc.DataSource = gcCorrespondence.DataSource = xtlRO.DataSource = xtlRefO.DataSource = xtlArea.DataSource
                 = grdRuleOfCredit.DataSource = grdLCS.DataSource = xtlTemplates.DataSource = grdLineItems.DataSource = gcPVResource.DataSource
                 = grdExternalResources.DataSource = null;
+            btnUpdate.Enabled = btnResetApprCode.Enabled = btnISCEdit.Enabled = btnISCRestore.Enabled = false;
             txtOrderNo.Text = string.Empty;
             txtDescription.Text = string.Empty;
             txtShortDesc.Text = string.Empty;

@@ -165,7 +165,9 @@ namespace WorkOrder.Tests
 			Exec("INSERT INTO ORDER_SYSTEM (ORDER_ID, SYSTEM_CODE, QTY) VALUES (" + iId + ", 'PUMPS', 1)");
 			Exec("INSERT INTO ORDER_AREA (ORDER_ID, PARENT_ORD_AREA_ID, AREA_CODE, AREA_DESCRIPTION) VALUES (" + iId + ", 0, 'A1', 'Main building')");
 			Exec("INSERT INTO ORDER_LCS (ORDER_ID, STATUS_CODE) VALUES (" + iId + ", 'WIP')");
-			string[] asTabs = { "tpSystems", "tpArea", "tpLCS" }, asGrids = { "grdSystem", "xtlArea", "grdLCS" };
+			Exec("INSERT INTO ORDER_APP_STATUS_CODES (ORDER_ID, APP_STAT_CODE, DESCRIPTION) VALUES (" + iId + ", 'A', 'Approved')");
+			string[] asTabs = { "tpSystems", "tpArea", "tpLCS", "tpAM" }, asGrids = { "grdSystem", "xtlArea", "grdLCS", "grdAppStatusCode" };
+			int[] aiTabs = { 0, 1, 2, 3 };
 			using (frmOrder oForm = Open())
 			{
 				TabControl tcWO = Get<TabControl>(oForm, "tcWO");
@@ -177,10 +179,11 @@ namespace WorkOrder.Tests
 					return oSource is DataView ? ((DataView)oSource).Count : oSource is DataTable ? ((DataTable)oSource).Rows.Count : 0;
 				};
 				Answering(() => Lookup(oForm, sNo));
-				Assert.All(new[] { 0, 1, 2 }, i => Assert.Equal(1, fnRowsShown(i)));
+				Assert.All(aiTabs, i => Assert.Equal(1, fnRowsShown(i)));
 				Assert.Equal("Open", Get<TextBox>(oForm, "txtPrjctStatus").Text);
 				Click(oForm, "tssNewProject_Click");
-				Assert.All(new[] { 0, 1, 2 }, i => Assert.Equal(0, fnRowsShown(i)));
+				Assert.All(aiTabs, i => Assert.Equal(0, fnRowsShown(i)));
+				Assert.False(Get<Button>(oForm, "btnUpdate").Enabled);
 				Assert.Equal(string.Empty, Get<TextBox>(oForm, "txtPrjctStatus").Text);
 
 				Click(oForm, "btnClear_Click_1");
@@ -203,7 +206,7 @@ namespace WorkOrder.Tests
 				Assert.False(oForm.IsDisposed);
 				Assert.Contains(sNo, oForm.Text);
 				Assert.Equal("Order " + sNo, Get<TextBox>(oForm, "txtDescription").Text);
-				Assert.All(new[] { 0, 1, 2 }, i => Assert.Equal(1, fnRowsShown(i)));
+				Assert.All(aiTabs, i => Assert.Equal(1, fnRowsShown(i)));
 			}
 		}
 
