@@ -175,7 +175,8 @@ namespace WorkOrder.Tests
 				Func<int, int> fnRowsShown = i =>
 				{
 					Select(tcWO, asTabs[i]);
-					object oSource = Get<Control>(oForm, asGrids[i]).GetType().GetProperty("DataSource").GetValue(Get<Control>(oForm, asGrids[i]));
+					Control oGrid = Get<Control>(oForm, asGrids[i]);
+					object oSource = oGrid.GetType().GetProperty("DataSource").GetValue(oGrid);
 					return oSource is DataView ? ((DataView)oSource).Count : oSource is DataTable ? ((DataTable)oSource).Rows.Count : 0;
 				};
 				Answering(() => Lookup(oForm, sNo));
