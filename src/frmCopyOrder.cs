@@ -951,9 +951,9 @@ namespace WorkOrder
 			{
                 dtpStartDate.Format = DateTimePickerFormat.Custom;
                 dtpStartDate.CustomFormat = oTools.sLocalDateTimeFormat;
-                // DateTime.Now is formatted with the current culture and parsed as en-US. If that
+                // DateTime.Now is formatted and parsed as en-US. If that
                 // parse throws, the catch parses it again with the current culture.
-                dtpStartDate.Value = Convert.ToDateTime(DateTime.Now.ToString(), System.Globalization.CultureInfo.CreateSpecificCulture("en-US"));
+                dtpStartDate.Value = Convert.ToDateTime(DateTime.Now.ToString(System.Globalization.CultureInfo.CreateSpecificCulture("en-US")), System.Globalization.CultureInfo.CreateSpecificCulture("en-US"));
 			}
 			catch
 			{
