@@ -1923,7 +1923,7 @@ namespace WorkOrder
             }
             catch (Exception e)
             {
-                // An exception is shown and logged, but true is still returned.
+                // An exception is shown and logged, and false is returned.
                 MessageBox.Show(e.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 try
                 {
@@ -1933,7 +1933,7 @@ namespace WorkOrder
                 {
                 }
             }
-            return true;
+            return false;
         }
         
         /// <summary>
