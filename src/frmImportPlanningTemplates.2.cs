@@ -577,9 +577,9 @@ namespace WorkOrder
                 foreach (DataRow oDrErrTeamExec in oDsImportedData.Tables[0].Rows)
                 {
                     if (oDsImportedData.Tables[0].Columns.Contains("IS_ERROR"))
-                        oDrErrTeamExec["IS_ERROR"] = null;
+                        oDrErrTeamExec["IS_ERROR"] = DBNull.Value;
                     if (oDsImportedData.Tables[0].Columns.Contains("IS_WARNING"))
-                        oDrErrTeamExec["IS_WARNING"] = null;
+                        oDrErrTeamExec["IS_WARNING"] = DBNull.Value;
                 }
 
                 // LCS Doc Revision References Series Validation
