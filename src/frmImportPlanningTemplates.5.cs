@@ -925,8 +925,7 @@ namespace WorkOrder
 
         /// <summary>
         /// Opens the lifecycle status picker for the focused rule. A cancelled dialog leaves
-        /// sResult empty, so STATUS_CODE is cleared, and GenerateRuleText then adds no lifecycle
-        /// clause for that rule.
+        /// sResult at the rule's current STATUS_CODE, so the lifecycle selection is kept.
         /// </summary>
         private void rpiLCS_Click(object sender, EventArgs e)
         {
@@ -950,6 +949,7 @@ namespace WorkOrder
 
                 if (oSourceDr == null) return;
                 iRuleID = oTools.ConvertToInt(oSourceDr["RULE_ID"].ToString());
+                sResult = oSourceDr["STATUS_CODE"].ToString();
                 SelectLCS_ASC(3, iRuleID, 0, ref sResult);
 
                 oSourceDr["STATUS_CODE"] = sResult;
