@@ -268,7 +268,7 @@ namespace WorkOrder
         {
             try
             {
-                DataRow drRow = gvRuleSet.GetDataRow(gvRuleSet.FocusedRowHandle);
+                DataRow drRow = gvRuleSet.GetDataRow(gvRuleSet.GetDataRowHandleByGroupRowHandle(gvRuleSet.FocusedRowHandle));
                 // The pre-edit value is remembered so SetChildRowValues can find the rows still
                 // holding the old name.
                 objOldValue = drRow[column.FieldName];

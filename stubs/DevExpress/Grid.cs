@@ -872,6 +872,13 @@ namespace DevExpress.XtraGrid.Views.Grid
 			return aoChildren != null && iIndex >= 0 && iIndex < aoChildren.Count ? aoChildren[iIndex].iHandle : -1;
 		}
 
+		/// <summary>The first data row under a group row, at any depth; a data row's handle comes back as it is.</summary>
+		public int GetDataRowHandleByGroupRowHandle(int iRowHandle)
+		{
+			while (IsGroupRow(iRowHandle)) iRowHandle = GetChildRowHandle(iRowHandle, 0);
+			return iRowHandle;
+		}
+
 		/// <summary>A group row's level (0 is the outermost grouping); a data row's is the number of groupings.</summary>
 		public int GetRowLevel(int iRowHandle) { return RowOf(iRowHandle)?.iLevel ?? 0; }
 
