@@ -691,16 +691,24 @@ namespace WorkOrder
             {
                 if (chkXrefEnabled.CheckState == CheckState.Checked)
                 {
-                    // The flag and button state are set whatever LinkTypeOperation returns. A
-                    // failed update still leaves the checkbox, flag and button showing the new
-                    // state.
-                    LinkTypeOperation(true, ref sError);
+                    // The flag and button state change only when LinkTypeOperation succeeds.
+                    if (LinkTypeOperation(true, ref sError) < (int)NucleusEnumerators.ReturnCode_Nucleus.Pass)
+                    {
+                        if (sError.Length > 0)
+                            System.Windows.Forms.MessageBox.Show(sError, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        return;
+                    }
                     iXrefEnabled = Constants.INT_TRUE;
                     btnBrowseXrefs.Enabled = true;
                 }
                 else
                 {
-                    LinkTypeOperation(false, ref sError);
+                    if (LinkTypeOperation(false, ref sError) < (int)NucleusEnumerators.ReturnCode_Nucleus.Pass)
+                    {
+                        if (sError.Length > 0)
+                            System.Windows.Forms.MessageBox.Show(sError, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        return;
+                    }
                     iXrefEnabled = Constants.INT_FALSE;
                     btnBrowseXrefs.Enabled = false;
                 }
