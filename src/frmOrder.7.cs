@@ -160,6 +160,7 @@ namespace WorkOrder
                 }
                 // Find the OrderId
                 i = Find_OrderId(ref iorderId, ref projectCode);
+                if (i == -1) return i;
                 // Get Date Time
                 i = this.oTools.GetDate(ref sCurrentTimeStamp, ref recordTimeStamp);
             }
@@ -267,6 +268,7 @@ namespace WorkOrder
                     {
                         System.Windows.Forms.MessageBox.Show(errProject, this.oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
                         srErrIns = errProject;
+                        i = -1;
                         return i;
                     }
                     // The reference table is cleared and reloaded only after the gateway accepts
@@ -278,6 +280,7 @@ namespace WorkOrder
                 catch (Exception ex)
                 {
                     srErrIns = ex.Message;
+                    i = -1;
                     try
                     {
                         this.oTools.ErrorLog(ex.ToString(), ex.Message, "InsertToOrderReference", this.Name, "WorkOrder");
