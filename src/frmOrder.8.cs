@@ -497,7 +497,8 @@ namespace WorkOrder
                     // selected row count.
                     oUtils.GetGridsSelectedObjectsAndGroupedObjects(gvItems, "IDOC_ID", ref dsDocuments);
                     oRow = gvItems.GetDataRow(gvItems.GetSelectedRows()[0]);
-                    iDocId = System.Convert.ToInt32(oRow["IDOC_ID"].ToString());
+                    if (oRow != null)
+                        iDocId = System.Convert.ToInt32(oRow["IDOC_ID"].ToString());
                     // Builds a comma-separated id list, e.g. rows 12, 40 and 7 give "12,40,7".
                     for(int i=0; i< dsDocuments.Tables[0].Rows.Count;i++)
                     {
