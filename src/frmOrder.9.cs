@@ -41,8 +41,8 @@ namespace WorkOrder
         /// <param name="e">Event Arguments Associated With This Event</param>
         private void frmOrder_Load(object sender, System.EventArgs e)
         {
-            // The inner try swallows every exception without logging it, so a failed step leaves
-            // the form partly filled and silent. The outer catch only sees faults thrown before
+            // The inner try logs every exception and goes on, so a failed step leaves
+            // the form partly filled. The outer catch only sees faults thrown before
             // the inner try or while the handler is attached again.
             try
             {
@@ -446,9 +446,9 @@ namespace WorkOrder
                             cProject oProject = new cProject(ref oTools);
 
                             LST_PROJECT_PROPS.Add(NucleusEnumerators.Project.ProjectProperties.LIST_TRANSMITTAL);
-                            // This loads by iProjectId, not iOrderId. When the order came from the
-                            // tools context, iProjectId may still be -1.
-                            if (oProject.GetProjectDetails(iProjectId, oTools.LoginName, ref oDsTransmitalSavedLCS, LST_PROJECT_PROPS, ref sReturn) != NucleusEnumerators.ReturnCode_Nucleus.Success)
+                            // This loads by iOrderId, the order resolved above from the tools
+                            // context or the passed project id.
+                            if (oProject.GetProjectDetails(iOrderId, oTools.LoginName, ref oDsTransmitalSavedLCS, LST_PROJECT_PROPS, ref sReturn) != NucleusEnumerators.ReturnCode_Nucleus.Success)
                                 throw new Exception(sReturn);
 
                             // Columns are added only when missing, so the table can be reused.
@@ -523,9 +523,13 @@ namespace WorkOrder
                 }//end
 
             }
-            catch
+            catch (System.Exception ex)
             {
-
+                try
+                {
+                    oTools.ErrorLog(ex.ToString(), ex.Message, "", this.Name, "WorkOrder");
+                }
+                catch { }
             }
 
 
