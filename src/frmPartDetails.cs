@@ -1463,7 +1463,8 @@ namespace WorkOrder
                         // When ORD_SYS_ID is read back from ADD_SYSTEM, the form switches to the
                         // stored line. A later Apply, or the Vendors and Resources tabs, then work
                         // on that line instead of adding another.
-                        if (oDsSchemaAddSystem.Tables["ADD_SYSTEM"].Columns.Contains("ORD_SYS_ID"))
+                        if (oDsSchemaAddSystem.Tables["ADD_SYSTEM"].Columns.Contains("ORD_SYS_ID")
+                            && oDsSchemaAddSystem.Tables["ADD_SYSTEM"].Rows.Count > 0)
                         {
                             int.TryParse(oDsSchemaAddSystem.Tables["ADD_SYSTEM"].Rows[0]["ORD_SYS_ID"].ToString(), out iSharedStructureID);
                             iCurrentSelectedStructureId = iSharedStructureID;
