@@ -395,6 +395,8 @@ namespace WorkOrder
                 // The search dialog runs first; its pick is applied only after the duplicate count
                 // below finds no clash.
                 iRetVal = oCSearch.Get_ProjectArea(ref oDsSearch, ref sErrMsg);
+                if (oDsSearch != null && oDsSearch.Tables.Count > 0 && oDsSearch.Tables[0].Rows.Count > 0)
+                    sMessageId = oDsSearch.Tables[0].Rows[0]["AREA_CODE"].ToString();
 
                 saValues[0] = " *,SELECT COUNT(1) CNT FROM ORDER_AREACODES WHERE ORDER_ID=" + iProjectID + " AND AREA_CODE="
                     + " N'" + oTools.CompileSQL(sMessageId) + "'";
@@ -781,7 +783,7 @@ namespace WorkOrder
                 // After an insert, the new ORD_AREA_ID is read back from the ADD_AREA row of the
                 // dataset passed by ref to UpdateProject. btnApply_Click needs it to be positive
                 // before it reopens the resources tab.
-                if (oDsResourcesDB.Tables["ADD_AREA"].Columns.Contains("ORD_AREA_ID"))
+                if (oDsResourcesDB.Tables["ADD_AREA"].Columns.Contains("ORD_AREA_ID") && oDsResourcesDB.Tables["ADD_AREA"].Rows.Count > 0)
                 {
                     int.TryParse(oDsResourcesDB.Tables["ADD_AREA"].Rows[0]["ORD_AREA_ID"].ToString(), out iAreaCode);
                 }
