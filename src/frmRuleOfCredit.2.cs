@@ -41,11 +41,12 @@ namespace WorkOrder
                 //WF Stage
                 if (this.txtWF_Stage.Text.Length > 0)
                 {
-                    // A stage is always paired with its mode, so the mode value is added even when
-                    // the mode box is empty. An empty string passed to Replace throws, and the
-                    // outer catch then turns that into a -1 result.
+                    // A stage is always paired with its mode, so the mode value is added whenever
+                    // the mode box holds text. An empty string passed to Replace would throw, so
+                    // an empty mode is not added.
                     lstRuleValue.Add(this.txtWF_Stage.Text);
-                    lstRuleValue.Add(this.txtWfMode.Text);
+                    if (this.txtWfMode.Text.Length > 0)
+                        lstRuleValue.Add(this.txtWfMode.Text);
                 }
                 // LCS Code
                 if (this.txtLCS.Text.Length > 0)
