@@ -29,7 +29,7 @@ namespace WorkOrder
             DataRow[] dr = null;
             DevExpress.XtraGrid.Views.Grid.GridView oView;
             string sWFAppOn = string.Empty;
-            // -1 means unset here too. Note that the team id reset below forces 0, not -1.
+            // -1 means unset here too. The team id reset below also sets it back to -1.
             int iWFAppON = -1;
             try
             {
@@ -75,7 +75,7 @@ namespace WorkOrder
                 {
                     sStage_Name = string.Empty;
                     iStage_Mode = -1;
-                    iWFAppON = 0;
+                    iWFAppON = -1;
 
                 }
                 // A return of 1 is taken as success. Any other result skips the update silently,
