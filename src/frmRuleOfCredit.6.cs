@@ -65,7 +65,7 @@ namespace WorkOrder
                     if(result.Length ==1)
                     oDr =  result[0];
 
-                    if (oDr["ATTRIBUTE_FIELD_NAME"].ToString()=="DOC_GENO_KEY")
+                    if (oDr != null && oDr["ATTRIBUTE_FIELD_NAME"].ToString()=="DOC_GENO_KEY")
                     {
                         oDr["ATTRIBUTE_VALUE"] = sTemp.Trim();
 
@@ -83,7 +83,7 @@ namespace WorkOrder
                     grdROC.MainView.RefreshData();
                     // Once a hierarchy value is set, the hierarchy button editor becomes
                     // read-only.
-                    if(oDr["ATTRIBUTE_VALUE"].ToString().Length>0)
+                    if(oDr != null && oDr["ATTRIBUTE_VALUE"].ToString().Length>0)
                     (rpiButtonDocGenealogy).ReadOnly = true;
 
                 }
