@@ -125,6 +125,7 @@ namespace WorkOrder
             }
             catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
 
