@@ -645,8 +645,8 @@ namespace WorkOrder
                     sMessage = sMessage.Replace("Workflow Team", "WF_TEAM_ID");
                     sMessage = sMessage.Replace("Workflow Stage", "STAGE_NAME");
                     sMessage = sMessage.Replace("Approval Status Code", "APP_STAT_CODE");
-                    sMessage = sMessage.Replace("Internal Status Code", "INTR_STAT_CODE");
-                    sMessage = sMessage.Replace("Revision Number", "USER_REV_NO_VALUE");
+                    sMessage = sMessage.Replace("Internal Status Code", "INT_STATUS_CODE");
+                    sMessage = sMessage.Replace("Revision Number", "REV_NO_VALUE");
                     sMessage = sMessage.Replace("Life Cycle Status", "STATUS_CODE");
                     sMessage = sMessage.Replace("Stage Mode", "WF_STAGE_MODE");
                     sMessage = sMessage.Replace("Document Attached", "DOCUMENT_ATTACHED");
