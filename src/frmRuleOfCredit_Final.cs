@@ -159,10 +159,10 @@ namespace WorkOrder
                                             riNumberEdit.IsFloatValue = false;
                                         else
                                             riNumberEdit.IsFloatValue = true;
-                                        // Only this branch switches the mask to a regular
-                                        // expression. The data type 0 branch keeps whatever mask
-                                        // type the editor already had.
-                                        riNumberEdit.Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.RegEx;
+                                        // Only this branch sets the mask type to numeric. The
+                                        // data type 0 branch keeps whatever mask type the editor
+                                        // already had.
+                                        riNumberEdit.Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.Numeric;
 
                                         string sMask = string.Empty;
                                         string sMask2 = string.Empty;
@@ -303,26 +303,25 @@ namespace WorkOrder
                                 sFilterdLovId = sFilterdLovId.Substring(0, sFilterdLovId.Length - 1);
                             }
                             // Turns the id list into an inline table. "4,7" becomes "( SELECT 4 AS
-                            // LOV_ID_LEFT UNION ALL SELECT 7) W". The UNION takes its column name
-                            // from the first SELECT.
-                            sFilterdLovId = " ( SELECT " + sFilterdLovId.Replace(",", " AS LOV_ID_LEFT UNION ALL SELECT ") + ") W  ";
+                            // LOV_ID_LEFT UNION ALL SELECT 7 AS LOV_ID_LEFT) W". The UNION takes its
+                            // column name from the first SELECT.
+                            sFilterdLovId = " ( SELECT " + (sFilterdLovId + " AS LOV_ID_LEFT").Replace(",", " AS LOV_ID_LEFT UNION ALL SELECT ") + ") W  ";
 
                             // The left join with "IS NULL" keeps only the LOV rows whose ids are
                             // not already cached.
                             sSqls[0] = string.Format(@"*,SELECT * FROM ( SELECT C.LOV_ID,C.CLASS_ID,C.CHAR_ID, C.LOV_VALUE,C.LOV_DISPLAY, C.LOV_DESCRIPTION,0 AS SELECTED,0 AS LOGIC , W.LOV_ID_LEFT
                                                             FROM CUSTOM_LOV_MSTR C
-                                                            LEFT JOIN {2} ON W.LOV_ID_LEFT = C.LOV_ID AND C.CLASS_ID =  {0} And C.CHAR_ID = {1})W1   
+                                                            LEFT JOIN {2} ON W.LOV_ID_LEFT = C.LOV_ID WHERE C.CLASS_ID =  {0} And C.CHAR_ID = {1})W1   
                                                             WHERE LOV_ID_LEFT IS NULL    ", iClassId, iCharId, sFilterdLovId);
 
 
                             iReturn = oTools.GetData(oTools.Native, sSqls, ref ds, ref sErr);
                             if ((ds != null) && (ds.Tables.Count > 0))
                             {
-                                // Refreshed rows are merged into oDsTempData, not into
-                                // oDsCustomLov, and the combo is then rebuilt from that table
-                                // sorted by LOV_VALUE.
-                                oDsTempData.Merge(ds);
-                                dr1 = oDsTempData.Tables[0].Select(string.Format("CLASS_ID = {0} and CHAR_ID = {1}", iClassId, iCharId), "LOV_VALUE");
+                                // Refreshed rows are merged into oDsCustomLov, and the combo is
+                                // then rebuilt from that table sorted by LOV_VALUE.
+                                oDsCustomLov.Merge(ds);
+                                dr1 = oDsCustomLov.Tables[0].Select(string.Format("CLASS_ID = {0} and CHAR_ID = {1}", iClassId, iCharId), "LOV_VALUE");
                                 result = dr1.AsEnumerable().Select(myRow => myRow["LOV_DISPLAY"]).Distinct().ToList();
                                 uniqueLovValues = result.ToList<object>();
                             }
