@@ -1647,7 +1647,7 @@ namespace WorkOrder
                                 bFound = false;
                                 break;
                             }
-                            if (sQuery.Contains(sOper + " <"))
+                            if (sQuery.Contains(sOper + " < "))
                             {
                                 bFound = false;
                                 break;
