@@ -199,8 +199,8 @@ namespace WorkOrder
                                                 oDr = null;
                                                 oDr = oDsSchema.Tables["INPUT_REMOVE_ORDER_TRANS_TYPE_DISTRIBUTION_EXTERNAL"].NewRow();
                                                 oDr["PROCESS_ID"] = 1;                                                
-                                                oDr["TRANS_TYPE_CODE"] = txtTranmitalType.Text;
-                                                oDr["DIST_LIST_ID"] = iDisListId;
+                                                oDr["TRANS_TYPE_CODE"] = oDrsUpdatedUsers[iCntr]["TRANS_TYPE_CODE"];
+                                                oDr["DIST_LIST_ID"] = oDrsUpdatedUsers[iCntr]["DIST_LIST_ID"];
                                                 oDr["EMAIL_ADDRESS_ID"] =oDrsUpdatedUsers[iCntr]["EMAIL_ADDRESS_ID"];
                                                 oDsSchema.Tables["INPUT_REMOVE_ORDER_TRANS_TYPE_DISTRIBUTION_EXTERNAL"].Rows.Add(oDr);
                                                 oDsSchema.AcceptChanges();
@@ -457,7 +457,7 @@ namespace WorkOrder
                                     oDr = oDsSchema.Tables["INPUT_REMOVE_ORDER_TRANS_TYPE_DISTRIBUTION"].NewRow();
                                     oDr["PROCESS_ID"] = 1;
                                     oDr["TRANS_TYPE_CODE"] = oDrs[iCntr]["TRANS_TYPE_CODE"];
-                                    oDr["DIST_LIST_ID"] = oDrs[iCntr]["DIST_LIST_ID"];
+                                    oDr["DIST_LIST_ID"] = oDtUsers.Columns.Contains("DIST_LIST_ID") ? oDrs[iCntr]["DIST_LIST_ID"] : iDisListId;
                                     oDr["LOGIN_NAME"] = oDrs[iCntr]["LOGIN_NAME"];
                                     oDsSchema.Tables["INPUT_REMOVE_ORDER_TRANS_TYPE_DISTRIBUTION"].Rows.Add(oDr);
                                     oDsSchema.AcceptChanges();
@@ -608,7 +608,7 @@ namespace WorkOrder
                             {
                                 if (oDtUsers.Columns.Contains("DIST_LIST_ID"))
                                 {
-                                    TempDrs = oDtUsers.Select("DIST_LIST_ID = " + iDisListId);
+                                    TempDrs = oDtUsers.Select("1=1");
                                 }
                                 else
                                 {
