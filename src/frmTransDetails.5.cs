@@ -207,7 +207,7 @@ namespace WorkOrder
                         }
                         // A group that is both saved and on the form, but whose USER_TYPE differs,
                         // is sent as an add plus a remove of the same group code. The new
-                        // USER_TYPE comes from the saved-side row drGrp, and the comparison is on
+                        // USER_TYPE comes from the form-side row dr1, and the comparison is on
                         // the string form of both values.
                         if (oDtGroup != null && oDtGroup.Rows.Count > 0)
                         {
@@ -235,8 +235,8 @@ namespace WorkOrder
                                                 dr["PROCESS_ID"] = 1;
                                                 dr["TRANS_TYPE_CODE"] = txtTranmitalType.Text;
                                                 dr["DIST_LIST_ID"] = iDisListId;
-                                                if (drGrp[i]["USER_TYPE"] != null && drGrp[i]["USER_TYPE"] != DBNull.Value && drGrp[i]["USER_TYPE"].ToString() != "")
-                                                    dr["USER_TYPE"] = drGrp[i]["USER_TYPE"];
+                                                if (dr1[0]["USER_TYPE"] != null && dr1[0]["USER_TYPE"] != DBNull.Value && dr1[0]["USER_TYPE"].ToString() != "")
+                                                    dr["USER_TYPE"] = dr1[0]["USER_TYPE"];
                                                 else
                                                     dr["USER_TYPE"] = 0;
                                                 dr["GROUP_CODE"] = drGrp[i]["GROUP_CODE"];
