@@ -434,6 +434,7 @@ namespace WorkOrder
             this.optPackage.Name = "optPackage";
             this.optPackage.TabStop = true;
             this.optPackage.UseVisualStyleBackColor = true;
+            this.optPackage.CheckedChanged += new System.EventHandler(this.optDocumentType_CheckedChanged);
             // 
             // groupBox1
             // 
@@ -452,12 +453,14 @@ namespace WorkOrder
             this.optTransmittal.Name = "optTransmittal";
             this.optTransmittal.TabStop = true;
             this.optTransmittal.UseVisualStyleBackColor = true;
+            this.optTransmittal.CheckedChanged += new System.EventHandler(this.optDocumentType_CheckedChanged);
             // 
             // optSubmittal
             // 
             resources.ApplyResources(this.optSubmittal, "optSubmittal");
             this.optSubmittal.Name = "optSubmittal";
             this.optSubmittal.UseVisualStyleBackColor = true;
+            this.optSubmittal.CheckedChanged += new System.EventHandler(this.optDocumentType_CheckedChanged);
             // 
             // label14
             // 
@@ -698,6 +701,22 @@ namespace WorkOrder
 			set
 			{
 				isSelected = value;
+			}
+		}
+
+		private void optDocumentType_CheckedChanged(object sender, System.EventArgs e)
+		{
+			System.Windows.Forms.RadioButton opt = (System.Windows.Forms.RadioButton)sender;
+			if (!opt.Checked)
+				return;
+			if (opt == this.optPackage)
+			{
+				this.optTransmittal.Checked = false;
+				this.optSubmittal.Checked = false;
+			}
+			else
+			{
+				this.optPackage.Checked = false;
 			}
 		}
 
