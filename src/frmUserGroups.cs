@@ -528,7 +528,7 @@ namespace WorkOrder
         // They load unticked with a budget of 0.00.
         sbData.Append(" FROM  USERS_IN_GROUP ");
         sbData.Append(" INNER JOIN USER_GROUP_MSTR ON USER_GROUP_MSTR.GROUP_CODE  = USERS_IN_GROUP.GROUP_CODE ");
-        sbData.Append(" where USERS_IN_GROUP.LOGIN_NAME= N'"); sbData.Append(oTools.CompileSQL(sSharedLoginName)); sbData.Append(" ' ");
+        sbData.Append(" where USERS_IN_GROUP.LOGIN_NAME= N'"); sbData.Append(oTools.CompileSQL(sSharedLoginName)); sbData.Append("' ");
         sbData.Append(" and not exists (SELECT USER_GROUP_ID FROM ORDER_RES_GROUP WHERE ORDER_ID=");
         sbData.Append( iSharedOrderId ); sbData.Append(" AND ORDER_RES_GROUP.LOGIN_NAME= N'"); 
         sbData.Append(oTools.CompileSQL(sSharedLoginName)); 
