@@ -53,7 +53,8 @@ namespace WorkOrder
                 iLoV = oTools.ConvertToInt(drMasters["RULE_ID"].ToString());
                 // Fetches a code for this rule from the list-of-values selector. The result is
                 // written to both the data row and the active editor, so the cell and the row show
-                // the same value.
+                // the same value. It starts at the rule's current code, which a cancelled picker keeps.
+                sOutScode = drMasters["APP_STAT_CODE"].ToString();
                 SelectLCS_ASC(4, iLoV, 0, ref sOutScode);
                 drMasters["APP_STAT_CODE"] = sOutScode;
                 grdRuleOfCredit.MainView.RefreshData();
