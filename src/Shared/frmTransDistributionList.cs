@@ -451,6 +451,7 @@ namespace Shared
 			foreach (DataGridView oGrid in new DataGridView[] { dgvUsers, dgvGroups, dgvExternal })
 			{
 				oGrid.EndEdit();
+				this.BindingContext[oGrid.DataSource].EndCurrentEdit();
 			}
 			this.DialogResult = DialogResult.OK;
 			this.Close();
