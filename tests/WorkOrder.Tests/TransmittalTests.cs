@@ -135,15 +135,18 @@ namespace WorkOrder.Tests
 						foreach (DataGridViewRow oRow in dgvUsers.Rows)
 							oRow.Selected = oRow.Cells["LOGIN_NAME"].Value.ToString() == "ADMIN";
 						Click(oDistribution, "btnRemove_Click");
+						Select(Get<TabControl>(oDistribution, "tabLists"), "tpGroups");
+						TypeIntoCell(Get<DataGridView>(oDistribution, "dgvGroups"), 0, "USER_TYPE", 1);
 						Click(oDistribution, "btnOK_Click");
 					}));
 				DataTable oDtUsers = Query("SELECT USER_ID FROM ORDER_TRANS_DISTRIBUTION WHERE ORDER_ID = " + iId);
 				Assert.Single(oDtUsers.Rows);
 				Assert.Equal("JSMITH", oDtUsers.Rows[0][0]);
-				DataTable oDtGroups = Query("SELECT GROUP_CODE, DIST_LIST_ID FROM DISTRIBUTION_LIST_ORDER_GROUP WHERE ORDER_ID = " + iId);
+				DataTable oDtGroups = Query("SELECT GROUP_CODE, DIST_LIST_ID, USER_TYPE FROM DISTRIBUTION_LIST_ORDER_GROUP WHERE ORDER_ID = " + iId);
 				Assert.Single(oDtGroups.Rows);
 				Assert.Equal("2", oDtGroups.Rows[0]["GROUP_CODE"].ToString());
 				Assert.Equal(1, Convert.ToInt32(oDtGroups.Rows[0]["DIST_LIST_ID"]));
+				Assert.Equal(1, Convert.ToInt32(oDtGroups.Rows[0]["USER_TYPE"]));
 			}
 		}
 
