@@ -58,6 +58,15 @@ namespace WorkOrder.Tests
 				Assert.Equal(DBNull.Value, TaskRuleSet(iDrawing));
 				Assert.Equal(oDrSet["RULE_SET_ID"].ToString(), TaskRuleSet(iReport).ToString());
 				Assert.Equal(DBNull.Value, TaskRuleSet(iLowReport));
+				// Not equal is one of the conditions a custom text characteristic takes.
+				Assert.Empty(Answering(() => Click(oForm, "btnAddRuleSet_Click"), oDialog =>
+				{
+					Get<TextBox>(oDialog, "txtRuleSet").Text = "Not civil";
+					Get<DevExpress.XtraEditors.FilterControl>(oDialog, "fltrRule").FilterString = "[CUSTOM_TASK_DATA.CHAR_1] <> 'CIV'";
+					Click(oDialog, "btnOK_Click");
+					Assert.Equal(DialogResult.OK, oDialog.DialogResult);
+				}, oMessage => oMessage.DialogResult = DialogResult.OK));
+				Assert.NotEqual(0, RuleSet(iId, "Not civil"));
 			}
 		}
 
