@@ -380,6 +380,13 @@ namespace WorkOrder.Tests
 						Click(oCodes, "btnOK_Click");
 					}));
 					Assert.Equal("B", Get<DataSet>(oDialog, "oDsExcelData").Tables[0].Select("RULE_DESCRIPTION = 'Commented'")[0]["APP_STAT_CODE"]);
+					// A picker cancelled on the other rule keeps its code.
+					for (int iHandle = 0; iHandle < gvRuleSet.RowCount; iHandle++)
+						if (gvRuleSet.GetDataRow(iHandle)["RULE_DESCRIPTION"].ToString() == "Approved")
+							gvRuleSet.FocusedRowHandle = iHandle;
+					typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(gvRuleSet.GridControl, new object[] { new KeyEventArgs(Keys.F2) });
+					Assert.Empty(Answering(() => Click(oDialog, "rpiAppStatCode_Click"), oCodes => oCodes.DialogResult = DialogResult.Cancel));
+					Assert.Equal("A", Get<DataSet>(oDialog, "oDsExcelData").Tables[0].Select("RULE_DESCRIPTION = 'Approved'")[0]["APP_STAT_CODE"]);
 					Assert.Empty(Answering(() => Click(oDialog, "btnValidateImport_Click"), oMessage => oMessage.DialogResult = DialogResult.OK));
 				}));
 				int iSetId = RuleSet(iId, "Design");
