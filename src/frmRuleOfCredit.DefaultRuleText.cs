@@ -72,26 +72,26 @@ namespace WorkOrder
         /// </summary>
         private void CreateDefaultRuleText(ref string sDefaultRule)
         {
-            string str = string.Empty;
+            string sDocumentAttached = string.Empty;
             // The ref output is reset first, so a rule is never built on top of a value the caller
             // passed in. Each attribute adds its term with a leading joiner only when earlier text
             // exists.
             sDefaultRule = string.Empty;
-            string str2 = string.Empty;
-            string str3 = string.Empty;
-            string str4 = string.Empty;
-            string str5 = string.Empty;
-            string str6 = string.Empty;
-            string str7 = string.Empty;
-            string str8 = string.Empty;
-            string str9 = string.Empty;
-            string str10 = string.Empty;
-            string str11 = string.Empty;
-            string str13 = string.Empty;
-            int num = 0;
-            int num2 = -1;
-            int num3 = -1;
-            int num4 = -1;
+            string sWorkflowTeam = string.Empty;
+            string sStageName = string.Empty;
+            string sStageMode = string.Empty;
+            string sRevisionNo = string.Empty;
+            string sLcsCodes = string.Empty;
+            string sInternalStatusCodes = string.Empty;
+            string sDocGenoKey = string.Empty;
+            string sApprovalStatusCodes = string.Empty;
+            string sAssociationType = string.Empty;
+            string sLinkType = string.Empty;
+            string sExtendedStatus = string.Empty;
+            int iDocumentAttached = 0;
+            int iLinkType = -1;
+            int iAssociationType = -1;
+            int iExtendedStatus = -1;
             try
             {
                 // Each attribute is read only when exactly one row carries its field name. A
@@ -101,97 +101,97 @@ namespace WorkOrder
                     DataRow[] rowArray = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='ASSOCIATION_TYPE'");
                     if (rowArray.Length == 1)
                     {
-                        str10 = rowArray[0]["ATTRIBUTE_VALUE"].ToString();
+                        sAssociationType = rowArray[0]["ATTRIBUTE_VALUE"].ToString();
                     }
                     rowArray = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='LINK_TYPE'");
                     if (rowArray.Length == 1)
                     {
-                        str11 = rowArray[0]["ATTRIBUTE_VALUE"].ToString();
+                        sLinkType = rowArray[0]["ATTRIBUTE_VALUE"].ToString();
                     }
                     rowArray = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='APP_STAT_CODE'");
                     if (rowArray.Length == 1)
                     {
-                        str9 = rowArray[0]["ATTRIBUTE_VALUE"].ToString();
+                        sApprovalStatusCodes = rowArray[0]["ATTRIBUTE_VALUE"].ToString();
                     }
                     rowArray = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='DOC_GENO_KEY'");
                     if (rowArray.Length == 1)
                     {
-                        str8 = rowArray[0]["ATTRIBUTE_VALUE"].ToString();
+                        sDocGenoKey = rowArray[0]["ATTRIBUTE_VALUE"].ToString();
                     }
                     rowArray = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='INTR_STAT_CODE'");
                     if (rowArray.Length == 1)
                     {
-                        str7 = rowArray[0]["ATTRIBUTE_VALUE"].ToString();
+                        sInternalStatusCodes = rowArray[0]["ATTRIBUTE_VALUE"].ToString();
                     }
                     rowArray = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='LCS_CODE'");
                     if (rowArray.Length == 1)
                     {
-                        str6 = rowArray[0]["ATTRIBUTE_VALUE"].ToString();
+                        sLcsCodes = rowArray[0]["ATTRIBUTE_VALUE"].ToString();
                     }
                     rowArray = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='USER_REV_NO_VALUE'");
                     if (rowArray.Length == 1)
                     {
-                        str5 = rowArray[0]["ATTRIBUTE_VALUE"].ToString();
+                        sRevisionNo = rowArray[0]["ATTRIBUTE_VALUE"].ToString();
                     }
                     rowArray = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='WF_TEAM_ID'");
                     if (rowArray.Length == 1)
                     {
-                        str2 = rowArray[0]["ATTRIBUTE_VALUE"].ToString();
+                        sWorkflowTeam = rowArray[0]["ATTRIBUTE_VALUE"].ToString();
                     }
                     rowArray = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='STAGE_NAME'");
                     if (rowArray.Length == 1)
                     {
-                        str3 = rowArray[0]["ATTRIBUTE_VALUE"].ToString();
+                        sStageName = rowArray[0]["ATTRIBUTE_VALUE"].ToString();
                     }
                     rowArray = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='WF_STAGE_MODE'");
                     if (rowArray.Length == 1)
                     {
-                        str4 = rowArray[0]["ATTRIBUTE_VALUE"].ToString();
+                        sStageMode = rowArray[0]["ATTRIBUTE_VALUE"].ToString();
                     }
                     rowArray = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='DOCUMENT_ATTACHED'");
                     if (rowArray.Length == 1)
                     {
-                        str = rowArray[0]["ATTRIBUTE_VALUE"].ToString();
+                        sDocumentAttached = rowArray[0]["ATTRIBUTE_VALUE"].ToString();
                     }
                     rowArray = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='EXTENDED_STATUS'");
                     if (rowArray.Length == 1)
                     {
-                        str13 = rowArray[0]["ATTRIBUTE_VALUE"].ToString();
+                        sExtendedStatus = rowArray[0]["ATTRIBUTE_VALUE"].ToString();
                     }
                     // Caption branch (iIsDefault 1): builds readable text from caption resources
                     // and the ATTRIBUTE_VALUE display text. Any iIsDefault other than 0 or 1
                     // leaves sDefaultRule empty.
                     if (this.iIsDefault == 1)
                     {
-                        if (str2.Length > 0)
+                        if (sWorkflowTeam.Length > 0)
                         {
                             if (sDefaultRule == string.Empty)
                             {
-                                sDefaultRule = sDefaultRule + "" + MsgManager.GetCaptions("M_532") + " = '" + str2 + "'";
+                                sDefaultRule = sDefaultRule + "" + MsgManager.GetCaptions("M_532") + " = '" + sWorkflowTeam + "'";
                             }
                             else
                             {
-                                sDefaultRule = sDefaultRule + "AND" + MsgManager.GetCaptions("M_532") + "= '" + str2 + "'";
+                                sDefaultRule = sDefaultRule + "AND" + MsgManager.GetCaptions("M_532") + "= '" + sWorkflowTeam + "'";
                             }
                         }
-                        if (str3.Length > 0)
+                        if (sStageName.Length > 0)
                         {
                             if (sDefaultRule == string.Empty)
                             {
-                                sDefaultRule = sDefaultRule + "(" + MsgManager.GetCaptions("M_545") + " = '" + str3 + "' AND " + MsgManager.GetCaptions("M_8343") + " = '" + str4 + "') ";
+                                sDefaultRule = sDefaultRule + "(" + MsgManager.GetCaptions("M_545") + " = '" + sStageName + "' AND " + MsgManager.GetCaptions("M_8343") + " = '" + sStageMode + "') ";
                             }
                             else
                             {
-                                sDefaultRule = sDefaultRule + " AND (" + MsgManager.GetCaptions("M_545") + " = '" + str3 + "' AND " + MsgManager.GetCaptions("M_8343") + " = '" + str4 + "') ";
+                                sDefaultRule = sDefaultRule + " AND (" + MsgManager.GetCaptions("M_545") + " = '" + sStageName + "' AND " + MsgManager.GetCaptions("M_8343") + " = '" + sStageMode + "') ";
                             }
                         }
-                        if (str6.Length > 0)
+                        if (sLcsCodes.Length > 0)
                         {
                             // A comma-separated list becomes an OR group, with the M_16611 text
                             // between items. For example, "A, B" gives "(<M_101> =
                             // 'A'<M_16611><M_101> = 'B')". Items are trimmed, so spaces after
                             // commas do not reach the text.
-                            string[] strArray = (from sValue in str6.Split(new char[] { ',' }) select sValue.Trim()).ToArray<string>();
+                            string[] strArray = (from sValue in sLcsCodes.Split(new char[] { ',' }) select sValue.Trim()).ToArray<string>();
                             string str14 = string.Empty;
                             string str15 = string.Empty;
                             for (int i = 0; i < strArray.Length; i++)
@@ -218,9 +218,9 @@ namespace WorkOrder
                                 }
                             }
                         }
-                        if (str8.Length > 0)
+                        if (sDocGenoKey.Length > 0)
                         {
-                            string[] strArray2 = (from sValue in str8.Split(new char[] { ',' }) select sValue.Trim()).ToArray<string>();
+                            string[] strArray2 = (from sValue in sDocGenoKey.Split(new char[] { ',' }) select sValue.Trim()).ToArray<string>();
                             string str16 = string.Empty;
                             string str17 = string.Empty;
                             for (int j = 0; j < strArray2.Length; j++)
@@ -247,9 +247,9 @@ namespace WorkOrder
                                 }
                             }
                         }
-                        if (str9.Length > 0)
+                        if (sApprovalStatusCodes.Length > 0)
                         {
-                            string[] strArray3 = (from sValue in str9.Split(new char[] { ',' }) select sValue.Trim()).ToArray<string>();
+                            string[] strArray3 = (from sValue in sApprovalStatusCodes.Split(new char[] { ',' }) select sValue.Trim()).ToArray<string>();
                             string str18 = string.Empty;
                             string str19 = string.Empty;
                             for (int k = 0; k < strArray3.Length; k++)
@@ -278,9 +278,9 @@ namespace WorkOrder
                                 }
                             }
                         }
-                        if (str7.Length > 0)
+                        if (sInternalStatusCodes.Length > 0)
                         {
-                            string[] strArray4 = (from sValue in str7.Split(new char[] { ',' }) select sValue.Trim()).ToArray<string>();
+                            string[] strArray4 = (from sValue in sInternalStatusCodes.Split(new char[] { ',' }) select sValue.Trim()).ToArray<string>();
                             // Only the first listed internal status is shown. Split always returns
                             // at least one element, so the else branch below that falls back to
                             // txtIntSC is never reached.
@@ -304,67 +304,67 @@ namespace WorkOrder
                                 sDefaultRule = sDefaultRule + MsgManager.GetMessage("M_16494") + MsgManager.GetCaptions("M_8327") + " =  '" + this.txtIntSC.Text + "'";
                             }
                         }
-                        if (str5.Length > 0)
+                        if (sRevisionNo.Length > 0)
                         {
                             if (sDefaultRule == string.Empty)
                             {
-                                sDefaultRule = sDefaultRule + "" + MsgManager.GetCaptions("M_179") + " = '" + str5 + "'";
+                                sDefaultRule = sDefaultRule + "" + MsgManager.GetCaptions("M_179") + " = '" + sRevisionNo + "'";
                             }
                             else
                             {
-                                sDefaultRule = sDefaultRule + MsgManager.GetMessage("M_16494") + MsgManager.GetCaptions("M_179") + " = '" + str5 + "'";
+                                sDefaultRule = sDefaultRule + MsgManager.GetMessage("M_16494") + MsgManager.GetCaptions("M_179") + " = '" + sRevisionNo + "'";
                             }
                         }
-                        if (str10.Length > 0)
+                        if (sAssociationType.Length > 0)
                         {
                             if (sDefaultRule == string.Empty)
                             {
-                                sDefaultRule = sDefaultRule + " " + MsgManager.GetCaptions("M_8552") + " = '" + str10 + "'";
+                                sDefaultRule = sDefaultRule + " " + MsgManager.GetCaptions("M_8552") + " = '" + sAssociationType + "'";
                             }
                             else
                             {
-                                sDefaultRule = sDefaultRule + " " + MsgManager.GetMessage("M_16494") + " " + MsgManager.GetCaptions("M_8552") + " = '" + str10 + "'";
+                                sDefaultRule = sDefaultRule + " " + MsgManager.GetMessage("M_16494") + " " + MsgManager.GetCaptions("M_8552") + " = '" + sAssociationType + "'";
                             }
                         }
-                        if (str11.Length > 0)
+                        if (sLinkType.Length > 0)
                         {
                             if (sDefaultRule == string.Empty)
                             {
-                                sDefaultRule = sDefaultRule + " " + MsgManager.GetCaptions("M_8553") + " = '" + str11 + "'";
+                                sDefaultRule = sDefaultRule + " " + MsgManager.GetCaptions("M_8553") + " = '" + sLinkType + "'";
                             }
                             else
                             {
-                                sDefaultRule = sDefaultRule + " " + MsgManager.GetMessage("M_16494") + " " + MsgManager.GetCaptions("M_8553") + " = '" + str11 + "'";
+                                sDefaultRule = sDefaultRule + " " + MsgManager.GetMessage("M_16494") + " " + MsgManager.GetCaptions("M_8553") + " = '" + sLinkType + "'";
                             }
                         }
-                        if (str13.Length > 0)
+                        if (sExtendedStatus.Length > 0)
                         {
                             if (sDefaultRule == string.Empty)
                             {
-                                sDefaultRule = sDefaultRule + " " + MsgManager.GetCaptions("M2_8380") + " = '" + str13 + "'";
+                                sDefaultRule = sDefaultRule + " " + MsgManager.GetCaptions("M2_8380") + " = '" + sExtendedStatus + "'";
                             }
                             else
                             {
-                                sDefaultRule = sDefaultRule + " " + MsgManager.GetMessage("M_16494") + " " + MsgManager.GetCaptions("M2_8380") + " = '" + str13 + "'";
+                                sDefaultRule = sDefaultRule + " " + MsgManager.GetMessage("M_16494") + " " + MsgManager.GetCaptions("M2_8380") + " = '" + sExtendedStatus + "'";
                             }
                         }
-                        if (str.Length > 0)
+                        if (sDocumentAttached.Length > 0)
                         {
                             if (sDefaultRule == string.Empty)
                             {
                                 // The document-attached value is written without quotes, unlike
                                 // the other captions.
-                                sDefaultRule = sDefaultRule + " " + MsgManager.GetMessage("M_16508") + " = " + str + "";
+                                sDefaultRule = sDefaultRule + " " + MsgManager.GetMessage("M_16508") + " = " + sDocumentAttached + "";
                             }
                             else
                             {
-                                sDefaultRule = sDefaultRule + " " + MsgManager.GetMessage("M_16494") + " " + MsgManager.GetMessage("M_16508") + " = " + str + "";
+                                sDefaultRule = sDefaultRule + " " + MsgManager.GetMessage("M_16494") + " " + MsgManager.GetMessage("M_16508") + " = " + sDocumentAttached + "";
                             }
                         }
                     }
                     else if (this.iIsDefault == 0)
                     {
-                        if (str2.Length > 0)
+                        if (sWorkflowTeam.Length > 0)
                         {
                             DataRow[] rowArray2 = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='WF_TEAM_ID'");
                             if (rowArray2.Length == 1)
@@ -379,7 +379,7 @@ namespace WorkOrder
                                 }
                             }
                         }
-                        if (str3.Length > 0)
+                        if (sStageName.Length > 0)
                         {
                             DataRow[] rowArray3 = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='STAGE_NAME'");
                             if (rowArray3.Length == 1)
@@ -423,17 +423,17 @@ namespace WorkOrder
                                         }
                                         if (sDefaultRule == string.Empty)
                                         {
-                                            sDefaultRule = sDefaultRule + "" + "STAGE_NAME = '" + this.oTools.CompileSQL(str3) + "' AND " + str20 + " ";
+                                            sDefaultRule = sDefaultRule + "" + "STAGE_NAME = '" + this.oTools.CompileSQL(sStageName) + "' AND " + str20 + " ";
                                         }
                                         else
                                         {
-                                            sDefaultRule = sDefaultRule + " AND " + "STAGE_NAME = '" + this.oTools.CompileSQL(str3) + "' AND " + str20 + " ";
+                                            sDefaultRule = sDefaultRule + " AND " + "STAGE_NAME = '" + this.oTools.CompileSQL(sStageName) + "' AND " + str20 + " ";
                                         }
                                     }
                                 }
                             }
                         }
-                        if (str6.Length > 0)
+                        if (sLcsCodes.Length > 0)
                         {
                             string str21 = string.Empty;
                             string str22 = string.Empty;
@@ -515,7 +515,7 @@ namespace WorkOrder
                                 }
                             }
                         }
-                        if (str9.Length > 0)
+                        if (sApprovalStatusCodes.Length > 0)
                         {
                             string str25 = string.Empty;
                             string str26 = string.Empty;
@@ -552,7 +552,7 @@ namespace WorkOrder
                                 }
                             }
                         }
-                        if (str7.Length > 0)
+                        if (sInternalStatusCodes.Length > 0)
                         {
                             string str27 = string.Empty;
                             string str28 = string.Empty;
@@ -570,25 +570,25 @@ namespace WorkOrder
                             }
                             else if (sDefaultRule == string.Empty)
                             {
-                                sDefaultRule = sDefaultRule + "" + "INTR_STAT_CODE = '" + this.oTools.CompileSQL(str7) + "'";
+                                sDefaultRule = sDefaultRule + "" + "INTR_STAT_CODE = '" + this.oTools.CompileSQL(sInternalStatusCodes) + "'";
                             }
                             else
                             {
-                                sDefaultRule = sDefaultRule + " AND " + "INTR_STAT_CODE = '" + this.oTools.CompileSQL(str7) + "'";
+                                sDefaultRule = sDefaultRule + " AND " + "INTR_STAT_CODE = '" + this.oTools.CompileSQL(sInternalStatusCodes) + "'";
                             }
                         }
-                        if (str5.Length > 0)
+                        if (sRevisionNo.Length > 0)
                         {
                             if (sDefaultRule == string.Empty)
                             {
-                                sDefaultRule = sDefaultRule + "" + "USER_REV_NO_VALUE = '" + this.oTools.CompileSQL(str5) + "'";
+                                sDefaultRule = sDefaultRule + "" + "USER_REV_NO_VALUE = '" + this.oTools.CompileSQL(sRevisionNo) + "'";
                             }
                             else
                             {
-                                sDefaultRule = sDefaultRule + " AND " + "USER_REV_NO_VALUE = '" + this.oTools.CompileSQL(str5) + "'";
+                                sDefaultRule = sDefaultRule + " AND " + "USER_REV_NO_VALUE = '" + this.oTools.CompileSQL(sRevisionNo) + "'";
                             }
                         }
-                        if (str10.Length > 0)
+                        if (sAssociationType.Length > 0)
                         {
                             DataRow[] rowArray10 = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='ASSOCIATION_TYPE'");
                             if (rowArray10.Length == 1)
@@ -596,48 +596,48 @@ namespace WorkOrder
                                 string str29 = string.Empty;
                                 str29 = rowArray10[0]["ATTRIBUTE_VALUE"].ToString();
                                 // Association captions map to stored numbers. A caption not listed
-                                // leaves num3 at -1, and that -1 is written into the expression.
+                                // leaves iAssociationType at -1, and that -1 is written into the expression.
                                 switch (str29)
                                 {
                                     case "Specter":
-                                        num3 = 4;
+                                        iAssociationType = 4;
                                         break;
 
                                     case "Related Files":
-                                        num3 = 6;
+                                        iAssociationType = 6;
                                         break;
 
                                     case "Comments":
-                                        num3 = 1;
+                                        iAssociationType = 1;
                                         break;
 
                                     case "Client Comments":
-                                        num3 = 11;
+                                        iAssociationType = 11;
                                         break;
 
                                     case "Markups":
-                                        num3 = 0;
+                                        iAssociationType = 0;
                                         break;
 
                                     case "Squad Check Comments":
-                                        num3 = 10;
+                                        iAssociationType = 10;
                                         break;
 
                                     case "Referenced document":
-                                        num3 = 12;
+                                        iAssociationType = 12;
                                         break;
                                 }
                                 if (sDefaultRule == string.Empty)
                                 {
-                                    sDefaultRule = sDefaultRule + "" + "ASSOCIATION_TYPE = " + num3 + "";
+                                    sDefaultRule = sDefaultRule + "" + "ASSOCIATION_TYPE = " + iAssociationType + "";
                                 }
                                 else
                                 {
-                                    sDefaultRule = sDefaultRule + " AND " + "ASSOCIATION_TYPE = " + num3 + "";
+                                    sDefaultRule = sDefaultRule + " AND " + "ASSOCIATION_TYPE = " + iAssociationType + "";
                                 }
                             }
                         }
-                        if (str13.Length > 0)
+                        if (sExtendedStatus.Length > 0)
                         {
                             DataRow[] rowArray11 = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='EXTENDED_STATUS'");
                             if (rowArray11.Length == 1)
@@ -645,49 +645,49 @@ namespace WorkOrder
                                 string str30 = string.Empty;
                                 str30 = rowArray11[0]["ATTRIBUTE_VALUE"].ToString();
                                 // Extended status captions map to stored numbers. A caption not
-                                // listed leaves num4 at -1, and that -1 is written into the
+                                // listed leaves iExtendedStatus at -1, and that -1 is written into the
                                 // expression.
                                 switch (str30)
                                 {
                                     case "Created":
-                                        num4 = 2;
+                                        iExtendedStatus = 2;
                                         break;
 
                                     case "Invite Sent":
-                                        num4 = 3;
+                                        iExtendedStatus = 3;
                                         break;
 
                                     case "Published":
-                                        num4 = 4;
+                                        iExtendedStatus = 4;
                                         break;
 
                                     case "Republished":
-                                        num4 = 6;
+                                        iExtendedStatus = 6;
                                         break;
 
                                     case "Recommented":
-                                        num4 = 9;
+                                        iExtendedStatus = 9;
                                         break;
 
                                     case "Part PO Issued":
-                                        num4 = 10;
+                                        iExtendedStatus = 10;
                                         break;
 
                                     case "PO Issued":
-                                        num4 = 11;
+                                        iExtendedStatus = 11;
                                         break;
                                 }
                                 if (sDefaultRule == string.Empty)
                                 {
-                                    sDefaultRule = sDefaultRule + "" + "EXTENDED_STATUS = " + num4 + "";
+                                    sDefaultRule = sDefaultRule + "" + "EXTENDED_STATUS = " + iExtendedStatus + "";
                                 }
                                 else
                                 {
-                                    sDefaultRule = sDefaultRule + " AND " + "EXTENDED_STATUS = " + num4 + "";
+                                    sDefaultRule = sDefaultRule + " AND " + "EXTENDED_STATUS = " + iExtendedStatus + "";
                                 }
                             }
                         }
-                        if (str11.Length > 0)
+                        if (sLinkType.Length > 0)
                         {
                             DataRow[] rowArray12 = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='LINK_TYPE'");
                             if (rowArray12.Length == 1)
@@ -699,35 +699,35 @@ namespace WorkOrder
                                 switch (str31)
                                 {
                                     case "Link":
-                                        num2 = 0;
+                                        iLinkType = 0;
                                         break;
 
                                     case "Refer":
-                                        num2 = 1;
+                                        iLinkType = 1;
                                         break;
 
                                     case "Link/Refer":
-                                        num2 = 2;
+                                        iLinkType = 2;
                                         break;
                                 }
                             }
                             // "Link/Refer" (2) is written as an OR of the two single codes, 0 and
                             // 1, not as LINK_TYPE = 2. Any other value, including the starting -1
                             // when the caption matches no case, is written out as-is.
-                            if (num2 != 2)
+                            if (iLinkType != 2)
                             {
                                 if (sDefaultRule == string.Empty)
                                 {
-                                    sDefaultRule = sDefaultRule + "" + "LINK_TYPE = " + num2 + "";
+                                    sDefaultRule = sDefaultRule + "" + "LINK_TYPE = " + iLinkType + "";
                                 }
                                 else
                                 {
-                                    sDefaultRule = sDefaultRule + " AND " + "LINK_TYPE = " + num2 + "";
+                                    sDefaultRule = sDefaultRule + " AND " + "LINK_TYPE = " + iLinkType + "";
                                 }
                             }
                             else
                             {
-                                if (num2 == 2)
+                                if (iLinkType == 2)
                                 {
                                     if (sDefaultRule == string.Empty)
                                     {
@@ -740,9 +740,9 @@ namespace WorkOrder
                                 }
                             }
                         }
-                        if (str.Length > 0)
+                        if (sDocumentAttached.Length > 0)
                         {
-                            num = 0;
+                            iDocumentAttached = 0;
                             string str32 = string.Empty;
                             // Extra condition appended only for the "with Physical file" choices
                             // (4, 5 and 6). It keeps rows whose UPLOAD_STATUS is 2 and that either
@@ -761,46 +761,46 @@ namespace WorkOrder
                                 switch (str33)
                                 {
                                     case "Link document":
-                                        num = 1;
+                                        iDocumentAttached = 1;
                                         break;
 
                                     case "Refer document":
-                                        num = 2;
+                                        iDocumentAttached = 2;
                                         break;
 
                                     case "Link/Refer document":
-                                        num = 3;
+                                        iDocumentAttached = 3;
                                         break;
 
                                     case "Link document with Physical file":
-                                        num = 4;
+                                        iDocumentAttached = 4;
                                         break;
 
                                     case "Refer document with Physical file":
-                                        num = 5;
+                                        iDocumentAttached = 5;
                                         break;
 
                                     case "Link/Refer document with Physical file":
-                                        num = 6;
+                                        iDocumentAttached = 6;
                                         break;
                                 }
                             }
                             // DOCUMENT_ATTACHED codes 1 and 2 are used directly. Code 3 widens to
                             // 1 or 2. Codes 4, 5 and 6 are 1, 2 and "1 or 2" with the
                             // physical-file condition added. A caption that matches no case leaves
-                            // num at 0, and nothing is added.
-                            if ((num == 1) || (num == 2))
+                            // iDocumentAttached at 0, and nothing is added.
+                            if ((iDocumentAttached == 1) || (iDocumentAttached == 2))
                             {
                                 if (sDefaultRule == string.Empty)
                                 {
-                                    sDefaultRule = sDefaultRule + "" + "DOCUMENT_ATTACHED = " + num.ToString() + "";
+                                    sDefaultRule = sDefaultRule + "" + "DOCUMENT_ATTACHED = " + iDocumentAttached.ToString() + "";
                                 }
                                 else
                                 {
-                                    sDefaultRule = sDefaultRule + " AND " + "DOCUMENT_ATTACHED = " + num.ToString() + "";
+                                    sDefaultRule = sDefaultRule + " AND " + "DOCUMENT_ATTACHED = " + iDocumentAttached.ToString() + "";
                                 }
                             }
-                            else if (num == 3)
+                            else if (iDocumentAttached == 3)
                             {
                                 if (sDefaultRule == string.Empty)
                                 {
@@ -811,7 +811,7 @@ namespace WorkOrder
                                     sDefaultRule = sDefaultRule + " AND " + "(DOCUMENT_ATTACHED = 1 OR DOCUMENT_ATTACHED = 2) ";
                                 }
                             }
-                            else if (num == 4)
+                            else if (iDocumentAttached == 4)
                             {
                                 if (sDefaultRule == string.Empty)
                                 {
@@ -823,7 +823,7 @@ namespace WorkOrder
                                 }
                                 sDefaultRule = sDefaultRule + str32;
                             }
-                            else if (num == 5)
+                            else if (iDocumentAttached == 5)
                             {
                                 if (sDefaultRule == string.Empty)
                                 {
@@ -835,7 +835,7 @@ namespace WorkOrder
                                 }
                                 sDefaultRule = sDefaultRule + str32;
                             }
-                            else if (num == 6)
+                            else if (iDocumentAttached == 6)
                             {
                                 if (sDefaultRule == string.Empty)
                                 {
