@@ -98,65 +98,65 @@ namespace WorkOrder
                 // missing or duplicated attribute stays empty and is skipped below.
                 if (((this.oDsTempData != null) && (this.oDsTempData.Tables.Count > 0)) && (this.oDsTempData.Tables[0].Rows.Count > 0))
                 {
-                    DataRow[] rowArray = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='ASSOCIATION_TYPE'");
-                    if (rowArray.Length == 1)
+                    DataRow[] drsAttribute = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='ASSOCIATION_TYPE'");
+                    if (drsAttribute.Length == 1)
                     {
-                        sAssociationType = rowArray[0]["ATTRIBUTE_VALUE"].ToString();
+                        sAssociationType = drsAttribute[0]["ATTRIBUTE_VALUE"].ToString();
                     }
-                    rowArray = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='LINK_TYPE'");
-                    if (rowArray.Length == 1)
+                    drsAttribute = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='LINK_TYPE'");
+                    if (drsAttribute.Length == 1)
                     {
-                        sLinkType = rowArray[0]["ATTRIBUTE_VALUE"].ToString();
+                        sLinkType = drsAttribute[0]["ATTRIBUTE_VALUE"].ToString();
                     }
-                    rowArray = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='APP_STAT_CODE'");
-                    if (rowArray.Length == 1)
+                    drsAttribute = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='APP_STAT_CODE'");
+                    if (drsAttribute.Length == 1)
                     {
-                        sApprovalStatusCodes = rowArray[0]["ATTRIBUTE_VALUE"].ToString();
+                        sApprovalStatusCodes = drsAttribute[0]["ATTRIBUTE_VALUE"].ToString();
                     }
-                    rowArray = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='DOC_GENO_KEY'");
-                    if (rowArray.Length == 1)
+                    drsAttribute = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='DOC_GENO_KEY'");
+                    if (drsAttribute.Length == 1)
                     {
-                        sDocGenoKey = rowArray[0]["ATTRIBUTE_VALUE"].ToString();
+                        sDocGenoKey = drsAttribute[0]["ATTRIBUTE_VALUE"].ToString();
                     }
-                    rowArray = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='INTR_STAT_CODE'");
-                    if (rowArray.Length == 1)
+                    drsAttribute = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='INTR_STAT_CODE'");
+                    if (drsAttribute.Length == 1)
                     {
-                        sInternalStatusCodes = rowArray[0]["ATTRIBUTE_VALUE"].ToString();
+                        sInternalStatusCodes = drsAttribute[0]["ATTRIBUTE_VALUE"].ToString();
                     }
-                    rowArray = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='LCS_CODE'");
-                    if (rowArray.Length == 1)
+                    drsAttribute = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='LCS_CODE'");
+                    if (drsAttribute.Length == 1)
                     {
-                        sLcsCodes = rowArray[0]["ATTRIBUTE_VALUE"].ToString();
+                        sLcsCodes = drsAttribute[0]["ATTRIBUTE_VALUE"].ToString();
                     }
-                    rowArray = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='USER_REV_NO_VALUE'");
-                    if (rowArray.Length == 1)
+                    drsAttribute = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='USER_REV_NO_VALUE'");
+                    if (drsAttribute.Length == 1)
                     {
-                        sRevisionNo = rowArray[0]["ATTRIBUTE_VALUE"].ToString();
+                        sRevisionNo = drsAttribute[0]["ATTRIBUTE_VALUE"].ToString();
                     }
-                    rowArray = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='WF_TEAM_ID'");
-                    if (rowArray.Length == 1)
+                    drsAttribute = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='WF_TEAM_ID'");
+                    if (drsAttribute.Length == 1)
                     {
-                        sWorkflowTeam = rowArray[0]["ATTRIBUTE_VALUE"].ToString();
+                        sWorkflowTeam = drsAttribute[0]["ATTRIBUTE_VALUE"].ToString();
                     }
-                    rowArray = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='STAGE_NAME'");
-                    if (rowArray.Length == 1)
+                    drsAttribute = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='STAGE_NAME'");
+                    if (drsAttribute.Length == 1)
                     {
-                        sStageName = rowArray[0]["ATTRIBUTE_VALUE"].ToString();
+                        sStageName = drsAttribute[0]["ATTRIBUTE_VALUE"].ToString();
                     }
-                    rowArray = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='WF_STAGE_MODE'");
-                    if (rowArray.Length == 1)
+                    drsAttribute = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='WF_STAGE_MODE'");
+                    if (drsAttribute.Length == 1)
                     {
-                        sStageMode = rowArray[0]["ATTRIBUTE_VALUE"].ToString();
+                        sStageMode = drsAttribute[0]["ATTRIBUTE_VALUE"].ToString();
                     }
-                    rowArray = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='DOCUMENT_ATTACHED'");
-                    if (rowArray.Length == 1)
+                    drsAttribute = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='DOCUMENT_ATTACHED'");
+                    if (drsAttribute.Length == 1)
                     {
-                        sDocumentAttached = rowArray[0]["ATTRIBUTE_VALUE"].ToString();
+                        sDocumentAttached = drsAttribute[0]["ATTRIBUTE_VALUE"].ToString();
                     }
-                    rowArray = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='EXTENDED_STATUS'");
-                    if (rowArray.Length == 1)
+                    drsAttribute = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='EXTENDED_STATUS'");
+                    if (drsAttribute.Length == 1)
                     {
-                        sExtendedStatus = rowArray[0]["ATTRIBUTE_VALUE"].ToString();
+                        sExtendedStatus = drsAttribute[0]["ATTRIBUTE_VALUE"].ToString();
                     }
                     // Caption branch (iIsDefault 1): builds readable text from caption resources
                     // and the ATTRIBUTE_VALUE display text. Any iIsDefault other than 0 or 1
@@ -191,108 +191,108 @@ namespace WorkOrder
                             // between items. For example, "A, B" gives "(<M_101> =
                             // 'A'<M_16611><M_101> = 'B')". Items are trimmed, so spaces after
                             // commas do not reach the text.
-                            string[] strArray = (from sValue in sLcsCodes.Split(new char[] { ',' }) select sValue.Trim()).ToArray<string>();
-                            string str14 = string.Empty;
-                            string str15 = string.Empty;
-                            for (int i = 0; i < strArray.Length; i++)
+                            string[] asLcsValues = (from sValue in sLcsCodes.Split(new char[] { ',' }) select sValue.Trim()).ToArray<string>();
+                            string sLcsTerms = string.Empty;
+                            string sLcsTerm = string.Empty;
+                            for (int i = 0; i < asLcsValues.Length; i++)
                             {
-                                str15 = MsgManager.GetCaptions("M_101") + " = '" + strArray[i] + "'";
-                                if (str14.Length > 0)
+                                sLcsTerm = MsgManager.GetCaptions("M_101") + " = '" + asLcsValues[i] + "'";
+                                if (sLcsTerms.Length > 0)
                                 {
-                                    str14 = str14 + MsgManager.GetMessage("M_16611") + str15;
+                                    sLcsTerms = sLcsTerms + MsgManager.GetMessage("M_16611") + sLcsTerm;
                                 }
                                 else
                                 {
-                                    str14 = str14 + str15;
+                                    sLcsTerms = sLcsTerms + sLcsTerm;
                                 }
                             }
-                            if (str14.Length > 0)
+                            if (sLcsTerms.Length > 0)
                             {
                                 if (sDefaultRule == string.Empty)
                                 {
-                                    sDefaultRule = sDefaultRule + " (" + str14 + ")";
+                                    sDefaultRule = sDefaultRule + " (" + sLcsTerms + ")";
                                 }
                                 else
                                 {
-                                    sDefaultRule = sDefaultRule + MsgManager.GetMessage("M_16494") + " (" + str14 + ")";
+                                    sDefaultRule = sDefaultRule + MsgManager.GetMessage("M_16494") + " (" + sLcsTerms + ")";
                                 }
                             }
                         }
                         if (sDocGenoKey.Length > 0)
                         {
-                            string[] strArray2 = (from sValue in sDocGenoKey.Split(new char[] { ',' }) select sValue.Trim()).ToArray<string>();
-                            string str16 = string.Empty;
-                            string str17 = string.Empty;
-                            for (int j = 0; j < strArray2.Length; j++)
+                            string[] asDocGenoKeyValues = (from sValue in sDocGenoKey.Split(new char[] { ',' }) select sValue.Trim()).ToArray<string>();
+                            string sDocLevelTerms = string.Empty;
+                            string sDocLevelTerm = string.Empty;
+                            for (int j = 0; j < asDocGenoKeyValues.Length; j++)
                             {
-                                str17 = MsgManager.GetCaptions("M_25") + " = '" + strArray2[j] + "'";
-                                if (str16.Length > 0)
+                                sDocLevelTerm = MsgManager.GetCaptions("M_25") + " = '" + asDocGenoKeyValues[j] + "'";
+                                if (sDocLevelTerms.Length > 0)
                                 {
-                                    str16 = str16 + MsgManager.GetMessage("M_16611") + str17;
+                                    sDocLevelTerms = sDocLevelTerms + MsgManager.GetMessage("M_16611") + sDocLevelTerm;
                                 }
                                 else
                                 {
-                                    str16 = str16 + str17;
+                                    sDocLevelTerms = sDocLevelTerms + sDocLevelTerm;
                                 }
                             }
-                            if (str16.Length > 0)
+                            if (sDocLevelTerms.Length > 0)
                             {
                                 if (sDefaultRule == string.Empty)
                                 {
-                                    sDefaultRule = sDefaultRule + " (" + str16 + ")";
+                                    sDefaultRule = sDefaultRule + " (" + sDocLevelTerms + ")";
                                 }
                                 else
                                 {
-                                    sDefaultRule = sDefaultRule + MsgManager.GetMessage("M_16494") + " (" + str16 + ")";
+                                    sDefaultRule = sDefaultRule + MsgManager.GetMessage("M_16494") + " (" + sDocLevelTerms + ")";
                                 }
                             }
                         }
                         if (sApprovalStatusCodes.Length > 0)
                         {
-                            string[] strArray3 = (from sValue in sApprovalStatusCodes.Split(new char[] { ',' }) select sValue.Trim()).ToArray<string>();
-                            string str18 = string.Empty;
-                            string str19 = string.Empty;
-                            for (int k = 0; k < strArray3.Length; k++)
+                            string[] asApprovalStatusValues = (from sValue in sApprovalStatusCodes.Split(new char[] { ',' }) select sValue.Trim()).ToArray<string>();
+                            string sApprovalStatusTerms = string.Empty;
+                            string sApprovalStatusTerm = string.Empty;
+                            for (int k = 0; k < asApprovalStatusValues.Length; k++)
                             {
-                                str19 = MsgManager.GetCaptions("M_33") + " = '" + strArray3[k] + "'";
-                                if (str18.Length > 0)
+                                sApprovalStatusTerm = MsgManager.GetCaptions("M_33") + " = '" + asApprovalStatusValues[k] + "'";
+                                if (sApprovalStatusTerms.Length > 0)
                                 {
                                     // Unlike the other lists, this join puts spaces around the
                                     // M_16611 text.
-                                    str18 = str18 + " " + MsgManager.GetMessage("M_16611") + " " + str19;
+                                    sApprovalStatusTerms = sApprovalStatusTerms + " " + MsgManager.GetMessage("M_16611") + " " + sApprovalStatusTerm;
                                 }
                                 else
                                 {
-                                    str18 = str18 + str19;
+                                    sApprovalStatusTerms = sApprovalStatusTerms + sApprovalStatusTerm;
                                 }
                             }
-                            if (str18.Length > 0)
+                            if (sApprovalStatusTerms.Length > 0)
                             {
                                 if (sDefaultRule == string.Empty)
                                 {
-                                    sDefaultRule = sDefaultRule + "(" + str18 + ")";
+                                    sDefaultRule = sDefaultRule + "(" + sApprovalStatusTerms + ")";
                                 }
                                 else
                                 {
-                                    sDefaultRule = sDefaultRule + MsgManager.GetMessage("M_16494") + " (" + str18 + ")";
+                                    sDefaultRule = sDefaultRule + MsgManager.GetMessage("M_16494") + " (" + sApprovalStatusTerms + ")";
                                 }
                             }
                         }
                         if (sInternalStatusCodes.Length > 0)
                         {
-                            string[] strArray4 = (from sValue in sInternalStatusCodes.Split(new char[] { ',' }) select sValue.Trim()).ToArray<string>();
+                            string[] asInternalStatusValues = (from sValue in sInternalStatusCodes.Split(new char[] { ',' }) select sValue.Trim()).ToArray<string>();
                             // Only the first listed internal status is shown. Split always returns
                             // at least one element, so the else branch below that falls back to
                             // txtIntSC is never reached.
-                            if (strArray4.Length > 0)
+                            if (asInternalStatusValues.Length > 0)
                             {
                                 if (sDefaultRule == string.Empty)
                                 {
-                                    sDefaultRule = MsgManager.GetCaptions("M_8327") + " = '" + strArray4[0] + "'";
+                                    sDefaultRule = MsgManager.GetCaptions("M_8327") + " = '" + asInternalStatusValues[0] + "'";
                                 }
                                 else
                                 {
-                                    sDefaultRule = sDefaultRule + MsgManager.GetMessage("M_16494") + MsgManager.GetCaptions("M_8327") + " = '" + strArray4[0] + "'";
+                                    sDefaultRule = sDefaultRule + MsgManager.GetMessage("M_16494") + MsgManager.GetCaptions("M_8327") + " = '" + asInternalStatusValues[0] + "'";
                                 }
                             }
                             else if (sDefaultRule == string.Empty)
@@ -366,33 +366,33 @@ namespace WorkOrder
                     {
                         if (sWorkflowTeam.Length > 0)
                         {
-                            DataRow[] rowArray2 = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='WF_TEAM_ID'");
-                            if (rowArray2.Length == 1)
+                            DataRow[] drsWorkflowTeam = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='WF_TEAM_ID'");
+                            if (drsWorkflowTeam.Length == 1)
                             {
                                 if (sDefaultRule == string.Empty)
                                 {
-                                    sDefaultRule = sDefaultRule + "" + "WF_TEAM_ID = " + rowArray2[0]["VALUE_INTERNAL"] + "";
+                                    sDefaultRule = sDefaultRule + "" + "WF_TEAM_ID = " + drsWorkflowTeam[0]["VALUE_INTERNAL"] + "";
                                 }
                                 else
                                 {
-                                    sDefaultRule = sDefaultRule + " AND " + "WF_TEAM_ID = " + rowArray2[0]["VALUE_INTERNAL"] + "";
+                                    sDefaultRule = sDefaultRule + " AND " + "WF_TEAM_ID = " + drsWorkflowTeam[0]["VALUE_INTERNAL"] + "";
                                 }
                             }
                         }
                         if (sStageName.Length > 0)
                         {
-                            DataRow[] rowArray3 = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='STAGE_NAME'");
-                            if (rowArray3.Length == 1)
+                            DataRow[] drsStageName = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='STAGE_NAME'");
+                            if (drsStageName.Length == 1)
                             {
-                                string str20 = string.Empty;
-                                DataRow[] rowArray4 = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='WF_STAGE_MODE'");
+                                string sStageModeTerm = string.Empty;
+                                DataRow[] drsStageMode = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='WF_STAGE_MODE'");
                                 // The stage term is added only when WF_STAGE_MODE and
                                 // APPLY_ONLY_WHILE_ROUTING each have exactly one row. If either is
                                 // missing, the stage filter is left out entirely.
-                                if (rowArray4.Length == 1)
+                                if (drsStageMode.Length == 1)
                                 {
-                                    DataRow[] rowArray5 = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='APPLY_ONLY_WHILE_ROUTING'");
-                                    if (rowArray5.Length == 1)
+                                    DataRow[] drsApplyOnlyWhileRouting = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='APPLY_ONLY_WHILE_ROUTING'");
+                                    if (drsApplyOnlyWhileRouting.Length == 1)
                                     {
                                         // The stage-mode term depends on both
                                         // APPLY_ONLY_WHILE_ROUTING and WF_STAGE_MODE. With routing
@@ -400,34 +400,34 @@ namespace WorkOrder
                                         // mode 1, mode 1 matches but STAGE_STATUS 4 is excluded.
                                         // In every other case only the exact mode matches, and -1
                                         // is used when the mode is neither "0" nor "1".
-                                        if ((rowArray5[0]["ATTRIBUTE_VALUE"].ToString() == "0") && (rowArray4[0]["ATTRIBUTE_VALUE"].ToString() == "0"))
+                                        if ((drsApplyOnlyWhileRouting[0]["ATTRIBUTE_VALUE"].ToString() == "0") && (drsStageMode[0]["ATTRIBUTE_VALUE"].ToString() == "0"))
                                         {
-                                            str20 = "(WF_STAGE_MODE = 0 OR WF_STAGE_MODE = 1)";
+                                            sStageModeTerm = "(WF_STAGE_MODE = 0 OR WF_STAGE_MODE = 1)";
                                         }
-                                        else if ((rowArray5[0]["ATTRIBUTE_VALUE"].ToString() == "0") && (rowArray4[0]["ATTRIBUTE_VALUE"].ToString() == "1"))
+                                        else if ((drsApplyOnlyWhileRouting[0]["ATTRIBUTE_VALUE"].ToString() == "0") && (drsStageMode[0]["ATTRIBUTE_VALUE"].ToString() == "1"))
                                         {
-                                            str20 = "(WF_STAGE_MODE = 1 and STAGE_STATUS <> 4 )";
+                                            sStageModeTerm = "(WF_STAGE_MODE = 1 and STAGE_STATUS <> 4 )";
                                         }
                                         else
                                         {
-                                            int num5 = -1;
-                                            if (rowArray4[0]["ATTRIBUTE_VALUE"].ToString() == "0")
+                                            int iStageMode = -1;
+                                            if (drsStageMode[0]["ATTRIBUTE_VALUE"].ToString() == "0")
                                             {
-                                                num5 = 0;
+                                                iStageMode = 0;
                                             }
-                                            else if (rowArray4[0]["ATTRIBUTE_VALUE"].ToString() == "1")
+                                            else if (drsStageMode[0]["ATTRIBUTE_VALUE"].ToString() == "1")
                                             {
-                                                num5 = 1;
+                                                iStageMode = 1;
                                             }
-                                            str20 = "WF_STAGE_MODE = " + num5;
+                                            sStageModeTerm = "WF_STAGE_MODE = " + iStageMode;
                                         }
                                         if (sDefaultRule == string.Empty)
                                         {
-                                            sDefaultRule = sDefaultRule + "" + "STAGE_NAME = '" + this.oTools.CompileSQL(sStageName) + "' AND " + str20 + " ";
+                                            sDefaultRule = sDefaultRule + "" + "STAGE_NAME = '" + this.oTools.CompileSQL(sStageName) + "' AND " + sStageModeTerm + " ";
                                         }
                                         else
                                         {
-                                            sDefaultRule = sDefaultRule + " AND " + "STAGE_NAME = '" + this.oTools.CompileSQL(sStageName) + "' AND " + str20 + " ";
+                                            sDefaultRule = sDefaultRule + " AND " + "STAGE_NAME = '" + this.oTools.CompileSQL(sStageName) + "' AND " + sStageModeTerm + " ";
                                         }
                                     }
                                 }
@@ -435,41 +435,41 @@ namespace WorkOrder
                         }
                         if (sLcsCodes.Length > 0)
                         {
-                            string str21 = string.Empty;
-                            string str22 = string.Empty;
-                            DataRow[] rowArray6 = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='LCS_CODE'");
-                            if (rowArray6.Length == 1)
+                            string sLcsInternalTerms = string.Empty;
+                            string sLcsInternalTerm = string.Empty;
+                            DataRow[] drsLcsCode = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='LCS_CODE'");
+                            if (drsLcsCode.Length == 1)
                             {
                                 // Builds the OR list from VALUE_INTERNAL, not from the displayed
                                 // ATTRIBUTE_VALUE, so the codes stored there are what get
                                 // filtered.
-                                string[] strArray5 = (from sValue in rowArray6[0]["VALUE_INTERNAL"].ToString().Split(new char[] { ',' })
+                                string[] asLcsInternalValues = (from sValue in drsLcsCode[0]["VALUE_INTERNAL"].ToString().Split(new char[] { ',' })
                                                       select sValue.Trim()).ToArray<string>();
-                                if (strArray5.Length > 0)
+                                if (asLcsInternalValues.Length > 0)
                                 {
-                                    for (int m = 0; m < strArray5.Length; m++)
+                                    for (int m = 0; m < asLcsInternalValues.Length; m++)
                                     {
-                                        str22 = "" + "LCS_CODE" + " = '" + this.oTools.CompileSQL(strArray5[m].ToString()) + "'";
-                                        if (str21.Length > 0)
+                                        sLcsInternalTerm = "" + "LCS_CODE" + " = '" + this.oTools.CompileSQL(asLcsInternalValues[m].ToString()) + "'";
+                                        if (sLcsInternalTerms.Length > 0)
                                         {
-                                            str21 = str21 + " OR " + str22;
+                                            sLcsInternalTerms = sLcsInternalTerms + " OR " + sLcsInternalTerm;
                                         }
                                         else
                                         {
-                                            str21 = str22;
+                                            sLcsInternalTerms = sLcsInternalTerm;
                                         }
                                     }
                                 }
                             }
-                            if (str21.Length > 0)
+                            if (sLcsInternalTerms.Length > 0)
                             {
                                 if (sDefaultRule == string.Empty)
                                 {
-                                    sDefaultRule = sDefaultRule + "(" + str21 + ")";
+                                    sDefaultRule = sDefaultRule + "(" + sLcsInternalTerms + ")";
                                 }
                                 else
                                 {
-                                    sDefaultRule = sDefaultRule + " AND (" + str21 + ")";
+                                    sDefaultRule = sDefaultRule + " AND (" + sLcsInternalTerms + ")";
                                 }
                             }
                         }
@@ -478,93 +478,93 @@ namespace WorkOrder
                         // attribute row's VALUE_INTERNAL.
                         if (this.sDocGenokey.Length > 0)
                         {
-                            string str23 = string.Empty;
-                            string str24 = string.Empty;
-                            DataRow[] rowArray7 = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='DOC_GENO_KEY'");
-                            if (rowArray7.Length == 1)
+                            string sDocGenoKeyInternalTerms = string.Empty;
+                            string sDocGenoKeyInternalTerm = string.Empty;
+                            DataRow[] drsDocGenoKey = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='DOC_GENO_KEY'");
+                            if (drsDocGenoKey.Length == 1)
                             {
-                                string[] strArray6 = (from sValue in rowArray7[0]["VALUE_INTERNAL"].ToString().Split(new char[] { ',' })
+                                string[] asDocGenoKeyInternalValues = (from sValue in drsDocGenoKey[0]["VALUE_INTERNAL"].ToString().Split(new char[] { ',' })
                                                       select sValue.Trim()).ToArray<string>();
-                                if (strArray6.Length > 0)
+                                if (asDocGenoKeyInternalValues.Length > 0)
                                 {
-                                    for (int n = 0; n < strArray6.Length; n++)
+                                    for (int n = 0; n < asDocGenoKeyInternalValues.Length; n++)
                                     {
                                         // Keys are placed unquoted and without CompileSQL, so
                                         // VALUE_INTERNAL must hold numbers only.
-                                        str24 = "" + "DOC_GENO_KEY" + " = " + strArray6[n].ToString() + "";
-                                        if (str23.Length > 0)
+                                        sDocGenoKeyInternalTerm = "" + "DOC_GENO_KEY" + " = " + asDocGenoKeyInternalValues[n].ToString() + "";
+                                        if (sDocGenoKeyInternalTerms.Length > 0)
                                         {
-                                            str23 = str23 + " OR " + str24;
+                                            sDocGenoKeyInternalTerms = sDocGenoKeyInternalTerms + " OR " + sDocGenoKeyInternalTerm;
                                         }
                                         else
                                         {
-                                            str23 = str23 + str24;
+                                            sDocGenoKeyInternalTerms = sDocGenoKeyInternalTerms + sDocGenoKeyInternalTerm;
                                         }
                                     }
                                 }
                             }
-                            if (str23.Length > 0)
+                            if (sDocGenoKeyInternalTerms.Length > 0)
                             {
                                 if (sDefaultRule == string.Empty)
                                 {
-                                    sDefaultRule = sDefaultRule + " (" + str23 + ")";
+                                    sDefaultRule = sDefaultRule + " (" + sDocGenoKeyInternalTerms + ")";
                                 }
                                 else
                                 {
-                                    sDefaultRule = sDefaultRule + " AND (" + str23 + ")";
+                                    sDefaultRule = sDefaultRule + " AND (" + sDocGenoKeyInternalTerms + ")";
                                 }
                             }
                         }
                         if (sApprovalStatusCodes.Length > 0)
                         {
-                            string str25 = string.Empty;
-                            string str26 = string.Empty;
-                            DataRow[] rowArray8 = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='APP_STAT_CODE'");
-                            if (rowArray8.Length == 1)
+                            string sApprovalStatusInternalTerms = string.Empty;
+                            string sApprovalStatusInternalTerm = string.Empty;
+                            DataRow[] drsApprovalStatusCode = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='APP_STAT_CODE'");
+                            if (drsApprovalStatusCode.Length == 1)
                             {
-                                string[] strArray7 = (from sValue in rowArray8[0]["VALUE_INTERNAL"].ToString().Split(new char[] { ',' })
+                                string[] asApprovalStatusInternalValues = (from sValue in drsApprovalStatusCode[0]["VALUE_INTERNAL"].ToString().Split(new char[] { ',' })
                                                       select sValue.Trim()).ToArray<string>();
-                                if (strArray7.Length > 0)
+                                if (asApprovalStatusInternalValues.Length > 0)
                                 {
-                                    for (int num8 = 0; num8 < strArray7.Length; num8++)
+                                    for (int iCode = 0; iCode < asApprovalStatusInternalValues.Length; iCode++)
                                     {
-                                        str26 = ("" + "APP_STAT_CODE") + " = '" + this.oTools.CompileSQL(strArray7[num8].ToString()) + "'";
-                                        if (str25.Length > 0)
+                                        sApprovalStatusInternalTerm = ("" + "APP_STAT_CODE") + " = '" + this.oTools.CompileSQL(asApprovalStatusInternalValues[iCode].ToString()) + "'";
+                                        if (sApprovalStatusInternalTerms.Length > 0)
                                         {
-                                            str25 = str25 + " OR " + str26;
+                                            sApprovalStatusInternalTerms = sApprovalStatusInternalTerms + " OR " + sApprovalStatusInternalTerm;
                                         }
                                         else
                                         {
-                                            str25 = str26;
+                                            sApprovalStatusInternalTerms = sApprovalStatusInternalTerm;
                                         }
                                     }
                                 }
                             }
-                            if (str25.Length > 0)
+                            if (sApprovalStatusInternalTerms.Length > 0)
                             {
                                 if (sDefaultRule == string.Empty)
                                 {
-                                    sDefaultRule = sDefaultRule + "(" + str25 + ")";
+                                    sDefaultRule = sDefaultRule + "(" + sApprovalStatusInternalTerms + ")";
                                 }
                                 else
                                 {
-                                    sDefaultRule = sDefaultRule + " AND (" + str25 + ")";
+                                    sDefaultRule = sDefaultRule + " AND (" + sApprovalStatusInternalTerms + ")";
                                 }
                             }
                         }
                         if (sInternalStatusCodes.Length > 0)
                         {
-                            string str27 = string.Empty;
-                            string str28 = string.Empty;
-                            DataRow[] rowArray9 = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='INTR_STAT_CODE'");
-                            if (rowArray9.Length == 1)
+                            string sInternalStatusInternalTerms = string.Empty;
+                            string sInternalStatusInternalTerm = string.Empty;
+                            DataRow[] drsInternalStatusCode = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='INTR_STAT_CODE'");
+                            if (drsInternalStatusCode.Length == 1)
                             {
-                                string[] strArray8 = (from sValue in rowArray9[0]["VALUE_INTERNAL"].ToString().Split(new char[] { ',' })
+                                string[] asInternalStatusInternalValues = (from sValue in drsInternalStatusCode[0]["VALUE_INTERNAL"].ToString().Split(new char[] { ',' })
                                                       select sValue.Trim()).ToArray<string>();
-                                if (strArray8.Length > 0)
+                                if (asInternalStatusInternalValues.Length > 0)
                                 {
                                     // The codes are alternatives, as for LCS and ASC: (INTR_STAT_CODE = 'A' OR INTR_STAT_CODE = 'B').
-                                    string sCodes = string.Join(" OR ", strArray8.Select(sCode => "INTR_STAT_CODE = '" + this.oTools.CompileSQL(sCode) + "'"));
+                                    string sCodes = string.Join(" OR ", asInternalStatusInternalValues.Select(sCode => "INTR_STAT_CODE = '" + this.oTools.CompileSQL(sCode) + "'"));
                                     sDefaultRule = (sDefaultRule == string.Empty ? "" : sDefaultRule + " AND ") + "(" + sCodes + ")";
                                 }
                             }
@@ -590,14 +590,14 @@ namespace WorkOrder
                         }
                         if (sAssociationType.Length > 0)
                         {
-                            DataRow[] rowArray10 = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='ASSOCIATION_TYPE'");
-                            if (rowArray10.Length == 1)
+                            DataRow[] drsAssociationType = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='ASSOCIATION_TYPE'");
+                            if (drsAssociationType.Length == 1)
                             {
-                                string str29 = string.Empty;
-                                str29 = rowArray10[0]["ATTRIBUTE_VALUE"].ToString();
+                                string sAssociationTypeCaption = string.Empty;
+                                sAssociationTypeCaption = drsAssociationType[0]["ATTRIBUTE_VALUE"].ToString();
                                 // Association captions map to stored numbers. A caption not listed
                                 // leaves iAssociationType at -1, and that -1 is written into the expression.
-                                switch (str29)
+                                switch (sAssociationTypeCaption)
                                 {
                                     case "Specter":
                                         iAssociationType = 4;
@@ -639,15 +639,15 @@ namespace WorkOrder
                         }
                         if (sExtendedStatus.Length > 0)
                         {
-                            DataRow[] rowArray11 = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='EXTENDED_STATUS'");
-                            if (rowArray11.Length == 1)
+                            DataRow[] drsExtendedStatus = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='EXTENDED_STATUS'");
+                            if (drsExtendedStatus.Length == 1)
                             {
-                                string str30 = string.Empty;
-                                str30 = rowArray11[0]["ATTRIBUTE_VALUE"].ToString();
+                                string sExtendedStatusCaption = string.Empty;
+                                sExtendedStatusCaption = drsExtendedStatus[0]["ATTRIBUTE_VALUE"].ToString();
                                 // Extended status captions map to stored numbers. A caption not
                                 // listed leaves iExtendedStatus at -1, and that -1 is written into the
                                 // expression.
-                                switch (str30)
+                                switch (sExtendedStatusCaption)
                                 {
                                     case "Created":
                                         iExtendedStatus = 2;
@@ -689,14 +689,14 @@ namespace WorkOrder
                         }
                         if (sLinkType.Length > 0)
                         {
-                            DataRow[] rowArray12 = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='LINK_TYPE'");
-                            if (rowArray12.Length == 1)
+                            DataRow[] drsLinkType = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='LINK_TYPE'");
+                            if (drsLinkType.Length == 1)
                             {
-                                string str31 = string.Empty;
-                                str31 = rowArray12[0]["ATTRIBUTE_VALUE"].ToString();
+                                string sLinkTypeCaption = string.Empty;
+                                sLinkTypeCaption = drsLinkType[0]["ATTRIBUTE_VALUE"].ToString();
                                 // Link type captions map to codes: Link = 0, Refer = 1, Link/Refer
                                 // = 2.
-                                switch (str31)
+                                switch (sLinkTypeCaption)
                                 {
                                     case "Link":
                                         iLinkType = 0;
@@ -743,22 +743,22 @@ namespace WorkOrder
                         if (sDocumentAttached.Length > 0)
                         {
                             iDocumentAttached = 0;
-                            string str32 = string.Empty;
+                            string sPhysicalFileCondition = string.Empty;
                             // Extra condition appended only for the "with Physical file" choices
                             // (4, 5 and 6). It keeps rows whose UPLOAD_STATUS is 2 and that either
                             // have no template (TEMPLATE_ID null or below 1) or have a template
                             // and a VERSION_NO above 0. It starts with " AND ", so it is added
                             // after the DOCUMENT_ATTACHED term and never opens the rule.
-                            str32 = string.Format(" AND UPLOAD_STATUS =2  AND \r\n                                        (\r\n                                        ISNULL(TEMPLATE_ID,0)<1  OR (ISNULL(TEMPLATE_ID,0) >0 and VERSION_NO>0)\r\n                                        )", Array.Empty<object>());
-                            DataRow[] rowArray13 = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='DOCUMENT_ATTACHED'");
-                            if (rowArray13.Length == 1)
+                            sPhysicalFileCondition = string.Format(" AND UPLOAD_STATUS =2  AND \r\n                                        (\r\n                                        ISNULL(TEMPLATE_ID,0)<1  OR (ISNULL(TEMPLATE_ID,0) >0 and VERSION_NO>0)\r\n                                        )", Array.Empty<object>());
+                            DataRow[] drsDocumentAttached = this.oDsTempData.Tables[0].Select("ATTRIBUTE_FIELD_NAME='DOCUMENT_ATTACHED'");
+                            if (drsDocumentAttached.Length == 1)
                             {
-                                string str33 = string.Empty;
-                                str33 = rowArray13[0]["ATTRIBUTE_VALUE"].ToString();
+                                string sDocumentAttachedCaption = string.Empty;
+                                sDocumentAttachedCaption = drsDocumentAttached[0]["ATTRIBUTE_VALUE"].ToString();
                                 // Maps the displayed caption to its stored code. Matching is exact
                                 // and case-sensitive, so a caption edited elsewhere must be
                                 // changed here too, or the term drops out.
-                                switch (str33)
+                                switch (sDocumentAttachedCaption)
                                 {
                                     case "Link document":
                                         iDocumentAttached = 1;
@@ -821,7 +821,7 @@ namespace WorkOrder
                                 {
                                     sDefaultRule = sDefaultRule + " AND " + "DOCUMENT_ATTACHED = 1";
                                 }
-                                sDefaultRule = sDefaultRule + str32;
+                                sDefaultRule = sDefaultRule + sPhysicalFileCondition;
                             }
                             else if (iDocumentAttached == 5)
                             {
@@ -833,7 +833,7 @@ namespace WorkOrder
                                 {
                                     sDefaultRule = sDefaultRule + " AND " + "DOCUMENT_ATTACHED = 2";
                                 }
-                                sDefaultRule = sDefaultRule + str32;
+                                sDefaultRule = sDefaultRule + sPhysicalFileCondition;
                             }
                             else if (iDocumentAttached == 6)
                             {
@@ -845,7 +845,7 @@ namespace WorkOrder
                                 {
                                     sDefaultRule = sDefaultRule + " AND " + "(DOCUMENT_ATTACHED = 1 OR DOCUMENT_ATTACHED = 2) ";
                                 }
-                                sDefaultRule = sDefaultRule + str32;
+                                sDefaultRule = sDefaultRule + sPhysicalFileCondition;
                             }
                         }
                     }
