@@ -166,7 +166,7 @@ namespace WorkOrder
 
 				oWEIManager = new Shared.CWEIManager(ref oTools);
 				
-				loParameters = (object) this;
+				loParameters = this;
 				string lsMessage = string.Empty;
 
 				if(oWEIManager.Initialise(System.Reflection.Assembly.GetExecutingAssembly().ManifestModule.Name,this.Name,ref loParameters,ref lsMessage) != 1)

@@ -1395,7 +1395,7 @@ namespace WorkOrder
                 oDsExcel = new DataSet();
                 oDsExcel.Tables.Add(dtX);
                 #endregion
-                grdctrlArea.DataSource = (DataTable)oDsExcel.Tables[0];
+                grdctrlArea.DataSource = oDsExcel.Tables[0];
                 return r;
             }
 

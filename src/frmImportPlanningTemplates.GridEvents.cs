@@ -350,7 +350,7 @@ namespace WorkOrder
                         GridViewInfo viewInfo = gvRuleSet.GetViewInfo() as GridViewInfo;
                         GridGroupRowInfo group = viewInfo.GetGridRowInfo(hitInfo.RowHandle) as GridGroupRowInfo;
                         
-                        if ((group as GridGroupRowInfo).Column.FieldName == "RULE_SET_NAME")
+                        if (group.Column.FieldName == "RULE_SET_NAME")
                         {
                             GridColumn column = viewInfo.GetNearestColumn(e.Location);
                             GridColumnInfoArgs ci = viewInfo.ColumnsInfo[column];

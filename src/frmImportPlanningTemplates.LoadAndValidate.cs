@@ -88,7 +88,7 @@ namespace WorkOrder
                 CWEIManager oWEIManager = null;
                 object otheObject = null;
                 oWEIManager = new CWEIManager(ref oTools);
-                otheObject = (object)this;
+                otheObject = this;
                 string waveError = string.Empty;
                 if (oWEIManager.Initialise(System.Reflection.Assembly.GetExecutingAssembly().ManifestModule.Name, this.Name, ref otheObject, ref waveError) != (int)Shared.ReturnCode.Success)
                 {

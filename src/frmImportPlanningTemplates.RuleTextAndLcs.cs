@@ -955,7 +955,7 @@ namespace WorkOrder
                 oSourceDr["STATUS_CODE"] = sResult;
 
                 grdRuleOfCredit.MainView.RefreshData();
-                ((Control)gvRuleSet.ActiveEditor).Text = sResult;
+                gvRuleSet.ActiveEditor.Text = sResult;
             }
             catch (Exception oException)
             {

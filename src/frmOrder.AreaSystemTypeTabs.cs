@@ -484,7 +484,7 @@ namespace WorkOrder
                     return;
                 }
 
-                iAreaId = System.Convert.ToInt32(((System.Object)xtlArea.Selection[0]["ORD_AREA_ID"]).ToString());
+                iAreaId = System.Convert.ToInt32(xtlArea.Selection[0]["ORD_AREA_ID"].ToString());
                 // Checks whether the area has children. This decides both the confirmation text
                 // and whether sub-areas are deleted along with it.
                 sArrQry[0] = "*,SELECT ORD_AREA_ID FROM ORDER_AREA WHERE PARENT_ORD_AREA_ID = " + iAreaId;
@@ -592,7 +592,7 @@ namespace WorkOrder
                 // The key is set again here because Rows.Find throws on a table without a primary
                 // key.
                 oDsProjectArea.Tables[0].PrimaryKey = new DataColumn[] { oDsProjectArea.Tables[0].Columns["ORD_AREA_ID"] };
-                oDrow = oDsProjectArea.Tables[0].Rows.Find(System.Convert.ToInt32(((System.Object)xtlArea.Selection[0]["ORD_AREA_ID"]).ToString()));
+                oDrow = oDsProjectArea.Tables[0].Rows.Find(System.Convert.ToInt32(xtlArea.Selection[0]["ORD_AREA_ID"].ToString()));
                 oDs.Tables[0].ImportRow(oDrow);
                 oDs.AcceptChanges();
 

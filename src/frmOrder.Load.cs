@@ -673,7 +673,7 @@ namespace WorkOrder
 
                 // All the document menu actions repeat the same checks in order: list not empty, a
                 // row selected, then exactly one focused row. Each step shows its own message.
-                DevExpress.XtraGrid.Views.Grid.GridView oDGrid = (DevExpress.XtraGrid.Views.Grid.GridView)gdcDoc.DefaultView as DevExpress.XtraGrid.Views.Grid.GridView;
+                DevExpress.XtraGrid.Views.Grid.GridView oDGrid = gdcDoc.DefaultView as DevExpress.XtraGrid.Views.Grid.GridView;
                 if (oDGrid.RowCount == 0)
                 {
                     MessageBox.Show(oTools.GetMessage(MsgManager.GetMessage("M_16608"), 713010, true), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -737,7 +737,7 @@ namespace WorkOrder
                     return;
                 }
 
-                DevExpress.XtraGrid.Views.Grid.GridView oDGrid = (DevExpress.XtraGrid.Views.Grid.GridView)gdcDoc.DefaultView as DevExpress.XtraGrid.Views.Grid.GridView;
+                DevExpress.XtraGrid.Views.Grid.GridView oDGrid = gdcDoc.DefaultView as DevExpress.XtraGrid.Views.Grid.GridView;
                 if (oDGrid.RowCount == 0)
                 {
                     MessageBox.Show(oTools.GetMessage(MsgManager.GetMessage("M_16608"), 713010, true), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -786,7 +786,7 @@ namespace WorkOrder
             Utilities.DocumentTools oDocTools = null;
             try
             {
-                DevExpress.XtraGrid.Views.Grid.GridView oDGrid = (DevExpress.XtraGrid.Views.Grid.GridView)gdcDoc.DefaultView as DevExpress.XtraGrid.Views.Grid.GridView;
+                DevExpress.XtraGrid.Views.Grid.GridView oDGrid = gdcDoc.DefaultView as DevExpress.XtraGrid.Views.Grid.GridView;
                 if (oDGrid.RowCount == 0)
                 {
                     MessageBox.Show(oTools.GetMessage(MsgManager.GetMessage("M_16608"), 713010, true), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -870,7 +870,7 @@ namespace WorkOrder
         {
             try
             {
-                DevExpress.XtraGrid.Views.Grid.GridView oDGrid = (DevExpress.XtraGrid.Views.Grid.GridView)gdcDoc.DefaultView as DevExpress.XtraGrid.Views.Grid.GridView;
+                DevExpress.XtraGrid.Views.Grid.GridView oDGrid = gdcDoc.DefaultView as DevExpress.XtraGrid.Views.Grid.GridView;
                 if (oDGrid.RowCount == 0)
                 {
                     MessageBox.Show(oTools.GetMessage(MsgManager.GetMessage("M_16608"), 713010, true), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -927,7 +927,7 @@ namespace WorkOrder
         {
             try
             {
-                DevExpress.XtraGrid.Views.Grid.GridView oDGrid = (DevExpress.XtraGrid.Views.Grid.GridView)gdcDoc.DefaultView as DevExpress.XtraGrid.Views.Grid.GridView;
+                DevExpress.XtraGrid.Views.Grid.GridView oDGrid = gdcDoc.DefaultView as DevExpress.XtraGrid.Views.Grid.GridView;
                 if (oDGrid.RowCount == 0)
                 {
                     MessageBox.Show(oTools.GetMessage(MsgManager.GetMessage("M_16608"), 713010, true), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -965,7 +965,7 @@ namespace WorkOrder
         {
             try
             {
-                DevExpress.XtraGrid.Views.Grid.GridView oDGrid = (DevExpress.XtraGrid.Views.Grid.GridView)gdcDoc.DefaultView as DevExpress.XtraGrid.Views.Grid.GridView;
+                DevExpress.XtraGrid.Views.Grid.GridView oDGrid = gdcDoc.DefaultView as DevExpress.XtraGrid.Views.Grid.GridView;
                 if (oDGrid.RowCount == 0)
                 {
                     MessageBox.Show(oTools.GetMessage(MsgManager.GetMessage("M_16608"), 713010, true), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -1016,7 +1016,7 @@ namespace WorkOrder
                     return;
                 }
 
-                DevExpress.XtraGrid.Views.Grid.GridView oDGrid = (DevExpress.XtraGrid.Views.Grid.GridView)gdcDoc.DefaultView as DevExpress.XtraGrid.Views.Grid.GridView;
+                DevExpress.XtraGrid.Views.Grid.GridView oDGrid = gdcDoc.DefaultView as DevExpress.XtraGrid.Views.Grid.GridView;
                 if (oDGrid.RowCount == 0)
                 {
                     MessageBox.Show(oTools.GetMessage(MsgManager.GetMessage("M_16608"), 713010, true), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -1062,7 +1062,7 @@ namespace WorkOrder
         {
             try
             {
-                DevExpress.XtraGrid.Views.Grid.GridView oDGrid = (DevExpress.XtraGrid.Views.Grid.GridView)gdcDoc.DefaultView as DevExpress.XtraGrid.Views.Grid.GridView;
+                DevExpress.XtraGrid.Views.Grid.GridView oDGrid = gdcDoc.DefaultView as DevExpress.XtraGrid.Views.Grid.GridView;
                 if (oDGrid.RowCount == 0)
                 {
                     MessageBox.Show(oTools.GetMessage(MsgManager.GetMessage("M_16608"), 713010, true), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);

@@ -877,7 +877,7 @@ namespace WorkOrder
                 // reached only for a selected row. The exception falls to the empty catch.
                 DataTable _dtdocs = ((DataView)grdProjectType.DataSource).ToTable();
                 DataRow[] _droverAll = new DataRow[1];
-                _droverAll[0] = (DataRow)gvProjectType.GetDataRow(gvProjectType.GetSelectedRows()[0]);
+                _droverAll[0] = gvProjectType.GetDataRow(gvProjectType.GetSelectedRows()[0]);
 
                 // A single row with an empty ORDER_TYPE_ID is treated as having no real type to
                 // remove. The user is told at least one must remain.

@@ -190,7 +190,7 @@ namespace WorkOrder
                 oDsProjectUpdate.Tables["INPUT_MAIN"].Rows[0]["ACT_DUR_BASED_ON"] = actDurBasedOn;
                 // The tree list is cast to Control only to read its Tag. GENO_KEY is left unset
                 // when no genealogy key has been stored.
-                if (((Control)xtlPrjGenealogy).Tag != null) oDsProjectUpdate.Tables["INPUT_MAIN"].Rows[0]["GENO_KEY"] = Convert.ToInt32(((Control)xtlPrjGenealogy).Tag);
+                if (xtlPrjGenealogy.Tag != null) oDsProjectUpdate.Tables["INPUT_MAIN"].Rows[0]["GENO_KEY"] = Convert.ToInt32(xtlPrjGenealogy.Tag);
 
                 //Update here check box control oStatus of Block manual replication
                 oDsProjectUpdate.Tables["INPUT_MAIN"].Rows[0]["BLOCK_MANUAL_REPLICATION"] = chkBlockManualReplica.CheckState == CheckState.Checked ? 1 : 0;

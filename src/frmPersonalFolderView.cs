@@ -426,9 +426,9 @@ namespace WorkOrder
             int iReturn = -1;
             try
             {
-                rows = ((DevExpress.XtraGrid.Views.Base.ColumnView)(gdPersonalView.FocusedView as DevExpress.XtraGrid.Views.Grid.GridView)).GetSelectedRows();
+                rows = (gdPersonalView.FocusedView as DevExpress.XtraGrid.Views.Grid.GridView).GetSelectedRows();
                 // The current value of the first selected row seeds the dialog's preselection.
-                dr1 = ((DevExpress.XtraGrid.Views.Base.ColumnView)(gdPersonalView.FocusedView as DevExpress.XtraGrid.Views.Grid.GridView)).GetDataRow(rows[0]);
+                dr1 = (gdPersonalView.FocusedView as DevExpress.XtraGrid.Views.Grid.GridView).GetDataRow(rows[0]);
                 if (dr1 != null && dr1["ITEM_ID"].ToString().Length > 0)
                     int.TryParse(dr1["ITEM_ID"].ToString(), out iItemId);
                 sFieldName = gView.FocusedColumn.FieldName;
@@ -469,9 +469,9 @@ namespace WorkOrder
                         // Choosing X and Y gives "X,Y", which is written to every selected row.
                         explan = explan + dsSelect.Tables[0].Rows[i]["LOV_VALUE"].ToString() + ",";
                     }
-                    foreach (int i in ((DevExpress.XtraGrid.Views.Base.ColumnView)(gView)).GetSelectedRows())
+                    foreach (int i in gView.GetSelectedRows())
                     {
-                        dr = ((DevExpress.XtraGrid.Views.Base.ColumnView)(gView)).GetDataRow(i);
+                        dr = gView.GetDataRow(i);
                         gView.ActiveEditor.EditValue = explan.Substring(0, explan.Length - 1);
                         dr[sFieldName] = explan.Substring(0, explan.Length - 1);
                     }
@@ -479,10 +479,10 @@ namespace WorkOrder
                 else
                 {
                     // An empty selection clears the field in every selected row.
-                    int[] selectedRows = ((DevExpress.XtraGrid.Views.Base.ColumnView)(gView)).GetSelectedRows();
+                    int[] selectedRows = gView.GetSelectedRows();
                     for (int i = 0; i < selectedRows.Length; i++)
                     {
-                        dr = ((DevExpress.XtraGrid.Views.Base.ColumnView)(gView)).GetDataRow(selectedRows[i]);
+                        dr = gView.GetDataRow(selectedRows[i]);
                         dr[sFieldName] = string.Empty;
                     }
                 }

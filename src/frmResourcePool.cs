@@ -405,7 +405,7 @@ namespace WorkOrder
 					}
 					oMainRow = oInputDs.Tables["INPUT_MAIN"].NewRow();
 					oMainRow["PROCESS_ID"] = 1;
-					oMainRow["ORDER_ID"] = (int)iSharedOrderId;
+					oMainRow["ORDER_ID"] = iSharedOrderId;
 					oInputDs.Tables["INPUT_MAIN"].Rows.Add(oMainRow);
 					oInputDs.AcceptChanges();
 					// Row i of oDsAvailGroup pairs with table 2*i of oDsAll. This holds only while

@@ -2295,7 +2295,7 @@ namespace WorkOrder
                     if (i != 1 && sErr != string.Empty)
                         throw new Exception(sErr);
                     if (oDSlogin != null && oDSlogin.Tables.Count > 0 && oDSlogin.Tables[0].Rows.Count > 0)
-                        ((DevExpress.XtraEditors.FilterControl)this.fltrRule).Controls[2].Text = oDSlogin.Tables[0].Rows[0]["LOGIN_NAME"].ToString();
+                        this.fltrRule.Controls[2].Text = oDSlogin.Tables[0].Rows[0]["LOGIN_NAME"].ToString();
                 }
 
                 else if (sSelFieldDesc.Equals("Document Genealogy"))
@@ -2306,7 +2306,7 @@ namespace WorkOrder
                         throw new Exception(sErr);
 
                     if (oDTFilterLogin != null && oDTFilterLogin.Rows.Count > 0)
-                        ((DevExpress.XtraEditors.FilterControl)this.fltrRule).Controls[2].Text = sValue;
+                        this.fltrRule.Controls[2].Text = sValue;
                 }
 
                 else if (sSelFieldDesc.Equals("Project Genealogy"))
@@ -2317,7 +2317,7 @@ namespace WorkOrder
                         throw new Exception(sErr);
 
                     if (oDTFilterLogin != null && oDTFilterLogin.Rows.Count > 0)
-                        ((DevExpress.XtraEditors.FilterControl)this.fltrRule).Controls[2].Text = sValue;
+                        this.fltrRule.Controls[2].Text = sValue;
                 }
 
                 else if (sSelFieldDesc.Equals("Part Genealogy"))
@@ -2328,7 +2328,7 @@ namespace WorkOrder
                         throw new Exception(sErr);
 
                     if (oDTFilterLogin != null && oDTFilterLogin.Rows.Count > 0)
-                        ((DevExpress.XtraEditors.FilterControl)this.fltrRule).Controls[2].Text = sValue;
+                        this.fltrRule.Controls[2].Text = sValue;
                 }
 
                 else if (sSelFieldDesc.Equals("Task Genealogy"))
@@ -2339,7 +2339,7 @@ namespace WorkOrder
                         throw new Exception(sErr);
 
                     if (oDTFilterLogin != null && oDTFilterLogin.Rows.Count > 0)
-                        ((DevExpress.XtraEditors.FilterControl)this.fltrRule).Controls[2].Text = sValue;
+                        this.fltrRule.Controls[2].Text = sValue;
                 }
 
 
@@ -2354,7 +2354,7 @@ namespace WorkOrder
                     }
                     if (oDSlogin != null && oDSlogin.Tables.Count > 0 && oDSlogin.Tables.Count > 0)
                     {
-                        ((DevExpress.XtraEditors.FilterControl)this.fltrRule).Controls[2].Text = oDSlogin.Tables[0].Rows[0]["ORDER_NO"].ToString();
+                        this.fltrRule.Controls[2].Text = oDSlogin.Tables[0].Rows[0]["ORDER_NO"].ToString();
                     }
                 }
                 else if (sSelFieldDesc.Equals("Origin Name"))
@@ -2372,25 +2372,25 @@ namespace WorkOrder
                         {
                             i = oSearchBtn.Get_Customer(ref oDSlogin, ref sErr);
                             if (oDSlogin != null && oDSlogin.Tables.Count > 0 && oDSlogin.Tables[0].Rows.Count > 0)
-                                ((DevExpress.XtraEditors.FilterControl)this.fltrRule).Controls[2].Text = oDSlogin.Tables[0].Rows[0]["CUSTOMER_CODE"].ToString();
+                                this.fltrRule.Controls[2].Text = oDSlogin.Tables[0].Rows[0]["CUSTOMER_CODE"].ToString();
                         }
                         else if ((fltrRule.FilterString.Contains("[WD.DOC_ORGIN_CODE] = 'Vendor'")) || (fltrRule.FilterString.Contains("[WD.DOC_ORGIN_CODE] Like 'Vendor%'")))
                         {
                             i = oSearchBtn.Get_Vendor(ref oDSlogin, ref sErr);
                             if (oDSlogin != null && oDSlogin.Tables.Count > 0 && oDSlogin.Tables[0].Rows.Count > 0)
-                                ((DevExpress.XtraEditors.FilterControl)this.fltrRule).Controls[2].Text = oDSlogin.Tables[0].Rows[0]["VENDOR_CODE"].ToString();
+                                this.fltrRule.Controls[2].Text = oDSlogin.Tables[0].Rows[0]["VENDOR_CODE"].ToString();
                         }
                         else if ((fltrRule.FilterString.Contains("[WD.DOC_ORGIN_CODE] = 'Other Unit'")) || (fltrRule.FilterString.Contains("[WD.DOC_ORGIN_CODE] Like 'Other Unit%'")))
                         {
                             i = oSearchBtn.Get_OtherUnit(ref oDSlogin, ref sErr);
                             if (oDSlogin != null && oDSlogin.Tables.Count > 0 && oDSlogin.Tables[0].Rows.Count > 0)
-                                ((DevExpress.XtraEditors.FilterControl)this.fltrRule).Controls[2].Text = oDSlogin.Tables[0].Rows[0]["OTHER_UNIT_CODE"].ToString();
+                                this.fltrRule.Controls[2].Text = oDSlogin.Tables[0].Rows[0]["OTHER_UNIT_CODE"].ToString();
                         }
                         else if ((fltrRule.FilterString.Contains("[WD.DOC_ORGIN_CODE] = 'Internal'")) || (fltrRule.FilterString.Contains("[WD.DOC_ORGIN_CODE] Like 'Internal%' ")))
                         {
                             i = oSearchBtn.Get_Discipline(ref oDSlogin, 0, ref sErr);
                             if (oDSlogin != null && oDSlogin.Tables.Count > 0 && oDSlogin.Tables[0].Rows.Count > 0)
-                                ((DevExpress.XtraEditors.FilterControl)this.fltrRule).Controls[2].Text = oDSlogin.Tables[0].Rows[0]["DISPLN_CODE"].ToString();
+                                this.fltrRule.Controls[2].Text = oDSlogin.Tables[0].Rows[0]["DISPLN_CODE"].ToString();
                         }
                     }
                 }
@@ -2400,13 +2400,13 @@ namespace WorkOrder
                     // brackets.
                     i = oSearchBtn.Get_ProjectArea(sOrderNo, ref oDSlogin, ref sErr);
                     if (oDSlogin != null && oDSlogin.Tables.Count > 0 && oDSlogin.Tables[0].Rows.Count > 0)
-                        ((DevExpress.XtraEditors.FilterControl)this.fltrRule).Controls[2].Text = oDSlogin.Tables[0].Rows[0]["AREA_CODE"].ToString() + "(" + oDSlogin.Tables[0].Rows[0]["AREA_DESCRIPTION"].ToString() + ")";
+                        this.fltrRule.Controls[2].Text = oDSlogin.Tables[0].Rows[0]["AREA_CODE"].ToString() + "(" + oDSlogin.Tables[0].Rows[0]["AREA_DESCRIPTION"].ToString() + ")";
                 }
                 else if (sSelFieldDesc == "System Code")
                 {
                     i = oSearchBtn.Get_OrderStructure(ref iOrderID, ref oDSlogin, ref sErr, ref oTools);
                     if (oDSlogin != null && oDSlogin.Tables.Count > 0 && oDSlogin.Tables[0].Rows.Count > 0)
-                        ((DevExpress.XtraEditors.FilterControl)this.fltrRule).Controls[2].Text = oDSlogin.Tables[0].Rows[0]["SYSTEM_CODE"].ToString();
+                        this.fltrRule.Controls[2].Text = oDSlogin.Tables[0].Rows[0]["SYSTEM_CODE"].ToString();
                 }
                 else if(sSelFieldDesc == "Parent WBS level code")
                 {
@@ -2417,7 +2417,7 @@ namespace WorkOrder
                     oFrm.ShowDialog();
                     if (oFrm.DialogResult == DialogResult.OK)
                     {
-                        ((DevExpress.XtraEditors.FilterControl)this.fltrRule).Controls[2].Text = oFrm.sTasklevel;
+                        this.fltrRule.Controls[2].Text = oFrm.sTasklevel;
                     }
                 }
             }
@@ -2532,7 +2532,7 @@ namespace WorkOrder
                                 // The value text is cleared because the list is rebuilt for this
                                 // field.
                                 rpiLov.Items.Clear();
-                                ((DevExpress.XtraEditors.FilterControl)this.fltrRule).Controls[2].Text = string.Empty;
+                                this.fltrRule.Controls[2].Text = string.Empty;
                                 foreach (DataRow dr_1 in drow_LOV)
                                 {
                                     rpiLov.Items.Add(dr_1["LOV_VALUE"].ToString());
@@ -2584,7 +2584,7 @@ namespace WorkOrder
             try
             {
                 iLastIndex = sSelFieldName.LastIndexOf('.');
-                sValue = ((DevExpress.XtraEditors.FilterControl)this.fltrRule).Controls[2].Text;
+                sValue = this.fltrRule.Controls[2].Text;
                 arrValue = sValue.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
                 // Example: "A,B" becomes "A','B", which the RowFilter below wraps as LOV_VALUE in
                 // ('A','B').
@@ -2636,7 +2636,7 @@ namespace WorkOrder
                             else
                                 sValue = sValue + "," + dr["LOV_DISPLAY"];
                         }
-                        ((DevExpress.XtraEditors.FilterControl)this.fltrRule).Controls[2].Text = sValue;
+                        this.fltrRule.Controls[2].Text = sValue;
                     }
                 }
 

@@ -293,7 +293,7 @@ namespace WorkOrder
 								DataRow drContractSeries=null;
 								drContractSeries=oDsUpdateProject.Tables["ADD_TRANS_TYPE"].NewRow();
 								drContractSeries["PROCESS_ID"]=1;
-								drContractSeries["TRANS_TYPE_CODE"]= (string) ssr_TransCode;
+								drContractSeries["TRANS_TYPE_CODE"]= ssr_TransCode;
 								drContractSeries["NUM_TEMPLATE_ID"]= this.txttemplate.Tag;
 								drContractSeries["IS_CLIENT_DOC_NO_MANDATORY"]= iClientDocNoMandatory;
 								drContractSeries["CONVERT_RPT_TO_PDF"]= iConvertRptToPDF;
@@ -391,7 +391,7 @@ namespace WorkOrder
 							DataRow drContractSeries=null;
 							drContractSeries=oDsUpdateProject.Tables["ADD_TRANS_TYPE"].NewRow();
 							drContractSeries["PROCESS_ID"]=1;
-							drContractSeries["TRANS_TYPE_CODE"]= (string) ssr_TransCode;
+							drContractSeries["TRANS_TYPE_CODE"]= ssr_TransCode;
 							drContractSeries["NUM_TEMPLATE_ID"]= this.txttemplate.Tag;
 							drContractSeries["IS_CLIENT_DOC_NO_MANDATORY"]= iClientDocNoMandatory;
 							drContractSeries["CONVERT_RPT_TO_PDF"]= iConvertRptToPDF;
@@ -552,8 +552,8 @@ namespace WorkOrder
 								DataRow drContractSeries=null;
 								drContractSeries=oDsUpdateProject.Tables["UPDATE_TRANS_TYPE"].NewRow();
 								drContractSeries["PROCESS_ID"]=1;
-								drContractSeries["TRANS_TYPE_CODE"]= (string) ssr_TransCode;
-								drContractSeries["NUM_TEMPLATE_ID"]= (int) iAutoID;
+								drContractSeries["TRANS_TYPE_CODE"]= ssr_TransCode;
+								drContractSeries["NUM_TEMPLATE_ID"]= iAutoID;
 								drContractSeries["IS_CLIENT_DOC_NO_MANDATORY"]= iClientDocNoMandatory;
 								drContractSeries["CONVERT_RPT_TO_PDF"]= iConvertRptToPDF;
 								drContractSeries["REF_DOC_DET_IN_COVERSHEET"]= iRefDocInCoversheet;
@@ -644,8 +644,8 @@ namespace WorkOrder
 							DataRow drContractSeries=null;
 							drContractSeries=oDsUpdateProject.Tables["UPDATE_TRANS_TYPE"].NewRow();
 							drContractSeries["PROCESS_ID"]=1;
-							drContractSeries["TRANS_TYPE_CODE"]= (string) ssr_TransCode;
-							drContractSeries["NUM_TEMPLATE_ID"]= (int) iAutoID;
+							drContractSeries["TRANS_TYPE_CODE"]= ssr_TransCode;
+							drContractSeries["NUM_TEMPLATE_ID"]= iAutoID;
 							drContractSeries["IS_CLIENT_DOC_NO_MANDATORY"]= iClientDocNoMandatory;
 							drContractSeries["CONVERT_RPT_TO_PDF"]= iConvertRptToPDF;
 							drContractSeries["REF_DOC_DET_IN_COVERSHEET"]= iRefDocInCoversheet;							
@@ -793,7 +793,7 @@ namespace WorkOrder
 					sqlStatements = new string[oArrlstDistributionOption.Count];
 					sErrorStrings = new string[oArrlstDistributionOption.Count];
 					oArrlstDistributionOption.CopyTo(sqlStatements);
-					iRetVal = oTools.ExecuteSQL(oTools.Native, (string[]) sqlStatements, ref sErrorStrings,ref sErrMsg);
+					iRetVal = oTools.ExecuteSQL(oTools.Native, sqlStatements, ref sErrorStrings,ref sErrMsg);
 					// A result below 1 throws only when a message came back. A failure with an
 					// empty message lets the method return Success.
 					if (iRetVal<1)

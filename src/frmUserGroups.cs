@@ -142,7 +142,7 @@ namespace WorkOrder
           oFormReference = this;
           string sErrorMessage = string.Empty;
           oWEIManager.Initialise(System.Reflection.Assembly.GetExecutingAssembly().ManifestModule.Name,
-              ((System.Windows.Forms.Form)this).Name, ref oFormReference, ref sErrorMessage);
+              this.Name, ref oFormReference, ref sErrorMessage);
           #endregion      
         }
       }
@@ -272,7 +272,7 @@ namespace WorkOrder
           // Raised whenever the save succeeded, whether or not workflows were refreshed, and
           // before the form closes.
           if(eOnUpdateSucc != null)
-            eOnUpdateSucc( (object)this, new EventArgs() );          
+            eOnUpdateSucc( this, new EventArgs() );          
           Close();
         }
       }
