@@ -706,10 +706,10 @@ namespace WorkOrder
 
 		private void optDocumentType_CheckedChanged(object sender, System.EventArgs e)
 		{
-			System.Windows.Forms.RadioButton opt = (System.Windows.Forms.RadioButton)sender;
-			if (!opt.Checked)
+			System.Windows.Forms.RadioButton oOption = (System.Windows.Forms.RadioButton)sender;
+			if (!oOption.Checked)
 				return;
-			if (opt == this.optPackage)
+			if (oOption == this.optPackage)
 			{
 				this.optTransmittal.Checked = false;
 				this.optSubmittal.Checked = false;
