@@ -219,7 +219,7 @@ namespace WorkOrder
 
 						//get all the autogeneric response datasets
 						#region SEARCH_N_VALIDATE_ASSIGNED_BLOCKS
-						if(!(txtStartSerialNumber.Text==WMsg.MsgManager.GetMessage("M_16492") && iStartSerialNo <= 0) || (oDsAutogenBlocks != null && oDsAutogenBlocks.Tables.Count > 0 && oDsAutogenBlocks.Tables[0].Rows.Count > 0))
+						if(iStartSerialNo > 0 || (oDsAutogenBlocks != null && oDsAutogenBlocks.Tables.Count > 0 && oDsAutogenBlocks.Tables[0].Rows.Count > 0))
 						{
 							if (iStartSerialNo > 0)
 							{
@@ -492,7 +492,7 @@ namespace WorkOrder
 						
 						//get all the autogeneric response datasets
 						#region SEARCH_N_VALIDATE_ASSIGNED_BLOCKS
-                        if (!((txtStartSerialNumber.Text == WMsg.MsgManager.GetMessage("M_16492") || txtStartSerialNumber.Text.ToString().Trim() == "") && iStartSerialNo <= 0) || (oDsAutogenBlocks != null && oDsAutogenBlocks.Tables.Count > 0 && oDsAutogenBlocks.Tables[0].Rows.Count > 0))
+                        if (iStartSerialNo > 0 || (oDsAutogenBlocks != null && oDsAutogenBlocks.Tables.Count > 0 && oDsAutogenBlocks.Tables[0].Rows.Count > 0))
 						{
 							if (iStartSerialNo > 0)
 							{

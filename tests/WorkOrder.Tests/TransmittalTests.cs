@@ -61,6 +61,19 @@ namespace WorkOrder.Tests
 				DataRow oLink = Query("SELECT * FROM ORDER_TRANS_TYPE_LCS WHERE ORDER_ID = " + iId).Rows[0];
 				Assert.Equal("TR", oLink["TRANS_TYPE_CODE"]);
 				Assert.Equal("WIP", oLink["STATUS_CODE"]);
+
+				// A start number below 1 (as an empty box) with no blocks loaded: the type is saved without one.
+				Assert.Empty(Answering(() => Click(oForm, "btnAddTransmittal_Click"),
+					oDialog =>
+					{
+						Click(oDialog, "btnSelectTransmittalType_Click");
+						Click(oDialog, "btnTemplate_Click");
+						Get<TextBox>(oDialog, "txtStartSerialNumber").Text = "-5";
+						Click(oDialog, "btnOK_Click");
+					},
+					oTypes => Pick(oTypes, "TRANS_CODE", "RFI"),
+					oTemplates => Pick(oTemplates, "TEMPLATE_NAME", "Transmittal number")));
+				Assert.Equal(1, Convert.ToInt32(Query("SELECT COUNT(*) FROM ORDER_TRANSMITTAL_TYPES WHERE ORDER_ID = " + iId + " AND TRANS_TYPE_CODE = 'RFI'").Rows[0][0]));
 			}
 		}
 
