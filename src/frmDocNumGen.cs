@@ -295,7 +295,7 @@ namespace WorkOrder
                 }
             }
             catch
-            { }
+            { return; }
             try
 			{				
                 // Moving focus off the grid, then ending and posting the edit, pushes a value
