@@ -285,13 +285,13 @@ namespace WorkOrder
                         dr["EDIT_WBS"] = 1;
                         dr["EDIT_PROJECT"] = 1;
                     }
-                    // The handler is detached while the box is set from data. Otherwise setting
-                    // Checked would run the handler, which could push the value back onto every
-                    // team row.
-                    chkWBSEdit.CheckedChanged -= new System.EventHandler(this.chkWBSEdit_CheckedChanged);
                     oDsProjectTeam.Tables[0].AcceptChanges();
                     if (oDsProjectTeam != null && oDsProjectTeam.Tables.Count > 0 && oDsProjectTeam.Tables[0].Rows.Count > 0 && txtPPE.Tag.ToString() != null)
                     {
+                        // The handler is detached while the box is set from data. Otherwise setting
+                        // Checked would run the handler, which could push the value back onto every
+                        // team row.
+                        chkWBSEdit.CheckedChanged -= new System.EventHandler(this.chkWBSEdit_CheckedChanged);
                         int iCount = 0;
                         for (int wLoop = 0; wLoop < oDsProjectTeam.Tables[0].Rows.Count; wLoop++)
                         {
