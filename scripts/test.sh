@@ -12,4 +12,5 @@ fi
 # Mono's file dialog remembers its last folder in ~/.mono/mwf_config; once a run leaves it as "/tmp\", the next
 # run's dialogs refuse the paths the tests type. Each run starts without that memory.
 rm -f "$HOME/.mono/mwf_config"
-xvfb-run -a dotnet test tests/WorkOrder.Tests/WorkOrder.Tests.csproj --no-build "$@"
+# A test that hangs (a window no step answers) ends the run after 5 minutes and is named, instead of holding CI.
+xvfb-run -a dotnet test tests/WorkOrder.Tests/WorkOrder.Tests.csproj --no-build --blame-hang-timeout 5m --blame-hang-dump-type none "$@"
